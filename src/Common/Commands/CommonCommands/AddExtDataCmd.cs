@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+namespace VALRELIO.Studio.Controls.Common.Commands.CommonCommands
+{
+    /// <summary>
+    /// Part of the AddOperation group, so it sits in the same menu block as Add.
+    /// </summary>
+    class AddExtDataCmd : StudioCommandBase
+    {
+        public override StudioCmdID CommandId
+        {
+            get { return StudioCmdID.cmdidAddExtData; }
+        }
+
+        public override CommandGroup Group
+        {
+            get { return CommandGroup.AddOperation; }
+        }
+    }
+}

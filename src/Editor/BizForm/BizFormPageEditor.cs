@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Repository;
+using VALRELIO.BI.Cube.Dimension.Filter;
+using VALRELIO.BI.DW;
+using VALRELIO.Runtime.Common.Helper;
+using VALRELIO.Runtime.Common.Messages;
+using VALRELIO.Runtime.Common.Pagination;
+using VALRELIO.Runtime.Common.UI;
+using VALRELIO.Runtime.Common.UI.Message;
+using VALRELIO.Runtime.Core.Configuration;
+using VALRELIO.Runtime.Core.Metadata;
+using VALRELIO.Runtime.Core.ModuleManager;
+using VALRELIO.Runtime.Metadata.Entity.Database;
+using VALRELIO.Runtime.Metadata.Entity.Database.DataSets;
+using VALRELIO.Runtime.Metadata.Entity.Database.Relations;
+using VALRELIO.Runtime.Metadata.Entity.Page;
+using VALRELIO.Runtime.Metadata.Entity.Page.UIBuilder.RenderHtml;
+using VALRELIO.Runtime.Metadata.Entity.Page.UIBuilder.Window;
+using VALRELIO.Runtime.Metadata.Entity.Property;
+using VALRELIO.Runtime.Metadata.Entity.Property.UIProperties;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.BizForm;
+using VALRELIO.Studio.Common.ComponentContext;
+using VALRELIO.Studio.Common.Helper;
+using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Common.PropertyEditors;
+using VALRELIO.Studio.Controls.Common.Tree;
+using VALRELIO.Studio.Controls.Editor.BizForm.Page;
+using VALRELIO.Studio.Controls.Editor.Helper;
+using VALRELIO.Studio.Controls.Editor.Page.States;
+using VALRELIO.Studio.Controls.Editor.Page.Window;
+using VALRELIO.Studio.Extensibility.Component;
+using VALRELIO.Studio.Extensibility.Interface;
+using VALRELIO.Studio.Extensibility.Interface.EntityFile;
+using VALRELIO.Studio.Extensibility.Interface.ModelEditor;
+using VALRELIO.Studio.Metadata.Editor;
+using VALRELIO.Studio.Metadata.Editor.BizForm;
+using VALRELIO.Studio.Metadata.PropertyEditor.Editor;
+
+namespace VALRELIO.Studio.Controls.Editor.BizForm
+{
+    public partial class BizFormPageEditor : StudioModelEditorBaseCtrl
+    {
+        /// <summary>
+        /// Shows the interface design tab only when the page has views, then loads the page states
+        /// into the states tab.
+        /// </summary>
+        protected override void ModelToUI(object editorModel)
+        {
+            // The cast assumes the model is always a BizPageInfo; any other type gives null and
+            // the next line throws.
+            BizPageInfo windowNodeInfo = editorModel as BizPageInfo;
+            if (windowNodeInfo.Views.Count == 0)
+            {
+                tabPage.TabPages.Remove(tpUI);
+            }
+            else
+            {
+                // Reinserts at index 1 so the interface tab sits right after page information, and
+                // the Contains check avoids adding it twice.
+                if (!tabPage.TabPages.Contains(tpUI))
+                    tabPage.TabPages.Insert(1, tpUI);
+            }
+
+            // The states tab is taken out while the base class fills the editor and put back
+            // afterwards, so it always ends up as the last tab.
+            tabPage.TabPages.Remove(tabPageState);
+            base.ModelToUI(editorModel);
+            tabPage.TabPages.Add(tabPageState);
+
+            pageStateCtrl.ModelToEditor(windowNodeInfo.TargetPage);
+        }
+
+        public BizFormPageEditor()
+        {
+            InitializeComponent();
+            // Index 1 is the interface design tab until a model without views removes it.
+            tabPage.SelectedIndex = 1;
+        }
+        private void tvNodes_AfterSelect(object sender, TreeCtrlEventArgs args)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using DevExpress.XtraGrid;
+using GridView = VALRELIO.Runtime.Metadata.Model.UI.GridView.GridViewInfo;
+
+namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
+{
+    /// <summary>
+    /// Adds nothing to GridConvertor, so tree grids convert exactly like grids.
+    /// </summary>
+    public class TreeGridViewConvertor : GridConvertor
+    {
+    }
+}

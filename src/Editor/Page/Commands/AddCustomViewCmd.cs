@@ -1,0 +1,15 @@
+using VALRELIO.Runtime.Metadata.Model.UI;
+using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Common.Utils;
+
+namespace VALRELIO.Studio.Controls.Editor.Page.Commands
+{
+    /// <summary>
+    /// Command that adds a custom view; grouped under AddOperation.
+    /// </summary>
+    internal class AddCustomViewCmd : StudioCommandBase
+    {
+        public override StudioCmdID CommandId => StudioCmdID.cmdidAddCustomView;
+        public override CommandGroup Group => CommandGroup.AddOperation;
+    }
+}

@@ -1,0 +1,31 @@
+using VALRELIO.Studio.Controls.Common.Wizard;
+using System.Windows.Forms;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Service;
+using VALRELIO.Runtime.OM;
+using VALRELIO.Runtime.Common;
+using VALRELIO.Runtime.Metadata.Model.ObjectRelation;
+using VALRELIO.Runtime.Metadata.Service.ObjectRelation;
+using VALRELIO.Runtime.Services;
+using VALRELIO.Runtime.GSql.Runtime;
+
+namespace VALRELIO.Studio.Controls.IStudio.Wizard.NewProject
+{
+	/// <summary>
+	/// 新建研究项目向导
+	/// </summary>
+	public class NewProjectWizard : WizardDialog
+	{
+		/// <summary>
+		/// 当前正在新建的研究项目信息
+		/// </summary>
+		public virtual ProjectBaseInfoContext ProjectInfo
+		{
+			get
+			{
+				// Always null here; a wizard that carries project info must override this.
+				return null;
+			}
+		}
+	}
+}

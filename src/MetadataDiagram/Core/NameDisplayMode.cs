@@ -1,0 +1,14 @@
+namespace VALRELIO.Studio.Controls.MetadataDiagram.Core
+{
+    /// <summary>
+    /// Name is 0, the default display mode.
+    /// </summary>
+    public enum NameDisplayMode
+    {
+        Name,
+
+        Alias,
+
+        NameAndAlias
+    }
+}

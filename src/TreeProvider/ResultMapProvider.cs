@@ -1,0 +1,33 @@
+using System;
+
+using VALRELIO.Runtime.Metadata.Model.NamedSql;
+
+
+namespace VALRELIO.Studio.Controls.TreeProvider
+{
+    /// <summary>
+    /// Tree provider that supplies only the result map icon and keeps the base children and labels.
+    /// </summary>
+    internal class ResultMapProvider : Common.Tree.AbstractTreeProvider
+    {
+        /// <summary>
+        /// Return name of image to be used to visualize given node.
+        /// </summary>
+        /// <param name="element">Node that needs to be visualized.</param>
+        /// <returns>Name of the image that can be found in Images collection.</returns>
+        public override string GetImageKey(Object element)
+        {
+            if (element is IResultMapInfo)
+            {
+                return "ResultMap";
+            }
+            else
+            {
+                return string.Empty;
+            }
+
+        }
+
+
+    }
+}
