@@ -1,0 +1,28 @@
+using System;
+using VALRELIO.Runtime.Metadata.Model;
+
+namespace VALRELIO.Runtime.Metadata.Utils
+{
+    public static class MetadataUtils
+    {
+        /// <summary>
+        /// 自本对象起沿所有者向上找第一个 T 类型的对象
+        /// </summary>
+        public static T GetParent<T>(IOwnerAware obj) where T : class
+        {
+            return obj.GetParent<T>();
+        }
+
+        /// <summary>
+        /// 自本对象起沿所有者向上找第一个 parentType 类型的对象
+        /// </summary>
+        public static object GetParent(IOwnerAware obj, Type parentType)
+        {
+            for (IOwnerAware current = obj; current != null; current = current.Owner)
+            {
+                if (parentType.IsInstanceOfType(current)) return current;
+            }
+            return null;
+        }
+    }
+}
