@@ -4,6 +4,8 @@ using System.Linq;
 using System.ComponentModel;
 using System.Reflection;
 using VALRELIO.Runtime.Metadata.Listener;
+using ListChangedEventHandler = VALRELIO.Runtime.Metadata.Listener.ListChangedEventHandler;
+using ListChangedEventArgs = VALRELIO.Runtime.Metadata.Listener.ListChangedEventArgs;
 
 namespace VALRELIO.Studio.Controls.Common.EditModel
 {

@@ -20,6 +20,8 @@ namespace VALRELIO.Runtime.Metadata.Engine
         /// <summary>取对象, 没有时抛出异常</summary>
         IRootMetadataObject GetObject(string fullName);
         T GetObject<T>(string fullName) where T : class;
+        /// <summary>取对象, 没有时为 null</summary>
+        IRootMetadataObject TryGetObject(string fullName);
         /// <summary>取对象, 没有或类型不符时为 null</summary>
         T TryGetObject<T>(string fullName) where T : class;
         bool HasObject(string fullName);

@@ -83,6 +83,11 @@ namespace VALRELIO.Studio.Metadata.Engine
             return result;
         }
 
+        public IRootMetadataObject TryGetObject(string fullName)
+        {
+            return TryGetObject<IRootMetadataObject>(fullName);
+        }
+
         public T TryGetObject<T>(string fullName) where T : class
         {
             Entry entry;
