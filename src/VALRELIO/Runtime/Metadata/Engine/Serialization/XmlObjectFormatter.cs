@@ -21,6 +21,15 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
     {
         private static readonly ConcurrentDictionary<string, Type> Types = new ConcurrentDictionary<string, Type>();
 
+        /// <summary>
+        /// 接口的默认实现; 值为默认实现时不写 type 特性
+        /// </summary>
+        private static readonly Dictionary<Type, Type> Defaults = new Dictionary<Type, Type>
+        {
+            { typeof(IMultilingualField), typeof(MultilingualField) },
+            { typeof(IExtendDataList), typeof(ExtendDataList) }
+        };
+
         public static XmlDocument Write(object obj)
         {
             var document = new XmlDocument();
@@ -46,7 +55,7 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
                 return element;
             }
             Type type = value.GetType();
-            if (type != declaredType || (root && !IsSimple(type)))
+            if (type != DefaultType(declaredType) || (root && !IsSimple(type)))
                 element.SetAttribute("type", type.FullName);
             if (IsSimple(type))
             {
@@ -87,7 +96,7 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
         private static object ReadValue(XmlElement element, Type declaredType, object existing)
         {
             if (element.GetAttribute("null") == "true") return null;
-            Type type = element.HasAttribute("type") ? ResolveType(element.GetAttribute("type")) : declaredType;
+            Type type = element.HasAttribute("type") ? ResolveType(element.GetAttribute("type")) : DefaultType(declaredType);
             if (IsSimple(type))
                 return TypeDescriptor.GetConverter(type).ConvertFromInvariantString(element.InnerText);
             var children = element.ChildNodes.OfType<XmlElement>().ToList();
@@ -139,6 +148,12 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
 
         #endregion
 
+        private static Type DefaultType(Type declaredType)
+        {
+            Type type;
+            return declaredType != null && Defaults.TryGetValue(declaredType, out type) ? type : declaredType;
+        }
+
         private static bool IsSimple(Type type)
         {
             type = Nullable.GetUnderlyingType(type) ?? type;
@@ -175,7 +190,14 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
         private static IEnumerable<PropertyInfo> Properties(Type type)
         {
             return type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(IsSerializable)
-                .GroupBy(p => p.Name).Select(g => g.First());
+                .GroupBy(p => p.Name).Select(g => g.First()).OrderBy(p => Depth(p.DeclaringType));
+        }
+
+        private static int Depth(Type type)
+        {
+            int depth = 0;
+            for (; type != null; type = type.BaseType) depth++;
+            return depth;
         }
     }
 }
