@@ -1,5 +1,4 @@
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Runtime.Common.GlobalExtenders;
 using VALRELIO.Runtime.Metadata.Utils;
 
 namespace VALRELIO.Studio.Controls.Common.EditModel
