@@ -273,11 +273,11 @@ namespace VALRELIO.Studio.Controls.Common
         {
             switch (e.ActionType)           
             {
-                case ActionType.AddItem:
+                case ActionType.Add:
                      _extData.Insert(e.Index, (ExtendDataItem)e.NewValue);
                     break;
 
-                case ActionType.RemoveItem:
+                case ActionType.Remove:
                     _extData.Remove((ExtendDataItem)e.OldValue);
                     break;
             }

@@ -224,7 +224,7 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
         {
             switch (e.ActionType)
             {
-                case ActionType.Insert:
+                case ActionType.Add:
                     // The grid index is reused as the Results index. This relies on both lists
                     // holding the same items in the same order, which ModelToUI sets up.
                     _resultMapInfo.Results.Insert(e.Index, (IResultInfo)e.NewValue);

@@ -237,7 +237,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
         {
             switch (e.ActionType)
             {
-                case VALRELIO.Runtime.Metadata.Listener.ActionType.New:
+                case VALRELIO.Runtime.Metadata.Listener.ActionType.Add:
                     // New rows are inserted at the same index as in the grid, so both lists keep
                     // the same order.
                     _pageParameters.Insert(e.Index, e.NewValue as VALRELIO.Runtime.Metadata.Model.UI.ParameterInfo);

@@ -239,12 +239,12 @@ namespace VALRELIO.Studio.Controls.Editor.Service
         {
             switch (e.ActionType)
             {
-                case ActionType.Added:
+                case ActionType.Add:
                     // Inserting at e.Index keeps the model's order in line with the list, on the
                     // assumption that both held the same sequence before the change.
                     _operation.Arguments.Insert( e.Index, (ArgumentInfo)e.NewValue );
                     break;
-                case ActionType.Removed:
+                case ActionType.Remove:
                     _operation.Arguments.Remove( (ArgumentInfo)e.OldValue );
                     break;
             }

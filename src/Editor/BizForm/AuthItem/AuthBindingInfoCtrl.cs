@@ -233,7 +233,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
             {
                 default:
                     return;
-                case ActionType.ItemAdded:
+                case ActionType.Add:
                     var displayInfo = (AuthBindingInfoForDisplay)e.NewValue;
                     if (displayInfo.AuthBindingInfo.BindingType == AuthBindingType.Page)
                     {
@@ -272,7 +272,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
                     else
                         _CurrentAuthBindings.Add(displayInfo.AuthBindingInfo);
                     break;
-                case ActionType.ItemRemoved:
+                case ActionType.Remove:
                     // A removed row is deleted from the model through the helper, which may
                     // replace the list held in _CurrentAuthBindings.
                     AuthItemHelper.DeleteBindingInfo(Context, ((AuthBindingInfoForDisplay)e.OldValue).AuthBindingInfo, ref _CurrentAuthBindings);

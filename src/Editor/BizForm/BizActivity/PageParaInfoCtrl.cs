@@ -156,7 +156,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizActivity
         {
             switch (e.ActionType)
             {
-                case ActionType.Append:
+                case ActionType.Add:
                     // The new row is inserted at the grid's index, which keeps both lists in the
                     // same order as long as rows are only added or removed through _list.
                     _pageParameters.Insert(e.Index, (ParameterInfo)e.NewValue);

@@ -1,0 +1,86 @@
+// Stand-in for ICSharpCode.AvalonEdit (TextEditor, TextArea, TextDocument, DocumentLine), written from this
+// project's callers. It is WPF, which does not run under Mono: it is built so that the code using it
+// compiles, and is a plain WPF text box offering the editor members the callers use.
+using System;
+using System.Linq;
+using System.Windows.Controls;
+using ICSharpCode.AvalonEdit.Document;
+using ICSharpCode.AvalonEdit.Editing;
+
+namespace ICSharpCode.AvalonEdit
+{
+    public class TextEditor : TextBox
+    {
+        public TextEditor()
+        {
+            AcceptsReturn = true;
+            AcceptsTab = true;
+            HorizontalScrollBarVisibility = ScrollBarVisibility.Auto;
+            VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
+            TextArea = new TextArea(new TextDocument(this));
+        }
+
+        public TextArea TextArea { get; private set; }
+
+        public int CaretOffset
+        {
+            get { return CaretIndex; }
+            set { CaretIndex = value; }
+        }
+
+        /// <summary>Scrolls the 1-based line into view.</summary>
+        public new void ScrollToLine(int line)
+        {
+            base.ScrollToLine(Math.Max(0, line - 1));
+        }
+    }
+
+    // The project imports these namespaces without using a type of them; they exist so the imports resolve.
+    namespace Highlighting { internal static class NamespaceAnchor { } }
+    namespace Highlighting.Xshd { internal static class NamespaceAnchor { } }
+    namespace Rendering { internal static class NamespaceAnchor { } }
+    namespace CodeCompletion { internal static class NamespaceAnchor { } }
+}
+
+namespace ICSharpCode.AvalonEdit.Editing
+{
+    public class TextArea
+    {
+        internal TextArea(TextDocument document)
+        {
+            Document = document;
+        }
+
+        public TextDocument Document { get; private set; }
+    }
+}
+
+namespace ICSharpCode.AvalonEdit.Document
+{
+    public class TextDocument
+    {
+        private readonly TextEditor _editor;
+
+        internal TextDocument(TextEditor editor)
+        {
+            _editor = editor;
+        }
+
+        /// <summary>The line holding the character at offset.</summary>
+        public DocumentLine GetLineByOffset(int offset)
+        {
+            string text = _editor.Text ?? "";
+            return new DocumentLine(1 + text.Take(Math.Max(0, Math.Min(offset, text.Length))).Count(c => c == '\n'));
+        }
+    }
+
+    public class DocumentLine
+    {
+        internal DocumentLine(int lineNumber)
+        {
+            LineNumber = lineNumber;
+        }
+
+        public int LineNumber { get; private set; }
+    }
+}
