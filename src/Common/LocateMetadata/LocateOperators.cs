@@ -113,7 +113,7 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
         /// </summary>
         internal virtual void ExecuteLocateMetadataCommand(VALRELIO.Studio.Common.Context.StudioContext metadataContext, VSExtensionCommand defaultCommand = VSExtensionCommand.MetadataLocateByNameCmd)
         {
-            var para = new VALRELIO.Studio.Common.MetadataLocatedInfo
+            var para = new MetadataLocatedInfo
             {
                 MetadataFullName = GetFullNameByControl(),
                 MetadataContext = metadataContext
