@@ -54,14 +54,28 @@ namespace VALRELIO.Studio.Metadata.References
             get
             {
                 IOwnerAware aware = Owner as IOwnerAware;
-                return aware == null || string.IsNullOrEmpty(aware.ObjectPath) ? Property.Name : MetadataPath.Combine(aware.ObjectPath, Property.Name);
+                return MetadataPath.Combine(aware == null ? null : aware.ObjectPath, Property.Name);
+            }
+        }
+    }
+
+    public static class ReferenceManagerExtensions
+    {
+        extension(IMetadataDesigntimeEngine engine)
+        {
+            /// <summary>
+            /// 引擎中元数据之间的引用
+            /// </summary>
+            public IReferenceManager RefManager
+            {
+                get { return new ReferenceManager(engine); }
             }
         }
     }
 
     public class ReferenceManager : IReferenceManager
     {
-        private static readonly HashSet<string> _skipProperties = new HashSet<string> { "Owner", "Parent", "Engine", "ObjectPath", "FullName" };
+        private static readonly HashSet<string> _skipProperties = new HashSet<string> { "Owner", "MemberName", "Parent", "Engine", "ObjectPath", "FullName", "Namespace", "NameSpace", "SysVersion" };
 
         public ReferenceManager(IMetadataDesigntimeEngine engine)
         {
@@ -92,7 +106,7 @@ namespace VALRELIO.Studio.Metadata.References
         {
             foreach (string name in engine.GetFullNames())
             {
-                IRootMetadataObject root = engine.TryGetObject(name) as IRootMetadataObject;
+                IRootMetadataObject root = engine.TryGetObject<IRootMetadataObject>(name);
                 if (root != null) yield return root;
             }
         }

@@ -39,7 +39,7 @@ namespace VALRELIO.Studio.Metadata.References.Command
                 string oldName = d.OldValue as string;
                 string newName = d.NewValue as string;
                 if (string.IsNullOrEmpty(oldName) || string.IsNullOrEmpty(newName) || oldName == newName) continue;
-                IRootMetadataObject target = engine.TryGetObject(d.FullName) as IRootMetadataObject;
+                IRootMetadataObject target = engine.TryGetObject<IRootMetadataObject>(d.FullName);
                 if (target == null) continue;
 
                 MetadataValue self = ReferenceManager.GetValues(target).FirstOrDefault(v => v.ObjectPath == d.ModelPath);
