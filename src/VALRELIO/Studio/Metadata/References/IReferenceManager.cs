@@ -104,11 +104,9 @@ namespace VALRELIO.Studio.Metadata.References
 
         internal static IEnumerable<IRootMetadataObject> GetRoots(IMetadataDesigntimeEngine engine)
         {
-            foreach (string name in engine.GetFullNames())
-            {
-                IRootMetadataObject root = engine.TryGetObject<IRootMetadataObject>(name);
-                if (root != null) yield return root;
-            }
+            List<IRootMetadataObject> roots = new List<IRootMetadataObject>();
+            engine.VisitObjects((IRootMetadataObject obj, ref bool cancel) => roots.Add(obj));
+            return roots;
         }
 
         /// <summary>

@@ -39,7 +39,8 @@ namespace VALRELIO.Studio.Metadata.References.Command
                 string oldName = d.OldValue as string;
                 string newName = d.NewValue as string;
                 if (string.IsNullOrEmpty(oldName) || string.IsNullOrEmpty(newName) || oldName == newName) continue;
-                IRootMetadataObject target = engine.TryGetObject<IRootMetadataObject>(d.FullName);
+                // 根元数据改名后引擎中的键仍为旧全名，按对象当前的全名查找
+                IRootMetadataObject target = roots.FirstOrDefault(r => string.Equals(r.FullName, d.FullName, StringComparison.OrdinalIgnoreCase));
                 if (target == null) continue;
 
                 MetadataValue self = ReferenceManager.GetValues(target).FirstOrDefault(v => v.ObjectPath == d.ModelPath);
