@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Globalization;
+using VALRELIO.Studio.Common.Validation;
 
 namespace VALRELIO.Studio.Common.Context
 {
@@ -29,6 +30,11 @@ namespace VALRELIO.Studio.Common.Context
         /// 资源目录，第一个为系统资源目录
         /// </summary>
         public static List<string> ResourcePaths { get; } = new List<string>();
+
+        /// <summary>
+        /// 校验结果，由校验错误窗口显示
+        /// </summary>
+        public static MessageContainer MessageContainer { get; } = new MessageContainer();
 
         public static CultureInfo CurrentCulture { get; set; } = CultureInfo.CurrentUICulture;
 
