@@ -10,7 +10,6 @@ using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Common.Utils;
 using System.Linq;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Studio.Metadata.Designer.ComponentModel;
 using VALRELIO.Studio.Extensibility.Service;
 
 namespace VALRELIO.Studio.Controls.Common

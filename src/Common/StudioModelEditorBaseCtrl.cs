@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Runtime.GSql.Structure;
 using VALRELIO.Runtime.Metadata;
 using VALRELIO.Runtime.Metadata.Exceptions;
 using VALRELIO.Runtime.Metadata.Listener;
@@ -13,15 +12,11 @@ using VALRELIO.Runtime.Security;
 using VALRELIO.Runtime.Validation;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Common.DataSource.Binding;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Framework;
 using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Editor.Utils;
-using VALRELIO.Studio.Extensibility.Metadata.Editor.DataSource;
-using VALRELIO.Studio.Extensibility.Metadata.ModelEditor;
-using VALRELIO.Studio.Extensibility.Metadata.ModelEditor.Event.EventArgs;
 using VALRELIO.Studio.Metadata;
 
 namespace VALRELIO.Studio.Controls.Common

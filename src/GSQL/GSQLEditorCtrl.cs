@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using VALRELIO.Studio.Controls.GSQL;
-using VALRELIO.Runtime.GSql.Ast;
-using VALRELIO.Runtime.GSql.Compiler;
 
 namespace VALRELIO.Studio.Controls.GSQL
 {

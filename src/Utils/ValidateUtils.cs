@@ -9,7 +9,6 @@ using VALRELIO.Studio.Common.Validation;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Metadata.Engine;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Metadata.Engine.JDBC;
 using VALRELIO.Runtime.Metadata.Utils;
 
 namespace VALRELIO.Studio.Controls.Utils

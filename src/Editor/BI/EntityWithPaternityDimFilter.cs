@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Runtime.Metadata.Utils;
-using VALRELIO.Studio.Common.Configuration;
 using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Runtime.Metadata.Model.Entity;
-using VALRELIO.Runtime.GSql.Statement;
 
 namespace VALRELIO.Studio.Controls.Editor.BI
 {

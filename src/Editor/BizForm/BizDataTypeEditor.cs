@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using VALRELIO.Studio.Metadata.BizForm.BizEntity.BizProperty;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizProperty;
-using VALRELIO.Studio.Metadata.Common;
 using VALRELIO.Studio.Controls.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm

@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using VALRELIO.Runtime.Common;
 using DevExpress.XtraGrid.Views.Grid;
-using VALRELIO.Studio.Common.Common;
-using VALRELIO.Studio.Common.Controls;
-using VALRELIO.Studio.Common.ShowWindow;
-using VALRELIO.Studio.Common.Application;
 using VALRELIO.Runtime.Metadata.Common;
 using VALRELIO.Runtime.Metadata.BizForm;
 using VALRELIO.Runtime.Metadata.BizFormDb;
@@ -15,7 +11,6 @@ using VALRELIO.Runtime.Metadata;
 using VALRELIO.Studio.Common;
 using VALRELIO.Runtime.Core;
 using VALRELIO.Runtime.Core.Metadata;
-using VALRELIO.Studio.Common.Environment;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm
 {

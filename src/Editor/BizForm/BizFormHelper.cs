@@ -16,14 +16,11 @@ using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Common.UI;
 using VALRELIO.Studio.Controls.Editor.BizEntity.Entity;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizProperty;
 using VALRELIO.Studio.Controls.Editor.BizForm.NewWizard;
 using VALRELIO.Studio.Metadata.Engine;
 using VALRELIO.Studio.Metadata.Model.Converter;
-using VALRELIO.Studio.Metadata.OperationAdapter;
-using VALRELIO.Studio.Metadata.OperationAdapter.Entity;
 using VALRELIO.Studio.Metadata.Utils;
 
 #endregion

@@ -27,8 +27,6 @@ using VALRELIO.Runtime.Metadata.Entity.Property;
 using VALRELIO.Runtime.Metadata.Entity.Property.UIProperties;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
-using VALRELIO.Studio.Common.ComponentContext;
-using VALRELIO.Studio.Common.Helper;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.PropertyEditors;
 using VALRELIO.Studio.Controls.Common.Tree;
@@ -36,13 +34,6 @@ using VALRELIO.Studio.Controls.Editor.BizForm.Page;
 using VALRELIO.Studio.Controls.Editor.Helper;
 using VALRELIO.Studio.Controls.Editor.Page.States;
 using VALRELIO.Studio.Controls.Editor.Page.Window;
-using VALRELIO.Studio.Extensibility.Component;
-using VALRELIO.Studio.Extensibility.Interface;
-using VALRELIO.Studio.Extensibility.Interface.EntityFile;
-using VALRELIO.Studio.Extensibility.Interface.ModelEditor;
-using VALRELIO.Studio.Metadata.Editor;
-using VALRELIO.Studio.Metadata.Editor.BizForm;
-using VALRELIO.Studio.Metadata.PropertyEditor.Editor;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm
 {

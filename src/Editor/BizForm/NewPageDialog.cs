@@ -16,7 +16,6 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Metadata;
-using VALRELIO.Studio.Metadata.Common.Language;
 
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm

@@ -9,7 +9,6 @@ using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.GridContainer;
 using VALRELIO.Studio.Controls.Editor.DataDict.Commands;
 using VALRELIO.Studio.Editor.Utils;
-using VALRELIO.Studio.Extensibility.Common;
 namespace VALRELIO.Studio.Controls.Editor.DataDict
 {
     /// <summary>

@@ -11,7 +11,6 @@ using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
 using VALRELIO.Runtime.Metadata.Model.Messages;
 using VALRELIO.Runtime.Common;
 using VALRELIO.Studio.Controls.TreeProvider;
-using VALRELIO.Studio.Util;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;

@@ -14,10 +14,7 @@ using VALRELIO.Studio.Controls.TreeProvider;
 using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Runtime.Metadata.Model.NamedSql;
-using VALRELIO.Studio.Extensibility.Metadata;
-using VALRELIO.Studio.Extensibility.Metadata.NamedSql;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Studio.Extensibility.Utils;
 
 namespace VALRELIO.Studio.Controls.Editor.NamedSql
 {

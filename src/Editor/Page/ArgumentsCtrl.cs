@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using VALRELIO.Studio.Common.VALRELIOResources;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common.Commands;

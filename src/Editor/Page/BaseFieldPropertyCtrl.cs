@@ -14,7 +14,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using VALRELIO.Studio.Common.Components;
 using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.FormControl;

@@ -7,7 +7,6 @@ using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page.Menu;
-using VALRELIO.Studio.Metadata.EnumDefine;
 using VALRELIO.Runtime.Metadata.Model.UI.Menu;
 
 namespace VALRELIO.Studio.Controls.Editor.Page

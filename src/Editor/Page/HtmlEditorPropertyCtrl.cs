@@ -1,8 +1,6 @@
 using System.ComponentModel;
-using VALRELIO.Studio.Extension.Metadata;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI; 
-using VALRELIO.Studio.Extensibility.MetadataModelWrapper;
 using VALRELIO.Studio.Controls.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.Page

@@ -7,7 +7,6 @@ using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Editor;
 using VALRELIO.Studio.Common;
-using VALRELIO.Studio.Common.Model.Editor;
 
 namespace VALRELIO.Studio.Controls.Editor.Page
 {

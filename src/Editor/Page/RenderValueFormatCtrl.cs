@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page.Fields.SubCtrl.FormatDisplay;
 using VALRELIO.Studio.Metadata;
-using VALRELIO.Studio.Services;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Studio.Common.Utils.UtilComponents;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Runtime.Metadata.Model.UI.WindowView;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Runtime.Metadata;
 using VALRELIO.Runtime.Metadata.Model.Query;
-using VALRELIO.Studio.Common.SearchReplace;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Utils;

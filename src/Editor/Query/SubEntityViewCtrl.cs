@@ -10,15 +10,9 @@ using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.View;
-using VALRELIO.Studio.ComponentModel;
-using VALRELIO.Studio.ComponentModel.Design;
 using VALRELIO.Studio.Common;
-using VALRELIO.Studio.Common.Configuration;
 using VALRELIO.Studio.Controls.Editor.Query.Commands;
-using VALRELIO.Studio.Editor.Query.Utils;
-using VALRELIO.Studio.Extensibility.Util;
 using VALRELIO.Studio.Metadata;
-using VALRELIO.Studio.UI;
 
 namespace VALRELIO.Studio.Controls.Editor.Query
 {

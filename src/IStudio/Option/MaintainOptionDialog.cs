@@ -8,7 +8,6 @@ using System.IO;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Tree;
-using VALRELIO.Studio.Extensibility.Constants;
 using System.Net.Sockets;
 
 namespace VALRELIO.Studio.Controls.IStudio.Option

@@ -13,7 +13,6 @@ using System.Xml.Linq;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Utils;
-using VALRELIO.Studio.Common.Metadata;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
@@ -21,8 +20,6 @@ using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.Commands;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
-using VALRELIO.Studio.Metadata.Services;
-using VALRELIO.Studio.Editor.PropertiesEditor.Descriptors;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
 {    

@@ -9,7 +9,6 @@ using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
-using VALRELIO.Studio.Common.Runtime;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
@@ -17,7 +16,6 @@ using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Controls.Editor.BizForm.AuthItem;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.Commands;
 using VALRELIO.Studio.Metadata;
-using VALRELIO.Studio.Metadata.Ext;
 using VALRELIO.Studio.Editor.Utils;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizActivity

@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
-using VALRELIO.Studio.Common.Commands;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;

@@ -4,7 +4,6 @@ using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizProperty;
 using VALRELIO.Studio.Metadata.Engine;
-using VALRELIO.Studio.Metadata.Service.Loader;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
 {

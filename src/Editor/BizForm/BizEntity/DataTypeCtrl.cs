@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VALRELIO.Studio.Common.Configuration;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Controls.Common;

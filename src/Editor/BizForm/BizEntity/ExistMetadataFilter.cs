@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALRELIO.Studio.Common.Model;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Studio.Metadata.Engine;
 using VALRELIO.Runtime.Metadata.Model.BizForm;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using VALRELIO.Studio.Common.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using GpNX=VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Controls.Common;

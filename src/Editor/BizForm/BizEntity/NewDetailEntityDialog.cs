@@ -9,7 +9,6 @@ using VALRELIO.Runtime.Metadata.Service;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
-using VALRELIO.Studio.Context;
 using VALRELIO.Studio.Metadata.Model.Converter;
 using VALRELIO.Runtime.Common;
 using VALRELIO.Studio.Metadata.Utils;

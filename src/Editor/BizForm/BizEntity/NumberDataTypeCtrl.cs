@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using VALRELIO.Studio.Metadata.BizForm.BizEntity.BizProperty;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Common;
-using VALRELIO.Studio.Metadata.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
 {

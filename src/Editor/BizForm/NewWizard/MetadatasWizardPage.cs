@@ -11,7 +11,6 @@ using VALRELIO.Runtime.Metadata.Engine;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Metadata.Model.Converter;
 using DevExpress.XtraGrid.Views.Base;
-using VALRELIO.Studio.Common.Controls.Editor;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.Query;

@@ -22,7 +22,6 @@ using VALRELIO.Runtime.Metadata.Model.BizForm;
 using System.IO;
 using System.Drawing;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity;
-using VALRELIO.Studio.Common.Context.EditContext;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
 {

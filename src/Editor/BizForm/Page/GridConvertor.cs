@@ -15,7 +15,6 @@ using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.AppView;
 using VALRELIO.Studio.Controls.Editor;
 using System.Globalization;
-using VALRELIO.Studio.Common.UI;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraNavBar;
 using VALRELIO.Studio.Common.Context;

@@ -13,7 +13,6 @@ using VALRELIO.Runtime.Metadata.Model.UI.TabView;
 using VALRELIO.Runtime.Metadata.Model.UI.WindowView;
 using VALRELIO.Runtime.Metadata.Serialization;
 using VALRELIO.Studio.Common;
-using VALRELIO.Studio.Common.Controls;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Tree;
 

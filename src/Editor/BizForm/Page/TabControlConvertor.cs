@@ -4,7 +4,6 @@ using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.AppView;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;
 using System.Globalization;
-using VALRELIO.Studio.Common.UI;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
 {

@@ -7,12 +7,9 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI.Actions;
 using VALRELIO.Studio.Controls.Editor;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Studio.Common.Action;
-using VALRELIO.Studio.Common.Plugin;
 using VALRELIO.Studio.Common;
 using VALRELIO.Runtime.Common;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Common.UI;
 using System.Drawing;
 using System.Resources;
 

@@ -8,7 +8,6 @@ using VALRELIO.Runtime.Metadata.Model.Entity.Rules;
 using VALRELIO.Runtime.Metadata.Model.Event;
 using VALRELIO.Runtime.Metadata.Model.Messages;
 using VALRELIO.Runtime.Metadata.Utils;
-using VALRELIO.Studio.Util;
 using VALRELIO.Runtime.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common

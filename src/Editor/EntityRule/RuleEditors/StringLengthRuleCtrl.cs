@@ -7,14 +7,11 @@ using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.Entity.Rules;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Common.Dialog;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.EntityComponent.ExpressionEditor;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Common.ExpressionCalculation;
 using VALRELIO.Studio.Controls.MessageBox;
-using VALRELIO.Studio.Shared;
-using VALRELIO.Studio.Shared.Extension;
 namespace VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors
 {
     /// <summary>

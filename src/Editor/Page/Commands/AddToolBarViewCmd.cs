@@ -1,13 +1,7 @@
-using VALRELIO.Studio.Common.Core;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Editor.Utils;
-using VALRELIO.Studio.Common.Execution;
-using VALRELIO.Studio.Extensibility.Commands;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Common.Modules;
-using VALRELIO.Studio.Common.Editors.SolutionExplorer;
-using VALRELIO.Studio.Common.Editors;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model;
 

@@ -13,7 +13,6 @@ using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page.SubForm;
-using VALRELIO.Studio.Editor.Cmd;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.DataContext
 {

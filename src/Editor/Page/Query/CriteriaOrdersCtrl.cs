@@ -6,12 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using VALRELIO.Studio.Editor.Utils;
-using VALRELIO.Studio.Common.Logs;
-using VALRELIO.Studio.Common.Misc;
-using VALRELIO.Studio.Editor.Forms;
-using VALRELIO.Studio.Common.Tasks;
-using VALRELIO.Studio.Common.UI;
-using VALRELIO.Studio.Common.UI.Filing;
 
 using VALRELIO.Runtime.Core;
 
@@ -19,14 +13,12 @@ using VALRELIO.Runtime.Metadata.Context;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Services;
-using VALRELIO.Studio.Common.Tools;
 
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.TreeProvider;
 using VALRELIO.Studio.Controls.Editor.Page.DataContext.Commands;
-using VALRELIO.Studio.Common.Settings;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.Query
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Extensibility.Metadata;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Metadata;
@@ -14,7 +13,6 @@ using VALRELIO.Studio.Controls.UserControls;
 using VALRELIO.Studio.Controls.Editor.Page;
 using System.Windows.Forms;
 using System.IO;
-using VALRELIO.Studio.Extensibility.DBTypeSystem;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Utils;
 

@@ -9,7 +9,6 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule {
     using VALRELIO.Runtime.Common.CollectionUtils;
     using VALRELIO.Runtime.Metadata.Model;
     using VALRELIO.Runtime.Metadata.Model.UI;
-    using VALRELIO.Studio.Common.SimpleLogger;
     using VALRELIO.Studio.Controls.Common;
     using VALRELIO.Studio.Controls.Common.Commands;
     using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;

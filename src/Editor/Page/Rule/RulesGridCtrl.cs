@@ -5,12 +5,10 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using VALRELIO.Studio.Common.Winform;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Editor.Entitys.Data;
 using VALRELIO.Studio.Controls.Editor.Page.Data;
-using VALRELIO.Studio.Common.Resources;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Commands;
 
 using VALRELIO.Studio.Common.Utils;

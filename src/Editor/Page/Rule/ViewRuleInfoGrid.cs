@@ -10,10 +10,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.Rules;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Common.Editors.Rule;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Editor.Utils;
-using VALRELIO.Studio.Extensibility.Components;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.Rule
 {

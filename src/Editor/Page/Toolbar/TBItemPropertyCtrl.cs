@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Listener;
-using VALRELIO.Studio.Common.Common;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;

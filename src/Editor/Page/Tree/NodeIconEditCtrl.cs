@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model.UI.TreeView;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Common.Extension;
 using VALRELIO.Studio.Controls.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.Tree

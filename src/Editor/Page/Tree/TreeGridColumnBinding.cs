@@ -11,7 +11,6 @@ using VALRELIO.Studio.Controls.Editor.Page.Tree.Commands;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
-using VALRELIO.Studio.Editor.Model;
 using VALRELIO.Runtime.Metadata.ExtentionModel.Editor;
 using VALRELIO.Runtime.Metadata.AopCore;
 using VALRELIO.Runtime.Metadata.Model.UI;

@@ -7,7 +7,6 @@ using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.TreeView;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Common.Extension;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Base;
 

@@ -7,7 +7,6 @@ using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Metadata.Model.ObjectRelation;
 using VALRELIO.Runtime.Metadata.Service.ObjectRelation;
 using VALRELIO.Runtime.Services;
-using VALRELIO.Runtime.GSql.Runtime;
 
 namespace VALRELIO.Studio.Controls.IStudio.Wizard.NewProject
 {

@@ -6,7 +6,6 @@ using VALRELIO.Runtime.Metadata;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Members;
 using VALRELIO.Studio.Extensibility.Service;
-using VALRELIO.Studio.Common.Resource;
 using VALRELIO.Studio.Controls.IStudio.Model;
 using VALRELIO.Studio.Controls.IStudio.Services;
 using VALRELIO.Studio.Extensibility;

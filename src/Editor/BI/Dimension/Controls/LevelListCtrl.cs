@@ -17,11 +17,9 @@ using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Design;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.ModelEditor;
-using VALRELIO.Studio.Editors;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Runtime.BI.Metadata.Model.DWMapping;
 using VALRELIO.Studio.Controls.Editor.Utils;
-using VALRELIO.Studio.ExtensionPoints;
 using VALRELIO.Studio.Controls.Common.Commands;
 
 

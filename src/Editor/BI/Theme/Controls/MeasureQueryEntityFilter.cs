@@ -5,7 +5,6 @@ using VALRELIO.Runtime.Metadata.Model.Data;
 using VALRELIO.Runtime.Metadata.Engine;
 using VALRELIO.Runtime.Metadata.Engine.Info;
 using VALRELIO.Studio.Metadata.Engine;
-using VALRELIO.Studio.Metadata.Services;
 
 namespace VALRELIO.Studio.Controls.Editor.BI.Theme.Controls
 {

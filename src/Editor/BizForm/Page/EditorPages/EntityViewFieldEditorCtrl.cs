@@ -9,7 +9,6 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Misc;
-using VALRELIO.Studio.Extensibility.Utility;
 
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages

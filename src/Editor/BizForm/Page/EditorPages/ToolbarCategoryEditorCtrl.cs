@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Studio.Common.UI;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page;
 using VALRELIO.Studio.Metadata.Model;

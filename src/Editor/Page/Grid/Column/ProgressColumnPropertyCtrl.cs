@@ -2,10 +2,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Studio.Common.Model.Editor;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Editor;
-using VALRELIO.Studio.Common.ViewModel;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.Grid.Column
 {

@@ -12,13 +12,10 @@ using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Runtime.Metadata.Model.Enumeration;
 using VALRELIO.Runtime.Metadata.Model.BI;
-using VALRELIO.Studio.DataSource.Model;
-using VALRELIO.Studio.Common.Forms;
 using VALRELIO.Studio.Controls.Editor.BizDim;
 using VALRELIO.Runtime.Core.Conent;
 using VALRELIO.Studio.Controls.Editor.Poco;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Metadata.Model.Script;
 using VALRELIO.Studio.Metadata.Utils;
 
 namespace VALRELIO.Studio.Editor.Utils
