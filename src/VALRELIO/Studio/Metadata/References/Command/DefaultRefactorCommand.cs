@@ -27,6 +27,8 @@ namespace VALRELIO.Studio.Metadata.References.Command
         {
             public MetadataValue Target;
             public string NewValue;
+            /// <summary>被重构的元数据本身的修改，预览时不列出</summary>
+            public bool Self;
         }
 
         private List<Change> GetChanges()
@@ -45,7 +47,7 @@ namespace VALRELIO.Studio.Metadata.References.Command
 
                 MetadataValue self = ReferenceManager.GetValues(target).FirstOrDefault(v => v.ObjectPath == d.ModelPath);
                 if (self != null && self.Value == oldName)
-                    changes.Add(new Change { Target = self, NewValue = newName });
+                    changes.Add(new Change { Target = self, NewValue = newName, Self = true });
 
                 bool rootRenamed = self != null && self.Owner == target && self.Property.Name == "Name";
                 int index = d.FullName.LastIndexOf('.');
@@ -74,7 +76,7 @@ namespace VALRELIO.Studio.Metadata.References.Command
 
         public void PreviewChange(MetadataChangeHandler handler)
         {
-            foreach (Change change in GetChanges())
+            foreach (Change change in GetChanges().Where(c => !c.Self))
             {
                 handler(change.Target.Root, change.Target.ObjectPath, change.Target.Value, change.NewValue);
             }
