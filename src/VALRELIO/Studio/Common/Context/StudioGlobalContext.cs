@@ -9,11 +9,6 @@ namespace VALRELIO.Studio.Common.Context
     /// </summary>
     public static class StudioGlobalContext
     {
-        private static readonly List<CultureInfo> _supportCultures = new List<CultureInfo>
-        {
-            new CultureInfo("zh-CN"), new CultureInfo("zh-TW"), new CultureInfo("en-US")
-        };
-
         public static StudioEnv CurrentEnv { get; set; } = StudioEnv.Unknown;
 
         /// <summary>
@@ -36,12 +31,15 @@ namespace VALRELIO.Studio.Common.Context
         /// </summary>
         public static MessageContainer MessageContainer { get; } = new MessageContainer();
 
-        public static CultureInfo CurrentCulture { get; set; } = CultureInfo.CurrentUICulture;
+        public static CultureInfo CurrentCulture { get; set; } = CultureInfo.CurrentCulture;
 
-        public static List<CultureInfo> SupportCultures
+        /// <summary>
+        /// 多语言字段可编辑的语言
+        /// </summary>
+        public static List<CultureInfo> SupportCultures { get; } = new List<CultureInfo>
         {
-            get { return _supportCultures; }
-        }
+            new CultureInfo("zh-CN"), new CultureInfo("zh-TW"), new CultureInfo("en-US")
+        };
     }
 
     /// <summary>
