@@ -28,21 +28,6 @@ using Microsoft.CSharp;
 
 namespace VALRELIO.Studio.Controls.Common.LocateMetadata
 {
-    #region IMetadataLocate Interface
-    /// <summary>
-    /// 实现扩展定位元数据功能。
-    /// </summary>
-    public interface IMetadataLocate
-    {
-        /// <summary>
-        /// Attaches the locate behaviour to the control. When GetMetadataFullName is null, the full
-        /// name is read from the control itself.
-        /// </summary>
-        void SetLocateMetadataStyle(System.Windows.Forms.Control control, System.Func<System.Windows.Forms.Control, string> GetMetadataFullName = null);
-        void RemoveLocateMetadataStyle(System.Windows.Forms.Control control);
-        StyleConstructorType StyleType { get; }
-    }
-    #endregion
 
     #region Base Implementation
     /// <summary>
