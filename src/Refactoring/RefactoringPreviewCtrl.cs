@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Tree;
-using VALRELIO.Studio.Controls.Forms;
 using VALRELIO.Studio.Metadata.References.Process;
 using System.Linq;
 using VALRELIO.Runtime.Metadata.Model;
