@@ -16,7 +16,7 @@ namespace VALRELIO.Studio.Controls.Utils
         /// <summary>
         /// True if the clipboard holds data for any of the given types; an empty array gives false.
         /// </summary>
-        public static bool ContainsData(Type[] types)
+        public static bool ContainsData(params Type[] types)
         {
             bool res = false;
             for (int i = 0; i < types.Length; i++)
