@@ -2,7 +2,6 @@ using VALRELIO.Runtime.MetadataEngine.Engine.Serialization;
 using System.Xml;
 using System.IO;
 using VALRELIO.Runtime.Metadata.Utils;
-using VALRELIO.Runtime.Metadata.Model.DiffProcessor;
 
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.IStudio.Services;

@@ -7,8 +7,6 @@ using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Validation;
 
 namespace VALRELIO.Studio.Controls.ToolWindow {
-    using VALRELIO.Runtime.Metadata.Model.View;
-    using VALRELIO.Runtime.Metadata.Model.UI;
     using VALRELIO.Studio.Controls.Resources.Cmd;
     using VALRELIO.Studio.Controls.TreeProvider;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Linq;
 using System.Collections.Generic;
-using VALRELIO.Runtime.Common;
 using System.IO;
 using VALRELIO.Studio.Controls.Common.Tree;
 

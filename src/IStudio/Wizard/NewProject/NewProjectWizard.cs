@@ -1,12 +1,6 @@
 using VALRELIO.Studio.Controls.Common.Wizard;
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Runtime.Metadata.Service;
-using VALRELIO.Runtime.OM;
-using VALRELIO.Runtime.Common;
-using VALRELIO.Runtime.Metadata.Model.ObjectRelation;
-using VALRELIO.Runtime.Metadata.Service.ObjectRelation;
-using VALRELIO.Runtime.Services;
 
 namespace VALRELIO.Studio.Controls.IStudio.Wizard.NewProject
 {

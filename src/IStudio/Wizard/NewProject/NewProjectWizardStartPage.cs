@@ -1,10 +1,8 @@
 using VALRELIO.Studio.Controls.Common.Wizard;
 using System.Drawing;
 using System.Windows.Forms;
-using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Metadata;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Runtime.Metadata.Model.Members;
 using VALRELIO.Studio.Extensibility.Service;
 using VALRELIO.Studio.Controls.IStudio.Model;
 using VALRELIO.Studio.Controls.IStudio.Services;
