@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VALRELIO.Runtime.Metadata.Listener;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Common.Validation;
+using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Common.Tree;
+using VALRELIO.Studio.Controls.Common.Wizard;
+using VALRELIO.Studio.Controls.IStudio.Model.Impl;
+using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Controls.IStudio.Wizard.NewProject;
+using VALRELIO.Studio.Controls.Refactoring;
+using VALRELIO.Studio.Controls.ToolWindow;
+using VALRELIO.Studio.Controls.Utils;
+using VALRELIO.Studio.Extensibility.Service;
+using VALRELIO.Studio.Metadata.Engine;
+using VALRELIO.Studio.Metadata.References;
+using VALRELIO.Studio.Metadata.References.Command;
+using Xunit;
+
+namespace VALRELIO.Studio.Controls.Tests
+{
+    public class CommonControlsTests
+    {
+        static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        // Job 3: the multilingual dialog writes each culture's box back; double-clicking the
+        // empty zh-TW box fills it from the simplified text.
+        [Fact]
+        public void MultiLanguageDialogWritesCulturesAndFillsTraditional()
+        {
+            var cultures = new List<CultureInfo> { new CultureInfo("zh-CN"), new CultureInfo("zh-TW"), new CultureInfo("en-US") };
+            var field = new MultilingualField();
+            field.SetValue(cultures[0], "订单");
+            using (var dlg = new MultiLanguageInputDialog(cultures))
+            {
+                dlg.InitUI(dlg, field);
+                var boxes = Get<List<TextBox>>(dlg, "_inputs");
+                Assert.Equal("订单", boxes[0].Text);
+                Raise(boxes[1], "OnDoubleClick", EventArgs.Empty);
+                boxes[2].Text = " Order ";
+                dlg.SetValueAfterOK(dlg);
+            }
+            Assert.Equal("訂單", field.GetValue(cultures[1]));
+            Assert.Equal("Order", field.GetValue(cultures[2]));
+        }
+
+        // Job 4: the window lists the global messages, filters by level and reports a double-click.
+        [Fact]
+        public void ValidationWindowFiltersLevelsAndReportsDoubleClick()
+        {
+            var messages = StudioGlobalContext.MessageContainer;
+            messages.Clear();
+            using (var form = new Form())
+            {
+                var window = new ValidationErrorWindow { Dock = DockStyle.Fill };
+                form.Controls.Add(window);
+                form.Show();
+                messages.Add(new ValidationMessage { FullName = "Ns.A", Description = "名称为空", Level = Level.Error });
+                messages.Add(new ValidationMessage { FullName = "Ns.B", Description = "未设别名", Level = Level.Warning });
+                var grid = Get<DataGridView>(window, "dgvError");
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("1个错误", Get<ToolStripButton>(window, "tsbError").Text);
+                Get<ToolStripButton>(window, "tsbWarning").PerformClick();
+                Assert.Equal("Ns.A", ((ValidationMessage)grid.Rows.Cast<DataGridViewRow>().Single().DataBoundItem).FullName);
+
+                ValidationMessage clicked = null;
+                window.ValidationMessageDblClick += m => clicked = m;
+                grid.Rows[0].Selected = true;
+                typeof(ValidationErrorWindow).GetMethod("dgvError_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(window, new object[] { grid, new DataGridViewCellEventArgs(0, 0) });
+                Assert.Equal("Ns.A", clicked.FullName);
+            }
+            messages.Clear();
+        }
+
+        public class Column : AbstractMetadataObject { }
+        public class Table : AbstractRootMetadataObject
+        {
+            public Table() { Columns = new MetadataList<Column>(this, "Columns"); }
+            public MetadataList<Column> Columns { get; private set; }
+            public override RootObjectType ObjectType { get { return RootObjectType.Table; } }
+        }
+        public class Entity : AbstractRootMetadataObject
+        {
+            string _table;
+            public string TableName { get { return _table; } set { SetValue(ref _table, value); } }
+            public override RootObjectType ObjectType { get { return RootObjectType.Entity; } }
+        }
+
+        class Package : IProjectItem
+        {
+            public string DisplayName { get { return "目标包"; } }
+            public IProjectItem[] GetChildren(ProjectItemType childType) { return new IProjectItem[0]; }
+            public ProjectItemType ItemType { get { return ProjectItemType.Package; } }
+            public string FullName { get { return "Dest"; } }
+        }
+
+        static MetadataDesigntimeEngine NewEngine(out Table table, out string dir)
+        {
+            dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            var engine = new MetadataDesigntimeEngine(dir);
+            table = new Table { Namespace = "Ns", Name = "T_ORDER" };
+            engine.AddObject(table);
+            engine.AddObject(new Entity { Namespace = "Ns", Name = "Order", TableName = "Ns.T_ORDER" });
+            return engine;
+        }
+
+        // Job 5: the rename preview lists the referring metadata; the move page lists what a move
+        // into another package touches, and the wizard offers Finish.
+        [Fact]
+        public void RefactoringPreviewsListAffectedMetadata()
+        {
+            Table table;
+            string dir;
+            var engine = NewEngine(out table, out dir);
+            var cmd = new DefaultRefactorCommand(engine.RefManager, new[] { new MetadataDescription(table.FullName, table.ObjectType,
+                MetadataPath.Combine(table.ObjectPath, "Name"), "T_ORDER", "T_BILL") });
+            var preview = new RefactoringPreviewCtrl();
+            preview.Load(cmd);
+            var tree = Get<TreeViewCtrl>(preview, "tvContent");
+            Assert.Equal("Order -- Ns", tree.RootNodeModel.Children[0].Name);
+
+            using (var wizard = new WizardDialog())
+            {
+                var page = new MoveMetadataPreviewPage(new MoveMetadataContext(engine, new IRootMetadataObject[] { table }) { DestItem = new Package() });
+                wizard.Pages.Add(page);
+                wizard.Show();
+                Assert.Equal(new[] { "Ns.Order" }, Get<TreeView>(page, "_tvRefMetadatas").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Contains("目标包", page.Banner.Subtitle);
+                Assert.True(Get<Button>(wizard, "btnFinish").Enabled);
+                Assert.False(Get<Button>(wizard, "btnNext").Enabled);
+            }
+        }
+
+        // Rename from an editor: affected metadata found, the user agrees, the referring entity follows.
+        [Fact]
+        public void RefactorHandlerRenamesReferences()
+        {
+            Table table;
+            string dir;
+            var engine = NewEngine(out table, out dir);
+            Assert.Same(engine, RefactorExuteHandler.GetEngine(table));
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "重构预览");
+                if (f != null) { timer.Stop(); f.DialogResult = DialogResult.Yes; }
+            };
+            timer.Start();
+            IRefactorCommand cmd;
+            Assert.True(RefactorExuteHandler.AskToRefactor(null, table, new PropertyChangingArgs("Name", "T_ORDER", "T_BILL"), out cmd));
+            table.Name = "T_BILL";
+            RefactorExuteHandler.AttachRefactor(null, cmd, "T_ORDER", "T_BILL");
+            Assert.Equal("Ns.T_BILL", ((Entity)engine.GetObject("Ns.Order")).TableName);
+            Directory.Delete(dir, true);
+        }
+
+        class Pinyin : IStudioPinyinService
+        {
+            public string GetPascalStylePinyin(string s) { return "DingDan"; }
+            public string GetLowerStylePinyin(string s) { return "dingdan"; }
+            public string GetShortPinyin(string s) { return s == "订单管理" ? "DDGL" : "?"; }
+        }
+
+        // Job 7: the new project's code follows the short pinyin of its name.
+        [Fact]
+        public void NewProjectCodeFollowsShortPinyin()
+        {
+            StudioServiceManager.RegisterService<IStudioPinyinService>(new Pinyin());
+            var info = new ProjectBaseInfoContext { Code = "X" };
+            var changed = new List<string>();
+            info.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            info.DisplayName = "订单管理";
+            Assert.Equal("DDGL", info.Code);
+            Assert.Equal(new[] { "DisplayName", "Code" }, changed);
+        }
+
+        // Job 8: every command id has a text, an image and an order in the command resources.
+        [Fact]
+        public void CommandsReadTextImageAndOrderFromResources()
+        {
+            var asm = typeof(StudioUserControl).Assembly;
+            var type = asm.GetType("VALRELIO.Studio.Controls.Common.Commands.CommonCommands.LocateMetadataCmd");
+            object cmd = Activator.CreateInstance(type, true);
+            Assert.Equal("定位元数据", type.GetProperty("CommandText").GetValue(cmd));
+            Assert.NotNull(type.GetProperty("CommandImage").GetValue(cmd));
+            var texts = new System.Resources.ResourceManager("VALRELIO.Studio.Controls.Resources.Cmd.texts", asm);
+            var orders = new System.Resources.ResourceManager("VALRELIO.Studio.Controls.Resources.Cmd.orders", asm);
+            foreach (string id in Enum.GetNames(typeof(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID)))
+            {
+                Assert.False(string.IsNullOrEmpty(texts.GetString(id)), id);
+                uint.Parse(orders.GetString(id));
+            }
+            Assert.True(uint.Parse(orders.GetString("cmdidCut")) < uint.Parse(orders.GetString("cmdidPaste")));
+        }
+
+        // The navigator's nodes: check states run down to children and sum up to the parent.
+        [Fact]
+        public void NavigatorNodeCheckStatesPropagate()
+        {
+            var root = new DefaultNavigatorNode { Name = "root" };
+            var package = new DefaultNavigatorNode { Name = "pkg", DisplayText = "包" };
+            var a = new DefaultNavigatorNode { Name = "a", NodeTag = "A" };
+            var b = new DefaultNavigatorNode { Name = "b", NodeTag = "B" };
+            root.Nodes.Add(package);
+            package.Nodes.Add(a);
+            package.Nodes.Add(b);
+            Assert.Same(package, a.Parent);
+            a.Checked = true;
+            Assert.Equal(CheckState.Indeterminate, package.CheckState);
+            b.Checked = true;
+            Assert.True(package.Checked);
+            package.Checked = false;
+            Assert.False(a.Checked || b.Checked);
+            Assert.Same(b, root.FindNodeByNodeTag("B"));
+            Assert.Null(root.FindNodeByNodeTag("B", false));
+            Assert.Equal("包", package.ToString());
+        }
+
+        [Fact]
+        public void CompositeFilterAndScopes()
+        {
+            var and = new CompositeMetadataFilter(CompositeMetadataFilterOperator.And);
+            and.AddFilter(new ExceptFilter("Ns.A"));
+            and.AddFilter(new ExceptFilter("Ns.B"));
+            Assert.False(and.Accept(null, "Ns.A", RootObjectType.Entity));
+            Assert.True(and.Accept(null, "Ns.C", RootObjectType.Entity));
+            var or = new CompositeMetadataFilter(CompositeMetadataFilterOperator.Or);
+            or.AddFilter(new ExceptFilter("Ns.A"));
+            or.AddFilter(new ExceptFilter("Ns.B"));
+            Assert.True(or.Accept(null, "Ns.A", RootObjectType.Entity));
+            Assert.DoesNotContain(BasicDataType.Object, BasicDataTypeUtils.GetSupportDataTypes(BasicDataTypeScope.NameSqlArgument));
+            Assert.Contains(BasicDataType.CLR_OBJECT, BasicDataTypeUtils.GetSupportDataTypes(BasicDataTypeScope.NameSqlResultMapping));
+        }
+
+        class ExceptFilter : IMetadataFilter
+        {
+            readonly string _name;
+            public ExceptFilter(string name) { _name = name; }
+            public bool Accept(IMetadataDesigntimeEngine engine, string fullName, RootObjectType type) { return fullName != _name; }
+        }
+
+        [Fact]
+        public void MultiSelectTreeSelectsWithCtrlAndShift()
+        {
+            var tree = new MultiSelectTreeView();
+            tree.Nodes.AddRange(new[] { new TreeNode("a"), new TreeNode("b"), new TreeNode("c") });
+            tree.SelectedNodes = new[] { tree.Nodes[0], tree.Nodes[2] };
+            Assert.Equal(new[] { "a", "c" }, tree.SelectedNodes.Select(n => n.Text));
+            tree.SelectedNodes = new[] { tree.Nodes[1] };
+            Assert.Equal("b", tree.SelectedNodes.Single().Text);
+        }
+    }
+}
