@@ -1,0 +1,69 @@
+namespace VALRELIO.Runtime.Metadata.Model.Entity
+{
+    /// <summary>
+    /// 连接属性: 经关系(IRelationInfo)指向另一实体, 数据类型的全名为对端实体
+    /// </summary>
+    public interface ILinkPropertyInfo : IPersistentPropertyInfo
+    {
+        string RelationName { get; set; }
+        /// <summary>关系, 从引擎中按 RelationName 取; 没有时抛出异常</summary>
+        IRelationInfo Relation { get; }
+        /// <summary>对端实体</summary>
+        IPersistentEntityInfo OppositeEntity { get; }
+        /// <summary>双向关系中对端实体的连接属性</summary>
+        ILinkPropertyInfo OppositeProperty { get; }
+        /// <summary>本属性是否为关系的源端</summary>
+        bool IsSource { get; }
+    }
+
+    public class LinkPropertyInfo : PersistentPropertyInfo, ILinkPropertyInfo
+    {
+        private string _relationName;
+
+        public string RelationName
+        {
+            get { return _relationName; }
+            set { SetValue(ref _relationName, value); }
+        }
+
+        public IRelationInfo Relation
+        {
+            get
+            {
+                var root = this.GetParent<IRootMetadataObject>();
+                if (root == null || root.Engine == null || string.IsNullOrEmpty(_relationName)) return null;
+                return root.Engine.GetObject<IRelationInfo>(_relationName);
+            }
+        }
+
+        public IPersistentEntityInfo OppositeEntity
+        {
+            get
+            {
+                var root = this.GetParent<IRootMetadataObject>();
+                if (root == null || root.Engine == null || DataType == null) return null;
+                return root.Engine.TryGetObject<IPersistentEntityInfo>(DataType.FullTypeName);
+            }
+        }
+
+        public bool IsSource
+        {
+            get
+            {
+                var relation = Relation;
+                var entity = Entity;
+                return relation != null && entity != null && relation.SourceEntityName == entity.FullName && relation.SourcePropertyName == Name;
+            }
+        }
+
+        public ILinkPropertyInfo OppositeProperty
+        {
+            get
+            {
+                var relation = Relation;
+                if (relation == null || !relation.IsBidirectional) return null;
+                return IsSource ? relation.DestinationProperty : relation.SourceProperty;
+            }
+        }
+    }
+}
