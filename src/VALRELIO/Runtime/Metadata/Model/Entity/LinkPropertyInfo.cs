@@ -14,6 +14,8 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         ILinkPropertyInfo OppositeProperty { get; }
         /// <summary>本属性是否为关系的源端</summary>
         bool IsSource { get; }
+        /// <summary>关系是否为组合</summary>
+        bool IsCompose { get; }
     }
 
     public class LinkPropertyInfo : PersistentPropertyInfo, ILinkPropertyInfo
@@ -53,6 +55,15 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
                 var relation = Relation;
                 var entity = Entity;
                 return relation != null && entity != null && relation.SourceEntityName == entity.FullName && relation.SourcePropertyName == Name;
+            }
+        }
+
+        public bool IsCompose
+        {
+            get
+            {
+                var relation = Relation;
+                return relation != null && relation.IsCompose;
             }
         }
 

@@ -1,5 +1,3 @@
-using System.Xml.Serialization;
-
 namespace VALRELIO.Runtime.Metadata.Model.Entity
 {
     /// <summary>
@@ -13,6 +11,8 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         IExtendDataList ExtData { get; }
         /// <summary>所属实体</summary>
         IEntityInfo Entity { get; }
+        /// <summary>是否为所属实体的主键属性</summary>
+        bool IsKey { get; }
     }
 
     /// <summary>
@@ -25,8 +25,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         int Scale { get; set; }
         bool IsUnicode { get; set; }
         bool CreateIndex { get; set; }
-        /// <summary>是否为所属实体的主键属性</summary>
-        bool IsKey { get; }
     }
 
     public class PropertyInfo : AbstractMetadataObject, IPropertyInfo
@@ -68,6 +66,15 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         {
             get { return this.GetParent<IEntityInfo>(); }
         }
+
+        public bool IsKey
+        {
+            get
+            {
+                var entity = Entity;
+                return entity != null && entity.EntityKey != null && entity.EntityKey.PropertyName == Name;
+            }
+        }
     }
 
     public class PersistentPropertyInfo : PropertyInfo, IPersistentPropertyInfo
@@ -106,15 +113,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         {
             get { return _createIndex; }
             set { SetValue(ref _createIndex, value); }
-        }
-
-        public bool IsKey
-        {
-            get
-            {
-                var entity = Entity;
-                return entity != null && entity.EntityKey != null && entity.EntityKey.PropertyName == Name;
-            }
         }
     }
 }
