@@ -3,8 +3,10 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
     /// <summary>
     /// 连接属性: 经关系(IRelationInfo)指向另一实体, 数据类型的全名为对端实体
     /// </summary>
-    public interface ILinkPropertyInfo : IPersistentPropertyInfo
+    public interface ILinkPropertyInfo : IPropertyInfo
     {
+        /// <summary>外键列</summary>
+        string ColumnName { get; set; }
         string RelationName { get; set; }
         /// <summary>关系, 从引擎中按 RelationName 取; 没有时抛出异常</summary>
         IRelationInfo Relation { get; }
@@ -18,9 +20,16 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         bool IsCompose { get; }
     }
 
-    public class LinkPropertyInfo : PersistentPropertyInfo, ILinkPropertyInfo
+    public class LinkPropertyInfo : PropertyInfo, ILinkPropertyInfo
     {
+        private string _columnName;
         private string _relationName;
+
+        public string ColumnName
+        {
+            get { return _columnName; }
+            set { SetValue(ref _columnName, value); }
+        }
 
         public string RelationName
         {
