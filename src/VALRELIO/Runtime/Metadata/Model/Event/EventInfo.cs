@@ -2,11 +2,6 @@ using VALRELIO.Runtime.Metadata.Model.Service;
 
 namespace VALRELIO.Runtime.Metadata.Model.Event
 {
-    public interface IEventInfo : IMetadataObject
-    {
-        MetadataList<IArgumentInfo> Arguments { get; }
-    }
-
     /// <summary>
     /// 服务或实体的事件; 一个参数可标记为携带实体或其标识的参数
     /// </summary>
@@ -19,7 +14,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Event
         {
             _arguments = new MetadataList<IArgumentInfo>(this, "Arguments");
         }
-
         public MetadataList<IArgumentInfo> Arguments
         {
             get { return _arguments; }
@@ -33,13 +27,11 @@ namespace VALRELIO.Runtime.Metadata.Model.Event
             get { return _entityOrIdArgument; }
             set { SetValue(ref _entityOrIdArgument, value); }
         }
-
         public static bool IsEntityOrIdMark(ArgumentInfo argument)
         {
             EventInfo owner = argument.GetParent<EventInfo>();
             return owner != null && argument.Name != null && owner.EntityOrIdArgument == argument.Name;
         }
-
         /// <summary>
         /// 标记(同一事件只保留一个标记)或取消标记参数
         /// </summary>

@@ -11,15 +11,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Service
         NotSupported
     }
 
-    public interface IOperationInfo : IMetadataObject
-    {
-        MetadataList<IArgumentInfo> Arguments { get; }
-        MetadataList<IOperationEventInfo> OperationEvents { get; }
-        DataType ReturnType { get; set; }
-        TransactionType TransactionType { get; set; }
-        bool IsExport { get; set; }
-    }
-
     /// <summary>
     /// 服务或实体的操作: 参数、返回类型、事务方式, 及操作触发的事件
     /// </summary>

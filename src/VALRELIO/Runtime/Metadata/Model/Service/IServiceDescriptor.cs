@@ -1,6 +1,21 @@
 using VALRELIO.Runtime.Metadata.Model.Event;
 using VALRELIO.Runtime.Metadata.Model.Service;
 
+namespace VALRELIO.Runtime.Metadata.Model.Service
+{
+    /// <summary>
+    /// 操作
+    /// </summary>
+    public interface IOperationInfo : IMetadataObject
+    {
+        MetadataList<IArgumentInfo> Arguments { get; }
+        MetadataList<IOperationEventInfo> OperationEvents { get; }
+        DataType ReturnType { get; set; }
+        TransactionType TransactionType { get; set; }
+        bool IsExport { get; set; }
+    }
+}
+
 namespace VALRELIO.Runtime.Metadata.Model
 {
     /// <summary>
