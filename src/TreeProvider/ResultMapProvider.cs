@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 using VALRELIO.Runtime.Metadata.Model.NamedSql;
 
@@ -28,6 +29,13 @@ namespace VALRELIO.Studio.Controls.TreeProvider
 
         }
 
-
+        public override IList GetChildren(Object parent)
+        {
+            if (parent is INamedSqlInfo)
+            {
+                return ((INamedSqlInfo)parent).ResultMaps;
+            }
+            return new Object[] { };
+        }
     }
 }

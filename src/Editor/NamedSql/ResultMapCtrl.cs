@@ -336,6 +336,14 @@ TreeViewUtils.AddNodes<IResultMapInfo>(_namedSqlInfo.ResultMaps.ToArray(), this.
         #endregion
 
         #region 继承方法和属性
+        protected override void ModelToUI(object editorModel)
+        {
+            _namedSqlInfo = (INamedSqlInfo)editorModel;
+            EditorObject = editorModel;
+            tvResultMap.InitInput(editorModel, false);
+            ResetValueChangedHandler(editorModel);
+        }
+
         /// <summary>
         /// 树控件
         /// </summary>

@@ -304,6 +304,14 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
         }
 
         #region Override
+        protected override void ModelToUI(object editorModel)
+        {
+            _namedSqlInfo = (INamedSqlInfo)editorModel;
+            EditorObject = editorModel;
+            tvStatement.InitInput(editorModel, false);
+            ResetValueChangedHandler(editorModel);
+        }
+
         protected override TreeViewCtrl TreeView
         {
             get
