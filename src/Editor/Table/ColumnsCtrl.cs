@@ -335,7 +335,7 @@ namespace VALRELIO.Studio.Controls.Editor.Table
                 // Selecting the first node raises AfterSelect, which loads that column's editor.
                 // An empty table leaves no selection and no editor.
                 var treeNodes = tvColumns.Nodes;
-                if (treeNodes.Count > 0)
+                if (treeNodes.Length > 0)
                 {
                     var firstNode = treeNodes[0];
                     tvColumns.CurrentNode = firstNode;
