@@ -98,7 +98,7 @@ namespace VALRELIO.Studio.Controls.Editor.Table
         {
              
             // Saves whatever text is shown, including a validation or error message.
-            saveFileDialog1.FileName = EditorObject.Name;
+            saveFileDialog1.FileName = ((IMetadataObject)EditorObject).Name;
             if(saveFileDialog1.ShowDialog()== DialogResult.OK)
             {
                 string path = saveFileDialog1.FileName;
