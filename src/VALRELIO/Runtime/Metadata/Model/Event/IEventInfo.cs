@@ -1,3 +1,5 @@
+using VALRELIO.Runtime.Metadata.Model.Service;
+
 namespace VALRELIO.Runtime.Metadata.Model.Event
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Event
     /// </summary>
     public interface IEventInfo : IMetadataObject
     {
+        MetadataList<IArgumentInfo> Arguments { get; }
     }
 }
