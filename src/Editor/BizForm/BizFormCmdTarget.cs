@@ -13,8 +13,6 @@ using VALRELIO.Studio.Common.Context;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Studio.Controls.Editor.BizForm.UI;
-using VALRELIO.Studio.Controls.Editor.BizForm.BizPage;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Engine;

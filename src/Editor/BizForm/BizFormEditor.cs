@@ -83,6 +83,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
         protected override void ModelToUI(object editorModel)
         {
             this.EditorObject = editorModel;
+            BizFormEditor_Disposed(this, EventArgs.Empty);
             _bizFormInfo = (BizFormInfo)editorModel;
             // Handlers must be detached before the list is cleared. Clearing first would leave the
             // old metadata objects calling into this editor with no way to unsubscribe later.
@@ -97,8 +98,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
             tvMetadatas.TreeProvider.Images = this.imageList1;
             tvMetadatas.InitInput(_bizFormInfo, true);
             // The same detach-then-attach step keeps one ListChanged subscription when the same
-            // form is reloaded. A different form loaded later still keeps the earlier form's
-            // handler, because only _bizFormInfo is detached on Disposed.
+            // form is reloaded; an earlier form was detached before _bizFormInfo was replaced.
             _bizFormInfo.MasterEntity.DetailEntities.ListChanged -= new ListChangedEventHandler(DetailEntities_ListChanged);
             _bizFormInfo.MasterEntity.DetailEntities.ListChanged += new ListChangedEventHandler(DetailEntities_ListChanged);
             tvMetadatas.ExpandAll();
@@ -191,6 +191,34 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                 if (refMeta.Target.ObjectType == RootObjectType.UICategory)
                 {
                     ModifyMetaDataProperty(args.PropertyName, entity, refMeta.Target, property, args);
+                }
+            }
+        }
+
+        private void DoEntityAddProperty(object sender, ListChangedEventArgs e)
+        {
+            // 实体属性集合增删: 删除的物理属性从组成的界面中去掉, 增删后刷新业务界面的视图
+            IPropertyInfo property = (e.ActionType == ActionType.Delete ? e.OldValue : e.NewValue) as IPropertyInfo;
+            EntityInfo entity = sender is IOwnerAware ? MetadataUtils.GetParent<EntityInfo>(sender as IOwnerAware) : null;
+            if (property == null || entity == null || (e.ActionType != ActionType.Add && e.ActionType != ActionType.Delete))
+            {
+                return;
+            }
+            if (e.ActionType == ActionType.Delete)
+            {
+                foreach (RefMetadataObject refMeta in _bizFormInfo.RefMetadataObjects)
+                {
+                    if (refMeta.IsComposite && refMeta.Target != null && (refMeta.ObjectType == RootObjectType.UICategory || refMeta.ObjectType == RootObjectType.UICategoryWPF))
+                    {
+                        ModifyMetaDataProperty(properyDelProperty, entity, refMeta.Target, property);
+                    }
+                }
+            }
+            foreach (IBizPageBaseInfo page in _bizFormInfo.Pages)
+            {
+                if (page is BizPageInfo)
+                {
+                    (page as BizPageInfo).InitPageViews();
                 }
             }
         }

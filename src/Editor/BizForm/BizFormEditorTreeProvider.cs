@@ -115,8 +115,9 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                 var targetObjectName = refMetadataObject.MetadataObjectName;
                 var targetObject = _bizForm.Engine.TryGetObject(targetObjectName);
                 // Appending "" turns a null Alias into an empty string, so the Name fallback below
-                // covers both null and empty. A null result from TryGetObject is not handled
-                // before Alias is read.
+                // covers both null and empty. A missing target shows its full name.
+                if (targetObject == null)
+                    return targetObjectName;
                 var name = targetObject.Alias + "";
                 if (string.IsNullOrEmpty(name))
                     name = targetObject.Name;

@@ -4,7 +4,6 @@ using VALRELIO.Runtime.Metadata.Builder.Loader;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Studio.Controls.Editor.BizForm.BizFormDesigner.Commands;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Extensibility;

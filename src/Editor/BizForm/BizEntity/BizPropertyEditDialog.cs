@@ -71,7 +71,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
             }
 
             List<DisplayModel<BizPropertyType>> dataSources = new List<DisplayModel<BizPropertyType>>();
-            foreach (BizPropertyType bizPropType in Enum.GetValues(typeof(BizPropertyType)))
+            foreach (BizPropertyType bizPropType in _controls.Keys)
             {
                 if (bizPropType == BizPropertyType.CalcField)
                 {

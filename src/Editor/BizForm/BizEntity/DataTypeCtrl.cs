@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VALRELIO.Studio.Common.Utils;
@@ -10,7 +11,7 @@ using VALRELIO.Studio.Controls.Editor.BizForm.MetadataSelect;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
 {
-    internal partial class DataTypeCtrl : Controls.Editor.BizForm.BizEntity.BizProperty.BizPropertyEditBaseCtrl
+    internal partial class DataTypeCtrl : BizPropertyEditBaseCtrl
     {
 
         #region Construct
@@ -20,7 +21,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
             InitializeComponent();
 
             List<DisplayModel<BizDataType>> types = new List<DisplayModel<BizDataType>>();
-            foreach (BizDataType item in Enum.GetValues(typeof(BizDataType)))
+            foreach (BizDataType item in Enum.GetValues(typeof(BizDataType)).Cast<BizDataType>().Distinct())
             {
                 DisplayModel<BizDataType> model;
                 model = new DisplayModel<BizDataType>(BizFormHelper.GetDisplayName(item), item);
