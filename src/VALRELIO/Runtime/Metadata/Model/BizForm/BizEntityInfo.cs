@@ -166,7 +166,7 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
             _properties.Clear();
             if (entity != null)
             {
-                foreach (var property in entity.Properties.OfType<IPersistentPropertyInfo>())
+                foreach (IPropertyInfo property in entity.Properties)
                     _properties.Add(new BizPropertyInfo(this, property));
                 entity.Properties.ListChanged += TargetProperties_ListChanged;
             }
@@ -178,8 +178,8 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
             if (_syncedEntity == null || sender != _syncedEntity.Properties) return;
             var old = e.OldValue == null ? null : _properties.OfType<BizPropertyInfo>().FirstOrDefault(p => p.TargetProperty == e.OldValue);
             if (old != null) _properties.Remove(old);
-            if (e.NewValue is IPersistentPropertyInfo)
-                _properties.Insert(System.Math.Min(e.Index, _properties.Count), new BizPropertyInfo(this, (IPersistentPropertyInfo)e.NewValue));
+            if (e.NewValue is IPropertyInfo)
+                _properties.Insert(System.Math.Min(e.Index, _properties.Count), new BizPropertyInfo(this, (IPropertyInfo)e.NewValue));
         }
 
         public override string ToString()

@@ -59,9 +59,9 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
     public class BizPropertyInfo : ValueChangeNotifier, IBizPropertyInfo
     {
         private readonly BizEntityInfo _bizEntity;
-        private readonly IPersistentPropertyInfo _targetProperty;
+        private readonly IPropertyInfo _targetProperty;
 
-        public BizPropertyInfo(BizEntityInfo bizEntity, IPersistentPropertyInfo targetProperty)
+        public BizPropertyInfo(BizEntityInfo bizEntity, IPropertyInfo targetProperty)
         {
             _bizEntity = bizEntity;
             _targetProperty = targetProperty;
@@ -69,7 +69,7 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
 
         public BizEntityInfo BizEntity { get { return _bizEntity; } }
 
-        public IPersistentPropertyInfo TargetProperty { get { return _targetProperty; } }
+        public IPropertyInfo TargetProperty { get { return _targetProperty; } }
 
         public string Name
         {
@@ -108,8 +108,20 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
             set { Set("BizDataType", value.ToString()); }
         }
 
-        public int Length { get { return _targetProperty.Length; } set { _targetProperty.Length = value; } }
-        public int Scale { get { return _targetProperty.Scale; } set { _targetProperty.Scale = value; } }
+        /// <summary>
+        /// 长度和精度: 持久化属性的列长度和精度, 其他属性存于扩展数据
+        /// </summary>
+        public int Length
+        {
+            get { var p = _targetProperty as IPersistentPropertyInfo; return p != null ? p.Length : GetInt("Length"); }
+            set { var p = _targetProperty as IPersistentPropertyInfo; if (p != null) p.Length = value; else Set("Length", value.ToString()); }
+        }
+
+        public int Scale
+        {
+            get { var p = _targetProperty as IPersistentPropertyInfo; return p != null ? p.Scale : GetInt("Scale"); }
+            set { var p = _targetProperty as IPersistentPropertyInfo; if (p != null) p.Scale = value; else Set("Scale", value.ToString()); }
+        }
         public string DefaultValue { get { return Get("DefaultValue"); } set { Set("DefaultValue", value); } }
 
         /// <summary>
@@ -179,6 +191,12 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
         {
             bool value;
             return bool.TryParse(Get(key), out value) ? value : defaultValue;
+        }
+
+        private int GetInt(string key)
+        {
+            int value;
+            return int.TryParse(Get(key), out value) ? value : 0;
         }
 
         private T GetEnum<T>(string key, T defaultValue) where T : struct
