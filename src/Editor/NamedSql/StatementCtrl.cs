@@ -14,10 +14,7 @@ using VALRELIO.Studio.Controls.TreeProvider;
 using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Runtime.Metadata.Model.NamedSql;
-using VALRELIO.Studio.Extensibility.Metadata;
-using VALRELIO.Studio.Extensibility.Metadata.NamedSql;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Studio.Extensibility.Utils;
 
 namespace VALRELIO.Studio.Controls.Editor.NamedSql
 {
@@ -307,6 +304,14 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
         }
 
         #region Override
+        protected override void ModelToUI(object editorModel)
+        {
+            _namedSqlInfo = (INamedSqlInfo)editorModel;
+            EditorObject = editorModel;
+            tvStatement.InitInput(editorModel, false);
+            ResetValueChangedHandler(editorModel);
+        }
+
         protected override TreeViewCtrl TreeView
         {
             get

@@ -12,7 +12,6 @@ using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizProperty;
 using VALRELIO.Studio.Metadata.Engine;
-using VALRELIO.Studio.Metadata.Service.Loader;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
 {
@@ -72,7 +71,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
             }
 
             List<DisplayModel<BizPropertyType>> dataSources = new List<DisplayModel<BizPropertyType>>();
-            foreach (BizPropertyType bizPropType in Enum.GetValues(typeof(BizPropertyType)))
+            foreach (BizPropertyType bizPropType in _controls.Keys)
             {
                 if (bizPropType == BizPropertyType.CalcField)
                 {
