@@ -1,7 +1,6 @@
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.UI.DataContext;
 using VALRELIO.Runtime.Metadata.Services;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Common;

@@ -16,8 +16,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page
         /// </summary>
         public static IList<ListBoxItemModel> TabPosition_Source = new List<ListBoxItemModel> 
         { 
-            new ListBoxItemModel{Text="顶部",Value=TabView.TabPosition.Top},
-            new ListBoxItemModel{Text="底部",Value=TabView.TabPosition.Bottom}
+            new ListBoxItemModel{Text="顶部",Value=Runtime.Metadata.Model.UI.TabView.TabPosition.Top},
+            new ListBoxItemModel{Text="底部",Value=Runtime.Metadata.Model.UI.TabView.TabPosition.Bottom}
         };
 
         /// <summary>

@@ -191,7 +191,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             this.inParamsCtrl.Margin = new System.Windows.Forms.Padding(0);
             this.inParamsCtrl.Name = "inParamsCtrl";
             this.inParamsCtrl.PageLookup = null;
-            this.inParamsCtrl.ParameterInOut = VALRELIO.Runtime.Metadata.Model.UI.ParameterInOut.In;
+            this.inParamsCtrl.ParameterInOut = VALRELIO.Studio.Controls.Editor.Page.ParameterInOut.In;
             this.inParamsCtrl.Size = new System.Drawing.Size(244, 28);
             this.inParamsCtrl.TabIndex = 11;
             // 
@@ -216,7 +216,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             this.outParamsCtrl.Margin = new System.Windows.Forms.Padding(0);
             this.outParamsCtrl.Name = "outParamsCtrl";
             this.outParamsCtrl.PageLookup = null;
-            this.outParamsCtrl.ParameterInOut = VALRELIO.Runtime.Metadata.Model.UI.ParameterInOut.In;
+            this.outParamsCtrl.ParameterInOut = VALRELIO.Studio.Controls.Editor.Page.ParameterInOut.In;
             this.outParamsCtrl.Size = new System.Drawing.Size(244, 28);
             this.outParamsCtrl.TabIndex = 13;
             // 

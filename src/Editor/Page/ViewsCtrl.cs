@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using VALRELIO.Engine;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.UI.Query;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;
 using VALRELIO.Runtime.Metadata.Model.UI.TreeView;
 using VALRELIO.Runtime.Metadata.Model.UI.WindowView;

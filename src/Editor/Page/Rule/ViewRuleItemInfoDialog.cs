@@ -10,7 +10,6 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule {
     using VALRELIO.Studio.Controls.Dialog;
     using VALRELIO.Studio.Controls.Common;
     using VALRELIO.Studio.Controls.Editor.Page.States;
-    using VALRELIO.Runtime.Metadata.Model.UI.Elements;
     using VALRELIO.Runtime.Metadata.Model.UI.Rules;
     using VALRELIO.Studio.Controls.Common.Tree;
 

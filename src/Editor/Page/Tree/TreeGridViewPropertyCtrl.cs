@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.UI.DataContext;
 using VALRELIO.Runtime.Metadata.Model.UI.TreeGridView;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Controls.Common;

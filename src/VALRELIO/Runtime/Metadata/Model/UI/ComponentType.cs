@@ -48,6 +48,14 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     }
 
     /// <summary>
+    /// 网页组件类型(组件类型的网页叫法)
+    /// </summary>
+    public static class WebComponentType
+    {
+        public const ComponentType Label = ComponentType.FormLabel;
+    }
+
+    /// <summary>
     /// 表格列类型
     /// </summary>
     public enum GridColumnType

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 
 namespace VALRELIO.Runtime.Metadata.Model.UI
@@ -12,6 +13,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         MetadataList<IDataFieldInfo> Fields { get; }
         MetadataList<IDataItem> Items { get; }
         IDataFieldInfo GetFieldByName(string path);
+        IEnumerable<IDataFieldInfo> GetDataItemAllSubFields();
     }
 
     public class DataItem : AbstractMetadataObject, IDataItem
@@ -69,6 +71,19 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
             var field = _fields[head];
             IDataItem next = field != null && field.DataItem != null ? field.DataItem : _items[head];
             return next == null ? null : next.GetFieldByName(rest);
+        }
+
+        /// <summary>
+        /// 本数据项的字段, 以及经单值关联字段逐级可达的字段
+        /// </summary>
+        public IEnumerable<IDataFieldInfo> GetDataItemAllSubFields()
+        {
+            foreach (var field in _fields)
+            {
+                yield return field;
+                if (field.DataItem != null)
+                    foreach (var sub in field.DataItem.GetDataItemAllSubFields()) yield return sub;
+            }
         }
 
         /// <summary>

@@ -348,6 +348,8 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         IMultilingualField Text { get; set; }
         IMultilingualField Tooltip { get; set; }
         string Icon { get; set; }
+        bool Disabled { get; set; }
+        bool Hidden { get; set; }
         bool IsImported { get; set; }
         IExtendDataList ExtData { get; }
     }
@@ -357,6 +359,8 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         private IMultilingualField _text;
         private IMultilingualField _tooltip;
         private string _icon;
+        private bool _disabled;
+        private bool _hidden;
         private bool _isImported;
         private bool _isInherited;
         private readonly ExtendDataList _extData;
@@ -384,6 +388,18 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         {
             get { return _icon; }
             set { SetValue(ref _icon, value); }
+        }
+
+        public bool Disabled
+        {
+            get { return _disabled; }
+            set { SetValue(ref _disabled, value); }
+        }
+
+        public bool Hidden
+        {
+            get { return _hidden; }
+            set { SetValue(ref _hidden, value); }
         }
 
         public bool IsImported

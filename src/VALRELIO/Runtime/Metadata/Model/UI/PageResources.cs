@@ -100,24 +100,26 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     /// </summary>
     public class ResourceResx : Listener.ValueChangeNotifier
     {
-        private readonly NoKeyNotifierList<ResourceResxItem> _items;
+        private readonly MetadataList<ResourceResxItem> _items;
 
         public ResourceResx()
         {
-            _items = new NoKeyNotifierList<ResourceResxItem>(this, "Items");
+            _items = new MetadataList<ResourceResxItem>(this, "Items");
         }
 
-        public NoKeyNotifierList<ResourceResxItem> Items { get { return _items; } }
+        public MetadataList<ResourceResxItem> Items { get { return _items; } }
     }
 
-    public class ResourceResxItem : Listener.ValueChangeNotifier
+    /// <summary>
+    /// 名称即资源全名
+    /// </summary>
+    public class ResourceResxItem : AbstractMetadataObject
     {
-        private string _resourceFullName;
-
+        [XmlIgnore]
         public string ResourceFullName
         {
-            get { return _resourceFullName; }
-            set { SetValue(ref _resourceFullName, value); }
+            get { return Name; }
+            set { Name = value; }
         }
     }
 
