@@ -14,6 +14,15 @@ namespace VALRELIO.Runtime.Metadata.Utils
         }
 
         /// <summary>
+        /// 同上; 对象不是 IOwnerAware 时为 null
+        /// </summary>
+        public static T GetParent<T>(object obj) where T : class
+        {
+            var aware = obj as IOwnerAware;
+            return aware == null ? null : aware.GetParent<T>();
+        }
+
+        /// <summary>
         /// 自本对象起沿所有者向上找第一个 parentType 类型的对象
         /// </summary>
         public static object GetParent(IOwnerAware obj, Type parentType)

@@ -110,22 +110,14 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
 
         private void LoadEntityRules(IDataItem item, string path)
         {
-            var rules = EntityRuleSource == null ? null : EntityRuleSource(this, item.DataType.FullTypeName);
-            if (rules != null)
-                foreach (var rule in rules)
-                {
-                    rule.IsRef = true;
-                    rule.DataSource = path;
-                    _entityRules.Add(rule);
-                }
+            var entity = string.IsNullOrEmpty(item.DataType.FullTypeName) ? null
+                : Engine.TryGetObject<Entity.IPersistentEntityInfo>(item.DataType.FullTypeName);
+            if (entity != null)
+                foreach (var rule in entity.Rules)
+                    _entityRules.Add(new EntityRuleReference(rule) { DataSource = path });
             foreach (var sub in item.Items)
                 LoadEntityRules(sub, path + "." + sub.Name);
         }
-
-        /// <summary>
-        /// 由实体全名取其规则(转为页面数据规则)的方法; 由知道实体模型的一方设置
-        /// </summary>
-        public static System.Func<IPageInfo, string, IEnumerable<IDataRuleInfo>> EntityRuleSource;
 
         /// <summary>
         /// 建继承本页的子页: 复制本页内容, 各项标为继承
@@ -163,17 +155,17 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     /// </summary>
     public class ParamsInfo : Listener.ValueChangeNotifier
     {
-        private readonly MetadataList<IParameterInfo> _inputParams;
-        private readonly MetadataList<IParameterInfo> _outputParams;
+        private readonly MetadataList<ParameterInfo> _inputParams;
+        private readonly MetadataList<ParameterInfo> _outputParams;
 
         public ParamsInfo()
         {
-            _inputParams = new MetadataList<IParameterInfo>(this, "InputParams");
-            _outputParams = new MetadataList<IParameterInfo>(this, "OutputParams");
+            _inputParams = new MetadataList<ParameterInfo>(this, "InputParams");
+            _outputParams = new MetadataList<ParameterInfo>(this, "OutputParams");
         }
 
-        public MetadataList<IParameterInfo> InputParams { get { return _inputParams; } }
-        public MetadataList<IParameterInfo> OutputParams { get { return _outputParams; } }
+        public MetadataList<ParameterInfo> InputParams { get { return _inputParams; } }
+        public MetadataList<ParameterInfo> OutputParams { get { return _outputParams; } }
     }
 
     public interface IParameterInfo : IMetadataObject, IInheritSupport
