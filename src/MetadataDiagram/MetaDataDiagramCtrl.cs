@@ -910,7 +910,30 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
         /// <param name="createGeneralization"></param>
         public void InsertEnityDiagram(IPersistentEntityInfo entity, bool createAssociation = true, bool createGeneralization = false)
         {
-
+            if (entity == null)
+            {
+                return;
+            }
+            Shape shape = diagram.FindShapeByName(entity.FullName);
+            if (shape == null)
+            {
+                EntityObject metadata = new EntityObject(entity.FullName);
+                MetadataDiagramUtils.MetadataToElement(metadata, entity, diagram.Style);
+                shape = diagram.InsertMetaDataShape(metadata);
+                shape.AutoSize();
+            }
+            if (createAssociation)
+            {
+                List<IRelationInfo> relations = entity.Properties.OfType<ILinkPropertyInfo>().Where(l => l.Relation != null).Select(l => l.Relation).ToList();
+                if (relations.Count > 0)
+                {
+                    MetadataDiagramUtils.InsertRelationShape(diagram, shape, null, relations);
+                }
+            }
+            if (createGeneralization && entity.ParentEntity != null)
+            {
+                MetadataDiagramUtils.createGeneralizationLine(diagram, shape, entity);
+            }
         }
 
         /// <summary>
@@ -921,7 +944,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
         /// <param name="createGeneralization">创建继承</param>
         public void InsertEnityDiagram(string entityName, bool createAssociation = true, bool createGeneralization = false)
         {
-
+            InsertEnityDiagram(metadataEngine.TryGetObject<IPersistentEntityInfo>(entityName), createAssociation, createGeneralization);
         }
         #endregion
 

@@ -352,6 +352,11 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
         #region 元数据操作
         internal static void DeleteLinkProperty(ILinkPropertyInfo linkProperty)
         {
+            IPersistentEntityInfo entity = linkProperty.Entity;
+            if (entity != null && entity.Properties.Remove(linkProperty))
+            {
+                context.DirtyObjects.Add(entity, null, DirtyState.Update);
+            }
         }
         #endregion
 

@@ -6,6 +6,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram.Core
     public enum NameDisplayMode
     {
         Name,
+        Code = Name,
 
         Alias,
 

@@ -7,6 +7,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram.Core
     public enum RelationshipType
     {
         Association,
+        ManyToOne = Association,
 
         Composition,
 

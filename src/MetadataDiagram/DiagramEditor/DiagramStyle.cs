@@ -326,7 +326,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram.DiagramEditor
         {
             get
             {
-                object ret = GetStyleParas(StyleParas.NameDisplayMode);
+                object ret = GetStyleParas(DiagramEditor.StyleParas.NameDisplayMode);
                 // With no entry stored, names are shown by Name.
                 if (ret == null)
                     return NameDisplayMode.Name;
@@ -338,7 +338,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram.DiagramEditor
             }
             set
             {
-                AddStyleParas(StyleParas.NameDisplayMode, value);
+                AddStyleParas(DiagramEditor.StyleParas.NameDisplayMode, value);
             }
         }
               
