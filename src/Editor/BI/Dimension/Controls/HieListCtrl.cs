@@ -26,13 +26,6 @@ using VALRELIO.Studio.Controls.Utils;
 namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
 {
     /// <summary>
-    /// 用户选择了当前节点改变之后的的事件处理函数。
-    /// </summary>
-    /// <param hierarchyName="sender">事件来源。</param>
-    /// <param hierarchyName="hieInfo">当前选择的层对象。</param>
-    public delegate void HieTreeNodeChangedEventHandler(object sender, IHieInfo hieInfo);
-
-    /// <summary>
     /// 层次列表控件
     /// </summary>
     public partial class HieListCtrl : TreeContainerBaseCtrl, IStudioCommandTarget

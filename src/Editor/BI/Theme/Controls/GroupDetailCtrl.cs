@@ -81,7 +81,7 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Theme.Controls
         /// </summary>
         private void LoadTabPage(TabPage tabPage, Control control)
         {
-            if (tabPage == null || control == null)
+            if (tabPage == null || control == null || tabPage.Controls.Count > 0)
             {
                 return;
             }

@@ -16,8 +16,6 @@ using VALRELIO.Studio.Editor.Utils;
 
 namespace VALRELIO.Studio.Controls.Editor.BI.Theme.Controls
 {
-    public delegate void ThemeTreeNodeChangedEventHandler(object node, IGroupInfo groupInfo);
-
     public partial class GroupListCtrl : TreeContainerBaseCtrl, IStudioCommandTarget
     {
         private IThemeInfo themeInfo;

@@ -47,7 +47,7 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
         DayOfMonth,
         MonthOfQuarter,
         DayOfYear,
-        DateOfYear = DayOfYear,
+        DateOfYear,
         WeekOfYear,
         MonthOfYear,
         QuarterOfYear,

@@ -94,14 +94,13 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
     }
 
     /// <summary>
-    /// 度量: 取数实体(EntityName)的属性(PropertyName)按聚合函数汇总; 计算度量由表达式(Expression)得出
+    /// 度量: 取数实体(EntityName)的属性(PropertyName)按聚合函数汇总; 可计算(数值)的属性可用全部聚合函数
     /// </summary>
     public partial interface IMeasureInfo : IMetadataObject
     {
         string EntityName { get; set; }
         string PropertyName { get; set; }
         AggFun AggFun { get; set; }
-        string Expression { get; set; }
         string DisplayFormat { get; set; }
         string Unit { get; set; }
         Trend Trend { get; set; }
@@ -112,7 +111,6 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
         private string _entityName;
         private string _propertyName;
         private AggFun _aggFun;
-        private string _expression;
         private string _displayFormat;
         private string _unit;
         private Trend _trend;
@@ -133,12 +131,6 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
         {
             get { return _aggFun; }
             set { SetValue(ref _aggFun, value); }
-        }
-
-        public string Expression
-        {
-            get { return _expression; }
-            set { SetValue(ref _expression, value); }
         }
 
         public string DisplayFormat
