@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using VALRELIO.Runtime.Metadata.CodeGen.Generator;
 using VALRELIO.Runtime.Metadata.Engine.Serialization;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
@@ -107,6 +108,34 @@ namespace VALRELIO.Studio.Controls.Tests
             var page = new PageInfo();
             page.DataRules.Add(rule);
             Assert.Same(rule, page.Rules.Single());
+        }
+    
+        // The code preview tab shows markup generated over the page's layout template.
+        [Fact]
+        public void CodePreviewFollowsLayoutTemplate()
+        {
+            var page = NewPage();
+            string aspx = PageGeneratorHelper.BuildAspx(page, null, null, new[] { "zh-CN" });
+            Assert.Contains("<valrelio:GridView runat=\"server\" ID=\"grid\" DataSource=\"order.lines\">", aspx);
+            Assert.Contains("<valrelio:TextColumn ID=\"col_Code\" DataIndex=\"Code\" Header=\"col_Code\" Width=\"120\" />", aspx);
+            Assert.Contains("<valrelio:Button runat=\"server\" ID=\"btnSave\" Action=\"actSave\" />", aspx);
+            Assert.Contains("ID=\"panel1\"", aspx);
+
+            string res = Path.Combine(Path.GetTempPath(), "res" + System.Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(res, "Templates", "Page", "Layout", "VM");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Two.vm"), "<valrelio:Panel #BuildPanelID($panelCount) Region=\"North\" $PageHelper.GetLayoutPartProperties($layoutObject,\"north\") >\n #GetViewByPartName(\"north\")\n</valrelio:Panel>\n<valrelio:Panel #BuildPanelID($panelCount) >\n #GetViewByPartName(\"center\")\n</valrelio:Panel>");
+            page.Layout.Template = "SYS:Two.vm";
+            var north = new PartInfo { Name = "north" };
+            north.Properties["Height"].Value = 80;
+            north.ViewNames.Add("form");
+            page.Layout.Parts.Add(north);
+            var center = new PartInfo { Name = "center" };
+            center.ViewNames.Add("grid");
+            page.Layout.Parts.Add(center);
+            aspx = PageGeneratorHelper.BuildAspx(page, res, null, new[] { "zh-CN" });
+            Assert.Contains("<valrelio:Panel ID=\"panel1\" Region=\"North\" Height=\"80\" >", aspx);
+            Assert.True(aspx.IndexOf("ID=\"form\"") < aspx.IndexOf("ID=\"panel2\"") && aspx.IndexOf("ID=\"panel2\"") < aspx.IndexOf("ID=\"grid\""));
         }
     }
 }
