@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using VALRELIO.Runtime.Validation;
-using VALRELIO.Runtime.Common.UserSecurity;
 
 namespace VALRELIO.Studio.Controls.Common
 {

@@ -6,10 +6,15 @@ using VALRELIO.Runtime.Metadata.Model.NamedSql;
 namespace VALRELIO.Studio.Controls.TreeProvider
 {
     /// <summary>
-    /// Tree provider that supplies only the result map icon and keeps the base children and labels.
+    /// Tree provider listing the result maps of a named SQL definition, with the result map icon.
     /// </summary>
     internal class ResultMapProvider : Common.Tree.AbstractTreeProvider
     {
+        public override System.Collections.IList GetChildren(Object parent)
+        {
+            return parent is INamedSqlInfo ? ((INamedSqlInfo)parent).ResultMaps : new Object[] { };
+        }
+
         /// <summary>
         /// Return name of image to be used to visualize given node.
         /// </summary>

@@ -9,7 +9,6 @@ using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Model.Enumeration;
 
 using VALRELIO.Runtime.Metadata.Model.BI;
-using VALRELIO.Metadata.DBEntity;
 
 namespace VALRELIO.Studio.Controls.Utils
 {

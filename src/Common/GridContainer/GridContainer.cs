@@ -6,7 +6,6 @@ using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Controls.Utils;
 using System.Windows.Forms;
-using VALRELIO.Studio.Controls.Common.Toolbar;
 using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 
 namespace VALRELIO.Studio.Controls.Common.GridContainer

@@ -7,9 +7,6 @@ using System.Windows.Forms.Integration;
 
 using VALRELIO.Studio.Controls;
 using VALRELIO.Studio.Common;
-using VALRELIO.BI.Common;
-using VALRELIO.BI.Cube;
-using VALRELIO.BI.DW;
 using Microsoft.Win32;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;

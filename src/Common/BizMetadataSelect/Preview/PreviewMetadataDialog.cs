@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VALRELIO.Studio.Controls.Common.Commands;
-using VALRELIO.Studio.Controls.CommonSelector;
 using VALRELIO.Runtime.Metadata.Model;
 
 namespace VALRELIO.Studio.Controls.Common.BizMetadataSelect.Preview

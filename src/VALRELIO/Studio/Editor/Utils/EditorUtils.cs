@@ -13,7 +13,6 @@ using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Runtime.Metadata.Model.Enumeration;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Studio.Controls.Editor.BizDim;
-using VALRELIO.Runtime.Core.Conent;
 using VALRELIO.Studio.Controls.Editor.Poco;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Metadata.Utils;
