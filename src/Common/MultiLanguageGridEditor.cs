@@ -32,9 +32,7 @@ namespace VALRELIO.Studio.Controls.Common
 
         private MultilingualField FocusedField()
         {
-            if (_gridView.FocusedColumn == null)
-                return null;
-            return _gridView.GetRowCellValue(_gridView.FocusedRowHandle, _gridView.FocusedColumn) as MultilingualField;
+            return _gridView.FocusedColumn == null ? null : _gridView.FocusedValue as MultilingualField;
         }
 
         private void MultiLanguageGridEditor_ParseEditValue(object sender, ConvertEditValueEventArgs e)
