@@ -13,11 +13,13 @@ namespace VALRELIO.Runtime.Metadata.Model
         private string _name;
         private IMultilingualField _alias;
         private IMultilingualField _description;
+        private readonly ExtendDataList _extData;
 
         protected AbstractMetadataObject()
         {
             _alias = Adopt(new MultilingualField(), "Alias");
             _description = Adopt(new MultilingualField(), "Description");
+            _extData = Adopt(new ExtendDataList(), "ExtData");
         }
 
         public string Name
@@ -38,6 +40,11 @@ namespace VALRELIO.Runtime.Metadata.Model
             set { SetValue(ref _description, value); }
         }
 
+        public IExtendDataList ExtData
+        {
+            get { return _extData; }
+        }
+
         public override string ToString()
         {
             return _name;
@@ -51,12 +58,6 @@ namespace VALRELIO.Runtime.Metadata.Model
     {
         private string _namespace;
         private string _sysVersion;
-        private readonly ExtendDataList _extData;
-
-        protected AbstractRootMetadataObject()
-        {
-            _extData = Adopt(new ExtendDataList(), "ExtData");
-        }
 
         public string Namespace
         {
@@ -84,11 +85,6 @@ namespace VALRELIO.Runtime.Metadata.Model
         public RootObjectType RootObjectType
         {
             get { return ObjectType; }
-        }
-
-        public IExtendDataList ExtData
-        {
-            get { return _extData; }
         }
 
         public string SysVersion

@@ -11,6 +11,7 @@ namespace VALRELIO.Runtime.Metadata.Model
         string Name { get; set; }
         IMultilingualField Alias { get; set; }
         IMultilingualField Description { get; set; }
+        IExtendDataList ExtData { get; }
     }
 
     /// <summary>
