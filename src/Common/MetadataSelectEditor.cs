@@ -19,11 +19,19 @@ namespace VALRELIO.Studio.Controls.Common
         private object _bindingObject;
         private bool _bindCleared;
         private bool _onlySelect;
+        private object _source;
+        private PropertyDescriptor _property;
+        private bool _binding;
 
         public MetadataSelectEditor()
         {
             InitializeComponent();
-            tbName.TextChanged += (sender, e) => OnTextChanged(e);
+            tbName.TextChanged += (sender, e) =>
+            {
+                if (_property != null && !_binding)
+                    _property.SetValue(_source, tbName.Text);
+                OnTextChanged(e);
+            };
             btnSelect.Click += btnSelect_Click;
         }
 
@@ -101,7 +109,7 @@ namespace VALRELIO.Studio.Controls.Common
         public void ClearBind()
         {
             _bindCleared = true;
-            tbName.DataBindings.Clear();
+            _property = null;
         }
 
         public void ReBind()
@@ -110,13 +118,18 @@ namespace VALRELIO.Studio.Controls.Common
             Bind();
         }
 
+        /// <summary>
+        /// 文本显示绑定属性的值, 文本的修改写回该属性
+        /// </summary>
         private void Bind()
         {
-            tbName.DataBindings.Clear();
-            object source = _bindingObject ?? EditorObject;
-            if (_bindCleared || string.IsNullOrEmpty(_bindingField) || source == null)
+            _source = _bindingObject ?? EditorObject;
+            _property = _bindCleared || string.IsNullOrEmpty(_bindingField) || _source == null ? null : TypeDescriptor.GetProperties(_source)[_bindingField];
+            if (_property == null)
                 return;
-            tbName.DataBindings.Add("Text", source, _bindingField).DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
+            _binding = true;
+            tbName.Text = Convert.ToString(_property.GetValue(_source));
+            _binding = false;
         }
 
         private void btnSelect_Click(object sender, EventArgs e)
