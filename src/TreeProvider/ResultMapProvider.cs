@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 using VALRELIO.Runtime.Metadata.Model.NamedSql;
 
@@ -33,6 +34,13 @@ namespace VALRELIO.Studio.Controls.TreeProvider
 
         }
 
-
+        public override IList GetChildren(Object parent)
+        {
+            if (parent is INamedSqlInfo)
+            {
+                return ((INamedSqlInfo)parent).ResultMaps;
+            }
+            return new Object[] { };
+        }
     }
 }
