@@ -11,11 +11,6 @@ namespace VALRELIO.Studio.Controls.TreeProvider
     /// </summary>
     internal class ResultMapProvider : Common.Tree.AbstractTreeProvider
     {
-        public override System.Collections.IList GetChildren(Object parent)
-        {
-            return parent is INamedSqlInfo ? ((INamedSqlInfo)parent).ResultMaps : new Object[] { };
-        }
-
         /// <summary>
         /// Return name of image to be used to visualize given node.
         /// </summary>
