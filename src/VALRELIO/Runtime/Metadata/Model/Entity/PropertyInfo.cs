@@ -25,6 +25,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         int Scale { get; set; }
         bool IsUnicode { get; set; }
         bool CreateIndex { get; set; }
+        string DefaultValue { get; set; }
     }
 
     public class PropertyInfo : AbstractMetadataObject, IPropertyInfo
@@ -84,6 +85,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         private int _scale;
         private bool _isUnicode;
         private bool _createIndex;
+        private string _defaultValue;
 
         public string ColumnName
         {
@@ -113,6 +115,12 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         {
             get { return _createIndex; }
             set { SetValue(ref _createIndex, value); }
+        }
+
+        public string DefaultValue
+        {
+            get { return _defaultValue; }
+            set { SetValue(ref _defaultValue, value); }
         }
     }
 }

@@ -74,7 +74,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity.Rules
     /// </summary>
     public interface IConstraintRuleInfo : IRuleInfo
     {
-        IMultilingualField Prompt { get; set; }
+        MultilingualField Prompt { get; set; }
     }
 
     public interface INumberRuleInfo : IConstraintRuleInfo
@@ -225,9 +225,9 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity.Rules
 
     public abstract class ConstraintRuleInfo : RuleInfo, IConstraintRuleInfo
     {
-        private IMultilingualField _prompt;
+        private MultilingualField _prompt;
 
-        public IMultilingualField Prompt
+        public MultilingualField Prompt
         {
             get { return _prompt; }
             set { SetValue(ref _prompt, value); }
