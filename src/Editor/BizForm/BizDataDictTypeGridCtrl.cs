@@ -2,15 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
-using VALRELIO.Runtime.Common;
 using DevExpress.XtraGrid.Views.Grid;
-using VALRELIO.Runtime.Metadata.Common;
-using VALRELIO.Runtime.Metadata.BizForm;
-using VALRELIO.Runtime.Metadata.BizFormDb;
 using VALRELIO.Runtime.Metadata;
 using VALRELIO.Studio.Common;
 using VALRELIO.Runtime.Core;
-using VALRELIO.Runtime.Core.Metadata;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm
 {

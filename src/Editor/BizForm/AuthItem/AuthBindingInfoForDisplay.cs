@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VALRELIO.Runtime.Metadata.Builder.Loader;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Common.Context;
@@ -10,10 +9,8 @@ using VALRELIO.Studio.Extensibility;
 using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.BizWorkflow;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Builder;
-using VALRELIO.Runtime.Core.Service;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
 {

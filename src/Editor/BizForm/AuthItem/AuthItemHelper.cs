@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
-using VALRELIO.Runtime.Metadata.Model.DataObject;
 using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Common.Context;

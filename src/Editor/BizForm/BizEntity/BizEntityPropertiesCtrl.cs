@@ -12,9 +12,7 @@ using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using System.Collections.Generic;
-using VALRELIO.Runtime.Metadata.Model.DataPackage;
 using VALRELIO.Studio.Metadata;
-using VALRELIO.Runtime.Core.Packaging;
 
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity

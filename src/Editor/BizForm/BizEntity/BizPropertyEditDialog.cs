@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
-using VALRELIO.Runtime.Metadata.Model.Dictionary;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Utils;

@@ -8,19 +8,12 @@ using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Runtime.Common.Naming;
-using VALRELIO.Runtime.Common.TypeSystem;
 using VALRELIO.Runtime.Metadata.Engine;
-using VALRELIO.Runtime.Metadata.MetaDependency;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Runtime.Metadata.Model.DbObj;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.Layout;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
-using VALRELIO.Runtime.Metadata.Model.Schema.TypeToDbTypeMapping;
-using VALRELIO.Runtime.Metadata.Validator;
 using System.Linq.Expressions;
-using VALRELIO.Runtime.Metadata.Engine.Extend;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -30,9 +23,7 @@ using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Editor.Utils;
 using DevExpress.Utils;
-using VALRELIO.Studio.Controls.Design;
 using VALRELIO.BI.Cube;
-using VALRELIO.Runtime.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
 {

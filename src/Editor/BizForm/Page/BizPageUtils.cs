@@ -8,7 +8,6 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.Query;
-using VALRELIO.Runtime.Metadata.Model.Tree;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Utils;

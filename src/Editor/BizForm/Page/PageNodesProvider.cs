@@ -11,7 +11,6 @@ using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;
 using VALRELIO.Runtime.Metadata.Model.UI.WindowView;
-using VALRELIO.Runtime.Metadata.Serialization;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Tree;

@@ -8,7 +8,6 @@ using VALRELIO.Runtime.Metadata.Model.UI.Actions;
 using VALRELIO.Studio.Controls.Editor;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Common;
-using VALRELIO.Runtime.Common;
 using VALRELIO.Studio.Common.Context;
 using System.Drawing;
 using System.Resources;

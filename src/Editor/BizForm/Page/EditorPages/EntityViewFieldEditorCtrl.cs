@@ -8,7 +8,6 @@ using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page;
 using VALRELIO.Runtime.Metadata.Model.Entity;
-using VALRELIO.Runtime.Metadata.Misc;
 
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
