@@ -19,7 +19,6 @@ namespace VALRELIO.Runtime.Metadata.Model.BizComponent
     /// </summary>
     public interface IBizActivityInfo : IMetadataObject
     {
-        IExtendDataList ExtData { get; }
         BizActivityType ActivityType { get; set; }
         bool IsDefaultActivity { get; set; }
         /// <summary>目标页面或实体的全名</summary>
@@ -42,11 +41,8 @@ namespace VALRELIO.Runtime.Metadata.Model.BizComponent
         private string _operationName;
         private readonly MetadataList<ParameterInfo> _params;
 
-        private readonly ExtendDataList _extData;
-
         public BizActivityInfo()
         {
-            _extData = Adopt(new ExtendDataList(), "ExtData");
             _params = new MetadataList<ParameterInfo>(this, "Params");
         }
 
@@ -100,11 +96,6 @@ namespace VALRELIO.Runtime.Metadata.Model.BizComponent
                 if (_activityType == BizActivityType.BackgroundActivity && !string.IsNullOrEmpty(_operationName)) args.Insert(0, "Operation=" + _operationName);
                 return args.Count == 0 ? _metadataObjectName : _metadataObjectName + "?" + string.Join("&", args);
             }
-        }
-
-        public IExtendDataList ExtData
-        {
-            get { return _extData; }
         }
     }
 }

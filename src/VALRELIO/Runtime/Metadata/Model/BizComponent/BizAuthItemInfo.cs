@@ -18,7 +18,6 @@ namespace VALRELIO.Runtime.Metadata.Model.BizComponent
     /// </summary>
     public interface IBizAuthItemInfo : IMetadataObject
     {
-        IExtendDataList ExtData { get; }
         AuthItemLabel Label { get; set; }
         string Group { get; set; }
         string AuthorizationType { get; set; }
@@ -34,11 +33,8 @@ namespace VALRELIO.Runtime.Metadata.Model.BizComponent
         private string _dataObjectType;
         private readonly NoKeyNotifierList<IAuthBindingInfo> _bindings;
 
-        private readonly ExtendDataList _extData;
-
         public BizAuthItemInfo()
         {
-            _extData = Adopt(new ExtendDataList(), "ExtData");
             _bindings = new NoKeyNotifierList<IAuthBindingInfo>(this, "Bindings");
         }
 
@@ -69,11 +65,6 @@ namespace VALRELIO.Runtime.Metadata.Model.BizComponent
         public NoKeyNotifierList<IAuthBindingInfo> Bindings
         {
             get { return _bindings; }
-        }
-
-        public IExtendDataList ExtData
-        {
-            get { return _extData; }
         }
     }
 }
