@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.BI.DW;
-using VALRELIO.Runtime.Metadata.Model.BI.Expression;
 using VALRELIO.Runtime.Metadata.Model.Table;
-using VALRELIO.Runtime.Metadata.Model.Definition;
 using VALRELIO.BI.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.BI.Integration
