@@ -63,7 +63,9 @@ namespace VALRELIO.Studio.Controls.Tests
             var order = page.DataContext["order"];
             Assert.Equal("Name", order.GetFieldByName("Dept.Name").Name);
             Assert.Null(order.GetFieldByName("Dept.Missing"));
-            Assert.Equal(new[] { "Code", "Dept", "Name" }, order.GetDataItemAllSubFields().Select(f => f.Name));
+            var all = order.GetDataItemAllSubFields();
+            Assert.Equal(new[] { "Code", "Dept", "Dept.Name" }, all.Select(f => f.Name));
+            Assert.Same(order.Fields["Dept"].DataItem, all[2].GetParent<DataItem>());
             Assert.Same(order.Fields["Dept"].DataItem, DataItem.Find(page, "order.Dept"));
             var plan = new QueryPlan { Name = "plan", DataSource = "order" };
             page.QueryPlans.Add(plan);

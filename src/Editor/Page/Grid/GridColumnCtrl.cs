@@ -78,7 +78,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
             mpath = MetadataPath.Combine(_gci.ObjectPath, "Alias");
             RegistMapping(mpath, mlecAlias);
             mlecAlias.Context = Context;
-            mlecAlias.BindingField = _gci.Alias;
+            mlecAlias.BindingField = (MultilingualField)_gci.Alias;
 
             mpath = MetadataPath.Combine(_gci.ObjectPath, "Width");
             RegistMapping(mpath, nudColWidth);
@@ -223,7 +223,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
             {
                 _gci.Path = fieldInfo.Name;
                 _gci.Alias.Assign((MultilingualField)fieldInfo.Alias);
-                mlecAlias.BindingField = _gci.Alias;
+                mlecAlias.BindingField = (MultilingualField)_gci.Alias;
             }
             ResetCombColumnType(fieldInfo);
 

@@ -390,7 +390,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
 
             // Only the first dragged node is used. Its target model is taken to be a
             // GridColumnInfo.
-            MultilingualField field = ((GridColumnInfo)dragNodes[0].TargetModel).Alias;
+            MultilingualField field = (MultilingualField)((GridColumnInfo)dragNodes[0].TargetModel).Alias;
 
             MultilingualField valueField = new MultilingualField();
             // The cell gets a copy of the alias, so later caption edits do not change the column's

@@ -13,7 +13,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         MetadataList<IDataFieldInfo> Fields { get; }
         MetadataList<IDataItem> Items { get; }
         IDataFieldInfo GetFieldByName(string path);
-        IEnumerable<IDataFieldInfo> GetDataItemAllSubFields();
+        List<IDataFieldInfo> GetDataItemAllSubFields();
     }
 
     public class DataItem : AbstractMetadataObject, IDataItem
@@ -74,15 +74,31 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         }
 
         /// <summary>
-        /// 本数据项的字段, 以及经单值关联字段逐级可达的字段
+        /// 本数据项的字段, 以及经单值关联字段逐级可达的字段: 后者为以路径命名(如 dept.Name)的副本,
+        /// 其所有者为所在的关联数据项
         /// </summary>
-        public IEnumerable<IDataFieldInfo> GetDataItemAllSubFields()
+        public List<IDataFieldInfo> GetDataItemAllSubFields()
         {
-            foreach (var field in _fields)
+            var result = new List<IDataFieldInfo>();
+            AddSubFields(this, "", result);
+            return result;
+        }
+
+        private static void AddSubFields(IDataItem item, string prefix, List<IDataFieldInfo> result)
+        {
+            foreach (var field in item.Fields)
             {
-                yield return field;
-                if (field.DataItem != null)
-                    foreach (var sub in field.DataItem.GetDataItemAllSubFields()) yield return sub;
+                if (prefix.Length == 0)
+                    result.Add(field);
+                else
+                {
+                    var copy = field.DeepClone();
+                    copy.DataItem = null;
+                    copy.Name = prefix + field.Name;
+                    copy.Owner = item;
+                    result.Add(copy);
+                }
+                if (field.DataItem != null) AddSubFields(field.DataItem, prefix + field.Name + ".", result);
             }
         }
 

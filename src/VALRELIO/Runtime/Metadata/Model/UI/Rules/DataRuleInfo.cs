@@ -79,13 +79,13 @@ namespace VALRELIO.Runtime.Metadata.Model.UI.Rules
     /// </summary>
     public interface IConstraintRuleInfo : IDataRuleInfo
     {
-        IMultilingualField Prompt { get; set; }
+        MultilingualField Prompt { get; set; }
         bool IsNegated { get; set; }
     }
 
     public abstract class ConstraintRuleInfo : DataRuleInfo, IConstraintRuleInfo
     {
-        private IMultilingualField _prompt;
+        private MultilingualField _prompt;
         private bool _isNegated;
 
         protected ConstraintRuleInfo()
@@ -93,7 +93,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI.Rules
             _prompt = Adopt(new MultilingualField(), "Prompt");
         }
 
-        public IMultilingualField Prompt
+        public MultilingualField Prompt
         {
             get { return _prompt; }
             set { SetValue(ref _prompt, value); }

@@ -20,7 +20,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI.TreeView
     public class TreeViewInfo : DataSouceBindingView, ITreeViewInfo
     {
         private NodeIconMode _nodeIconMode;
-        private IMultilingualField _rootNodeText;
+        private MultilingualField _rootNodeText;
 
         public TreeViewInfo()
         {
@@ -34,7 +34,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI.TreeView
             set { SetValue(ref _nodeIconMode, value); }
         }
 
-        public IMultilingualField RootNodeText
+        public MultilingualField RootNodeText
         {
             get { return _rootNodeText; }
             set { SetValue(ref _rootNodeText, value); }
