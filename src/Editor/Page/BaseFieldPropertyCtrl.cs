@@ -360,7 +360,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
         private T GetEditor<T>() where T : StudioModelEditorBaseCtrl {
             var ctrl = _ViewsCtrlCache.GetInstance(formfield).GetEditorCtrl<T>();
             if (ctrl != null) {
-                _ViewsCtrlCache.AddBaseCtrl(ctrl, this.panelField);
+                _ViewsCtrlCache.AddBaseCtrl<T>(ctrl, this.panelField);
             }
             return ctrl;
         }

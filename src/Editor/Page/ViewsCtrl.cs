@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VALRELIO.Engine;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;
@@ -501,7 +500,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             var ctrl = _ViewsCtrlCache.GetInstance((IMetadataObject)EditorObject).GetEditorCtrl<T>();
             if (ctrl != null)
             {
-                _ViewsCtrlCache.AddBaseCtrl(ctrl, splitContainer.Panel2);
+                _ViewsCtrlCache.AddBaseCtrl<T>(ctrl, splitContainer.Panel2);
             }
             return ctrl;
         }

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Common.Base;
-using VALRELIO.Studio.Controls.Editor.Helper;
 
 namespace VALRELIO.Studio.Controls.Editor.Page
 {

@@ -30,7 +30,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
         {
             this.tabControl = new System.Windows.Forms.TabControl();
             this.tabGeneral = new System.Windows.Forms.TabPage();
-            this.viewBasicInfoCtrl1 = new VALRELIO.Studio.Controls.Editor.Page.Entity.ViewBasicInfoCtrl();
+            this.viewBasicInfoCtrl1 = new VALRELIO.Studio.Controls.Editor.Page.ViewBasicInfoCtrl();
             this.tabToolbar = new System.Windows.Forms.TabPage();
             this.toolbarCtrl = new VALRELIO.Studio.Controls.Editor.Page.Toolbar.ToolbarCtrl();
             this.tabBinding = new System.Windows.Forms.TabPage();

@@ -93,7 +93,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
         {
             this.tabControl = new System.Windows.Forms.TabControl();
             this.tabGeneral = new System.Windows.Forms.TabPage();
-            this.viewBasicInfoCtrl1 = new VALRELIO.Studio.Controls.Editor.Page.Grid.ViewBasicInfoCtrl();
+            this.viewBasicInfoCtrl1 = new VALRELIO.Studio.Controls.Editor.Page.ViewBasicInfoCtrl();
             this.tabToolbar = new System.Windows.Forms.TabPage();
             this.toolbarCtrl = new VALRELIO.Studio.Controls.Editor.Page.Toolbar.ToolbarCtrl();
             this.tabBinding = new System.Windows.Forms.TabPage();
@@ -238,6 +238,6 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
 
         private System.Windows.Forms.TabPage tabGeneral;
 
-        private VALRELIO.Studio.Controls.Editor.Page.Grid.ViewBasicInfoCtrl viewBasicInfoCtrl1;
+        private VALRELIO.Studio.Controls.Editor.Page.ViewBasicInfoCtrl viewBasicInfoCtrl1;
     }
 }

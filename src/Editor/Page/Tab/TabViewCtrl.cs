@@ -13,7 +13,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Tab
 		private System.Windows.Forms.TabPage tabGeneral;
 		private System.Windows.Forms.TabPage tabViewBinding;
 		private VALRELIO.Studio.Controls.Editor.Page.Tab.ViewBindingCtrl viewBindingCtrl;
-		private VALRELIO.Studio.Controls.Editor.Page.Tab.ViewBasicInfoCtrl viewBasicInfoCtrl;
+		private VALRELIO.Studio.Controls.Editor.Page.ViewBasicInfoCtrl viewBasicInfoCtrl;
 
 		/// <summary>
 		/// Required designer variable.
@@ -52,7 +52,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Tab
 		{
 			this.tabCtrl = new System.Windows.Forms.TabControl();
 			this.tabGeneral = new System.Windows.Forms.TabPage();
-			this.viewBasicInfoCtrl = new VALRELIO.Studio.Controls.Editor.Page.Tab.ViewBasicInfoCtrl();
+			this.viewBasicInfoCtrl = new VALRELIO.Studio.Controls.Editor.Page.ViewBasicInfoCtrl();
 			this.tabViewBinding = new System.Windows.Forms.TabPage();
 			this.viewBindingCtrl = new VALRELIO.Studio.Controls.Editor.Page.Tab.ViewBindingCtrl();
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();

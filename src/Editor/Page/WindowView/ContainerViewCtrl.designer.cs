@@ -30,7 +30,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.WindowView
         {
             this.tabCtrl = new System.Windows.Forms.TabControl();
             this.tabGeneral = new System.Windows.Forms.TabPage();
-            this.viewBasicInfoCtrl = new VALRELIO.Studio.Controls.Editor.Page.WindowView.ViewBasicInfoCtrl();
+            this.viewBasicInfoCtrl = new VALRELIO.Studio.Controls.Editor.Page.ViewBasicInfoCtrl();
             this.tabLayout = new System.Windows.Forms.TabPage();
             this.pageLayoutConfigCtrl1 = new VALRELIO.Studio.Controls.Editor.Page.WindowView.PageLayoutConfigCtrl();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();

@@ -144,7 +144,7 @@ namespace VALRELIO.Studio.Editor.Utils
         /// number from 1 up, e.g. "Col" taken and "Col1" taken gives "Col2". Each hit restarts the
         /// scan over the whole array, so cost grows with collisions.
         /// </summary>
-        public static string GetUniqueName(IMetadataObject[] metadatas, string baseName)
+        public static string GetUniqueName(this IMetadataObject[] metadatas, string baseName)
         {
             string uniqueName = baseName;
             bool exist = true;
