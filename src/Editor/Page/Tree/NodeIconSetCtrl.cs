@@ -79,7 +79,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Tree
         {
             this.tlpNodeTypeIcons = new System.Windows.Forms.TableLayoutPanel();
             this.lblNodeType = new System.Windows.Forms.Label();
-            this.iscNodeIcon = new VALRELIO.Studio.Controls.Editor.Page.Tree.ImageSelectCtrl();
+            this.iscNodeIcon = new VALRELIO.Studio.Controls.Editor.Page.ImageSelectCtrl();
             this.tlpNodeTypeIcons.SuspendLayout();
             this.SuspendLayout();
             // 

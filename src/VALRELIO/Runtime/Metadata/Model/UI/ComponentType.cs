@@ -5,10 +5,10 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     /// </summary>
     public enum ComponentType
     {
-        TextField, TextBox = TextField, Text = TextField, StringField = TextField, TEXT_FIELD = TextField,
+        TextField, TextBox = TextField, Text, StringField = TextField, TEXT_FIELD = TextField,
         TriggerField, CustomTriggerField = TriggerField,
-        TextArea, Memo = TextArea, Multilines = TextArea, TextEditorField = TextArea,
-        HtmlEditor, HtmlArea = HtmlEditor, BtmlEditor = HtmlEditor, Html = HtmlEditor, WebEditor,
+        TextArea, Memo = TextArea, Multilines = TextArea, TextEditorField,
+        HtmlEditor, HtmlArea, BtmlEditor = HtmlEditor, Html = HtmlEditor, WebEditor,
         NumberField, NumberBox = NumberField, IntBox = NumberField, Number = NumberField, NUMBER_FIELD = NumberField, NUMBER = NumberField,
         DecimalField, Display_Decimal,
         CurrencyField, Money = CurrencyField, MoneyEdit = CurrencyField,
@@ -16,7 +16,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         TimeField, TimeBox = TimeField, MonthField, QuarterField, WeekField, YearField,
         EnumField, EnumBox = EnumField, EnumSelect = EnumField, Enum = EnumField, ENUM_FIELD = EnumField, Display_Enum, ENUM_MULTISEL_FIELD,
         DictField, DictBox = DictField, Dict = DictField, DictControl = DictField, DictionaryField = DictField, CodeTableSelect = DictField,
-        LookupField, Lookup = LookupField, LookupControl = LookupField, LOOKUP_FIELD = LookupField, LOOKUP = LookupField, ReferenceSelect = LookupField, LookupList,
+        LookupField, Lookup = LookupField, LookupControl, LOOKUP_FIELD = LookupField, LOOKUP = LookupField, ReferenceSelect = LookupField, LookupList,
         ComboBox, COMBOBOX = ComboBox, ComboBoxField = ComboBox, DropDown, Dropdown = DropDown, DropdownItem, MasterDropdownField,
         CheckBox, Check = CheckBox, Checkbox = CheckBox, CHECKBOX = CheckBox, CheckboxField = CheckBox, CHECKBOX_FIELD = CheckBox, Selection_Checkbox,
         CheckBoxGroup, CheckboxGroup = CheckBoxGroup, CheckBoxList = CheckBoxGroup,
@@ -31,7 +31,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         SingleObjectField, ComponentField, CudsSelect, DDArrow, NavigateButton, StudioCtrl, ColumnSet, ColumnContainer, FormGrid, GridField,
         AssociateField, ButtonField, FormButton,
         Button, BUTTON = Button, ToolButton = Button, IMAGE_BUTTON, LinkButton, ToolLinkButton = LinkButton, MenuButton, SplitButton,
-        ToolBarSeparator, SEPARATOR = ToolBarSeparator, ToolbarSeparator = ToolBarSeparator, MENU_SEPARATOR = ToolBarSeparator,
+        ToolBarSeparator, SEPARATOR = ToolBarSeparator, ToolbarSeparator = ToolBarSeparator, MENU_SEPARATOR,
         ToolBarSpacer, Spacer = ToolBarSpacer, SPACER = ToolBarSpacer, Space = ToolBarSpacer,
         ToolBarFill, Fill = ToolBarFill, FILL = ToolBarFill,
         ToolBarText, ToolbarTextItem = ToolBarText, STATIC_TEXT = ToolBarText, TEXT = ToolBarText, TEXT_MENU_ITEM,
@@ -66,7 +66,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         ComboxColumn, Modify_ComboxColumn, LinkColumn, Lookup = LinkColumn, ReferenceColumn,
         CheckBoxColumn, CheckBox = CheckBoxColumn, Checked = CheckBoxColumn, BoolColumn,
         ImageColumn, Image = ImageColumn, IconColumn, ColorColumn, LangColumn, I18n = LangColumn,
-        RichTextColumn, Html = RichTextColumn, Memo, Textarea = Memo, ExpressionColumn, TemplateColumn,
+        RichTextColumn, Html = RichTextColumn, Memo, Textarea, ExpressionColumn, TemplateColumn,
         CommandColumn, Button = CommandColumn, ActionColumn, Action = ActionColumn, ButtonGrid, StateColumn,
         ProgressBarColumn, Rating, AttachmentsColumn, File = AttachmentsColumn
     }
