@@ -1,7 +1,6 @@
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Services;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Utils;
@@ -278,7 +277,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
             IDataFieldInfo dataField = GetDataField(fieldPath);
             // A missing column or one with no basic type means the data context is out of date;
             // the type list is left as it was.
-            if (dataField == null || dataField.DataType.BasicType == BasicType.None) {
+            if (dataField == null || dataField.DataType.BasicType == BasicDataType.UnKnown) {
                 String dataItemName = dataField == null ? fieldPath : dataField.GetParent<DataItem>().Name;
                 UIUtils.ShowWarn("数据上下文需要重新导入(名称：'" + dataItemName +"')");
                 return;

@@ -4,7 +4,6 @@ using System.Linq;
 using VALRELIO.Studio.Controls.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using VALRELIO.Runtime.Metadata.Model.Charts;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model;
 

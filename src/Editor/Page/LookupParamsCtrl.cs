@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using VALRELIO.Runtime.Common;
-using VALRELIO.Runtime.Metadata.Builder;
-using VALRELIO.Runtime.Metadata.Builder.Util;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.EntityView;
@@ -10,7 +7,6 @@ using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page.Docs;
 using VALRELIO.Studio.Controls.Editor.Page.Fields;
-using VALRELIO.Studio.Controls.Program.Module;
 
 namespace VALRELIO.Studio.Controls.Editor.Page
 {

@@ -5,7 +5,6 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Common.Editor;
 using VALRELIO.Studio.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.Page

@@ -9,7 +9,6 @@ using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Controls.Common.GridContainer;
 using VALRELIO.Studio.Editor.Utils;
-using VALRELIO.Runtime.Metadata.Model.Collections;
 using System.Data;
 using VALRELIO.Studio.Common.Utils;
 

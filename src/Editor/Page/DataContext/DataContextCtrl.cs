@@ -11,7 +11,6 @@ using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.Tree;
-using VALRELIO.Studio.Controls.Common.Utils;
 using VALRELIO.Studio.Controls.Editor.Page.Query;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.DataContext

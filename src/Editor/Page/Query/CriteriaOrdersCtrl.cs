@@ -9,10 +9,8 @@ using VALRELIO.Studio.Editor.Utils;
 
 using VALRELIO.Runtime.Core;
 
-using VALRELIO.Runtime.Metadata.Context;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Services;
 
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.VisualStudio;
 using VALRELIO.Studio.Controls.Common;
 
 

@@ -5,7 +5,6 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using VALRELIO.RuleLib;
     using System.Linq;
     using VALRELIO.Studio.Controls.Common;
     using VALRELIO.Runtime.Metadata.Model;

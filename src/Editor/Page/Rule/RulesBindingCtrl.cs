@@ -6,14 +6,11 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule {
     using System.Linq;
     using System.Windows.Forms;
     using System.Windows.Forms.VisualStyles;
-    using VALRELIO.Runtime.Common.CollectionUtils;
     using VALRELIO.Runtime.Metadata.Model;
     using VALRELIO.Runtime.Metadata.Model.UI;
     using VALRELIO.Studio.Controls.Common;
     using VALRELIO.Studio.Controls.Common.Commands;
     using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
-    using VALRELIO.Studio.Controls.Dialog;
-    using VALRELIO.Studio.Controls.Editor.Common.Cpp;
     using VALRELIO.Studio.Controls.Editor.Page.States;
     using VALRELIO.Studio.Editor.Utils;
     using VALRELIO.Studio.Common.Utils;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
-using VALRELIO.Studio.Controls.Editor.Entitys.Data;
 using VALRELIO.Studio.Controls.Editor.Page.Data;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Commands;
 
@@ -16,7 +15,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using VALRELIO.Studio.Editor.Utils;
 
-using VALRELIO.Studio.Controls.Common.Provider;
 
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.Rules;

@@ -6,8 +6,6 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule {
     using System.Linq;
     using System.Windows.Forms;
     using VALRELIO.Runtime.Metadata.Model.UI;
-    using VALRELIO.Runtime.Common.CollectionUtils;
-    using VALRELIO.Studio.Controls.Dialog;
     using VALRELIO.Studio.Controls.Common;
     using VALRELIO.Studio.Controls.Editor.Page.States;
     using VALRELIO.Runtime.Metadata.Model.UI.Rules;

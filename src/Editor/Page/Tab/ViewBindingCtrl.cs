@@ -5,8 +5,6 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Tab
 	using System.Windows.Forms;
 
 	using VALRELIO.Studio.Common.Utils;
-	using VALRELIO.Studio.Controls.Common.ToolStripControl;
-	using VALRELIO.Studio.Controls.Common.Category;
 	using VALRELIO.Runtime.Metadata.Model;
 	using VALRELIO.Studio.Controls.Common.Tree;
 	using VALRELIO.Studio.Controls.Common;

@@ -8,7 +8,6 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Controls.Editor.Page.Toolbar;
 using VALRELIO.Studio.Controls.Editor.Page;
-using VALRELIO.Runtime.Metadata.Common;
 using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Studio.Metadata.References.Command;
 using VALRELIO.Studio.Controls.Editor.Page.Fields;

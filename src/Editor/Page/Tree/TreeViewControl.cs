@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Handler;
-using VALRELIO.Runtime.Metadata.Handler.AppContext;
 using VALRELIO.Runtime.Metadata.Model;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.Tree

@@ -8,7 +8,6 @@ using VALRELIO.Runtime.Metadata.Model.UI.TreeView;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Common.Base;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.Tree
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Common.Editor;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.Grid.Column
 {
