@@ -34,5 +34,18 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             dataItem = view == null ? null : view.DataSourceObject;
             field = component is IBaseField ? GetFieldByName(dataItem, ((IBaseField)component).Path) : null;
         }
+    
+        /// <summary>
+        /// 以重新选择的数据项替换当前数据项的类型、别名、字段和子数据项(名称不变)
+        /// </summary>
+        public static void UpdateCurrentDataItem(IDataItem current, IDataItem selected)
+        {
+            current.DataType = selected.DataType.Clone();
+            current.Alias.Assign(selected.Alias);
+            current.Fields.Clear();
+            foreach (var field in selected.Fields) current.Fields.Add(field.DeepClone());
+            current.Items.Clear();
+            foreach (var item in selected.Items) current.Items.Add(item.DeepClone());
+        }
     }
 }

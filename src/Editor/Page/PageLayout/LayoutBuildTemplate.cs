@@ -162,7 +162,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.PageLayout
             conbuilder.Append(" Header=\"" + part.Header.ToString().ToLower() + "\"");
             conbuilder.Append(" Title=\"" + part.Title + "\"");
             conbuilder.Append(" Collapsed=\"" + part.Collapsed.ToString().ToLower() + "\"");
-            if (part.Region != System.Windows.Controls.Dock.Left)  //默认是Dock.left
+            if (part.Region != PartRegion.None)  //默认是None
             {
                 conbuilder.Append(" Region=\"" + part.Region.ToString() + "\"");
             }

@@ -30,6 +30,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.PageLayout
         /// 以表格方式布局(子集不作为宿主)
         /// </summary>
         tabel,
+        table = tabel,
         /// <summary>
         /// 折叠方式布局(子集不作为宿主)
         /// </summary>
