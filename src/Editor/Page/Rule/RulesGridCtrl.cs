@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
-using VALRELIO.Studio.Controls.Editor.Page.Data;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Commands;
 
 using VALRELIO.Studio.Common.Utils;

@@ -65,7 +65,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule {
         /// Loads only views that are DataSouceBindingView, also of type T, and bound to exactly
         /// this data source.
         /// </summary>
-        internal void LoadDataSouceBindingView<T>(String dataSource, bool loadChild) where T : IBaseView {
+        internal void LoadDataSouceBindingView<T>(String dataSource, bool loadChild = false) where T : IBaseView {
             CompsTreeHelper helper = new CompsTreeHelper(pageInfo, this.tvFormFields);
             helper.LoadComponents((from v in pageInfo.Views
                                    where v is DataSouceBindingView &&
