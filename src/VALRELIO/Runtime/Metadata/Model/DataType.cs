@@ -96,9 +96,14 @@ namespace VALRELIO.Runtime.Metadata.Model
     {
         Integer,
         Int = Integer,
+        @int = Integer,
         Long,
+        @long = Long,
         Double,
-        Decimal
+        @double = Double,
+        Decimal,
+        /// <summary>规则中按十进制数校验的单精度数</summary>
+        single = Decimal
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         None,
         ManyToOne,
         Many2One = ManyToOne,
+        many2one = ManyToOne,
         OneToMany,
         OneToOne,
         /// <summary>关联多个实体</summary>
