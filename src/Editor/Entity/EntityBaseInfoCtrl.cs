@@ -122,7 +122,7 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
             // 别名
             path = MetadataPath.Combine(((IMetadataObject) editorModel).ObjectPath, "Alias");
             RegistMapping(path, new Control[] {meAlias});
-            meAlias.BindingField = ((IMetadataObject) editorModel).Alias;
+            meAlias.BindingField = (MultilingualField)((IMetadataObject) editorModel).Alias;
 
             // 父实体
             path = MetadataPath.Combine(((IMetadataObject) editorModel).ObjectPath, "ParentEntityName");

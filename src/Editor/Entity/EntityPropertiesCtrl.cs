@@ -361,7 +361,7 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
 				}
 				// Only plain properties qualify; link properties implement IPropertyInfo too but
 				// are excluded by the rule that they convert only to non-persistent.
-				if (metaObj is IPropertyInfo && !(metaObj is IPersistentPropertyInfo))
+				if (metaObj is IPropertyInfo && !(metaObj is IPersistentPropertyInfo) && !(metaObj is ILinkPropertyInfo))
 				{
 					return CommandState.Enabled;
 				}

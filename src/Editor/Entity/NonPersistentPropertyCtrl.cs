@@ -55,7 +55,7 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
             #region 绑定别名
             controlPath = MetadataPath.Combine(_property.ObjectPath, "Alias");
             this.RegistMapping(controlPath, meAlias);
-            meAlias.BindingField = _property.Alias;
+            meAlias.BindingField = (MultilingualField)_property.Alias;
             #endregion
 
             #region 绑定名称

@@ -122,7 +122,7 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
 
             modelPath = MetadataPath.Combine(_property.ObjectPath, "Alias");
             RegistMapping(modelPath, meAlias);
-            meAlias.BindingField = _property.Alias;
+            meAlias.BindingField = (MultilingualField)_property.Alias;
 
             modelPath = MetadataPath.Combine(_property.ObjectPath, "Name");
             RegistMapping(modelPath, tbName);

@@ -162,7 +162,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule
             }
             tv_PropertiesWithRules.InitInput(list.ToArray(), false);
             var rootNodes = tv_PropertiesWithRules.Nodes;
-            if (rootNodes.Count > 0)
+            if (rootNodes.Length > 0)
             {
                 var firstProperty = rootNodes[0];
                 tv_PropertiesWithRules.CurrentNode = firstProperty;

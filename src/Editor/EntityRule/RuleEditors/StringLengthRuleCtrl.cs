@@ -11,7 +11,6 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.EntityComponent.ExpressionEditor;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Common.ExpressionCalculation;
-using VALRELIO.Studio.Controls.MessageBox;
 namespace VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors
 {
     /// <summary>

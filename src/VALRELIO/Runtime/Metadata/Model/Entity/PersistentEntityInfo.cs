@@ -20,7 +20,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         bool AllowSubUseMyTable { get; set; }
         /// <summary>是否使用父实体的表(父实体允许子实体使用其表, 或父实体自己使用上级的表)</summary>
         bool UseParentTable { get; }
-        MetadataList<IRuleInfo> Rules { get; }
+        RuleInfoList Rules { get; }
         /// <summary>继承本实体的全部实体(含间接继承的)</summary>
         IEnumerable<IPersistentEntityInfo> InheritedEntities { get; }
         IPersistentPropertyInfo[] GetAllPersistentProperties();
@@ -37,7 +37,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
 
         public PersistentEntityInfo()
         {
-            Rules = new MetadataList<IRuleInfo>(this, "Rules");
+            Rules = new RuleInfoList(this, "Rules");
         }
 
         public override RootObjectType ObjectType
@@ -63,7 +63,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
             set { SetValue(ref _allowSubUseMyTable, value); }
         }
 
-        public MetadataList<IRuleInfo> Rules { get; private set; }
+        public RuleInfoList Rules { get; private set; }
 
         [XmlIgnore]
         public new IPersistentEntityInfo ParentEntity

@@ -162,6 +162,26 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity.Rules
         AggregationType AggregationType { get; set; }
     }
 
+    /// <summary>
+    /// 实体的规则集合, 可按规则名称移除
+    /// </summary>
+    public class RuleInfoList : MetadataList<IRuleInfo>
+    {
+        public RuleInfoList()
+        {
+        }
+
+        public RuleInfoList(IOwnerAware owner, string memberName)
+            : base(owner, memberName)
+        {
+        }
+
+        public bool Remove(string ruleName)
+        {
+            return NotifierListExtension.Remove(this, ruleName);
+        }
+    }
+
     public abstract class RuleInfo : AbstractMetadataObject, IRuleInfo
     {
         private string _propertyName;
