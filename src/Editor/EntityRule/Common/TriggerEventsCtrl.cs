@@ -123,7 +123,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
         void AddTriggerEventEvent()
         {
             var canOptionedEntities = EntityRuleHelper.OptionalEntitiesOfTriggerEvents(_PersistentEntity);
-            using (EntityEventsDialog dialog = new EntityEventsDialog(canOptionedEntities.ToArray(), TriggerEvents))
+            using (EntityEventsDialog2 dialog = new EntityEventsDialog2(canOptionedEntities.ToArray(), TriggerEvents))
             {
                 dialog.StartPosition = FormStartPosition.CenterScreen;
                 if (Parent is Form)

@@ -112,7 +112,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors.UniqueRule
         #endregion
 
         private System.Windows.Forms.GroupBox groupBox1;
-        private Common.MultiLanguageEditorCtrl mLan_Prompt;
+        private VALRELIO.Studio.Controls.Common.MultiLanguageEditorCtrl mLan_Prompt;
         private System.Windows.Forms.Label lbl_RuleCustomName;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
 
