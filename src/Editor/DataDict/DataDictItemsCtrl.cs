@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Metadata.Model.DataDict;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Studio.Controls.Common;

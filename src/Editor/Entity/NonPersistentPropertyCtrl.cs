@@ -9,7 +9,6 @@ using VALRELIO.Runtime.Validation;
 using VALRELIO.Studio.Metadata.References.Command;
 using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Extensions;
 using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Studio.Editor.Utils;
 

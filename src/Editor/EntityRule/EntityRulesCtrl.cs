@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
-using VALRELIO.Runtime.Metadata.Model.Messages;
-using VALRELIO.Runtime.Common;
 using VALRELIO.Studio.Controls.TreeProvider;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Runtime.Metadata.Model;

@@ -6,7 +6,6 @@ using VALRELIO.Runtime.Metadata.ModelTree;
 using VALRELIO.Runtime.Metadata.ModelTree.InternalTool;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.IStudio.Navigator;
-using VALRELIO.Runtime.Metadata.Model.Logic;
 using VALRELIO.Studio.Common;
 using VALRELIO.Runtime.Metadata.ModelTree.Builder;
 using VALRELIO.Studio.Common.Context;

@@ -6,9 +6,7 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.Entity.Rules;
 using VALRELIO.Runtime.Metadata.Model.Event;
-using VALRELIO.Runtime.Metadata.Model.Messages;
 using VALRELIO.Runtime.Metadata.Utils;
-using VALRELIO.Runtime.Common;
 
 namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VALRELIO.Runtime.Metadata.Utils;
-using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.Event;

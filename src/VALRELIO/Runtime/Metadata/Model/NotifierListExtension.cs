@@ -16,6 +16,16 @@ namespace VALRELIO.Runtime.Metadata.Model
             return true;
         }
 
+        /// <summary>
+        /// 项的副本数组
+        /// </summary>
+        public static T[] ToArray<T>(this NoKeyNotifierList<T> list)
+        {
+            var items = new T[list.Count];
+            list.CopyTo(items, 0);
+            return items;
+        }
+
         public static bool Contains<T>(this NotifierList<string, T> list, string key)
         {
             return list.IndexOfKey(key) >= 0;
