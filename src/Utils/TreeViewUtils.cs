@@ -12,7 +12,7 @@ namespace VALRELIO.Studio.Controls.Utils
     /// Static helpers for tree views whose nodes wrap metadata objects: selection checks, inserting
     /// new items and copying to the clipboard.
     /// </summary>
-    public class TreeViewUtils
+    public static class TreeViewUtils
     {
         /// <summary>
         /// Returns true only when every node has the same Parent reference. Null or empty input
@@ -201,7 +201,7 @@ namespace VALRELIO.Studio.Controls.Utils
         /// <summary>
         /// 将当前指定节点复制到剪贴板。
         /// </summary>
-        public static bool CopyToClipboard<T>(TreeViewCtrl treeViewCtrl)
+        public static bool CopyToClipboard<T>(this TreeViewCtrl treeViewCtrl)
         {
             // Returns false when nothing is selected.
             if (treeViewCtrl.SelectedNodes.Length < 1)
