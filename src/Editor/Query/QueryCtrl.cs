@@ -437,7 +437,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
         
     }
 
-    internal class QueryEntityUtil
+    internal static class QueryEntityUtil
     {
         /// <summary>
         /// Returns null when there is no join or the join has no entity. An empty alias falls back
@@ -642,7 +642,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
         /// Returns null when the name is the main entity's own, and also when no join, at any
         /// depth, refers to it.
         /// </summary>
-        internal static IJoinInfo GetJoinAliasByEntityName(IQueryEntityInfo queryEntity, string entityFullName)
+        internal static IJoinInfo GetJoinAliasByEntityName(this IQueryEntityInfo queryEntity, string entityFullName)
         {
             if (queryEntity.EntityName == entityFullName)
             {
