@@ -7,7 +7,6 @@ using VALRELIO.Runtime.Core.Data;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.Tree;
-using VALRELIO.Studio.Controls.Editor.Common;
 using VALRELIO.Studio.Controls.Editor.NamedSql.Commands;
 using VALRELIO.Studio.Controls.Properties;
 using VALRELIO.Studio.Controls.TreeProvider;

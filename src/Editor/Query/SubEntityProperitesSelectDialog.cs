@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.BI.QueryBuilder;
 using VALRELIO.Runtime.Metadata.Model.Util;

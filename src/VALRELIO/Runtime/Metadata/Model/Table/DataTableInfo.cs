@@ -9,6 +9,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         int Length { get; set; }
         int Scale { get; set; }
         bool IsNullable { get; set; }
+        IExtendDataList ExtData { get; }
     }
 
     /// <summary>
@@ -17,6 +18,10 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
     public interface IDataTableInfo : IRootMetadataObject
     {
         MetadataList<IDataColumnInfo> Columns { get; }
+        /// <summary>主键, 没有时为 null</summary>
+        IIndexInfo PrimaryKey { get; set; }
+        MetadataList<IIndexInfo> Indexes { get; }
+        MetadataList<IForeignKeyInfo> ForeignKeys { get; }
     }
 
     public class DataColumnInfo : AbstractMetadataObject, IDataColumnInfo
@@ -25,6 +30,17 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         private int _length;
         private int _scale;
         private bool _isNullable = true;
+        private readonly ExtendDataList _extData;
+
+        public DataColumnInfo()
+        {
+            _extData = Adopt(new ExtendDataList(), "ExtData");
+        }
+
+        public IExtendDataList ExtData
+        {
+            get { return _extData; }
+        }
 
         public BasicDataType BasicDataType
         {
@@ -53,9 +69,13 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
 
     public class DataTableInfo : AbstractRootMetadataObject, IDataTableInfo
     {
+        private IIndexInfo _primaryKey;
+
         public DataTableInfo()
         {
             Columns = new MetadataList<IDataColumnInfo>(this, "Columns");
+            Indexes = new MetadataList<IIndexInfo>(this, "Indexes");
+            ForeignKeys = new MetadataList<IForeignKeyInfo>(this, "ForeignKeys");
         }
 
         public override RootObjectType ObjectType
@@ -64,5 +84,13 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         }
 
         public MetadataList<IDataColumnInfo> Columns { get; private set; }
+        public MetadataList<IIndexInfo> Indexes { get; private set; }
+        public MetadataList<IForeignKeyInfo> ForeignKeys { get; private set; }
+
+        public IIndexInfo PrimaryKey
+        {
+            get { return _primaryKey; }
+            set { SetValue(ref _primaryKey, value); }
+        }
     }
 }
