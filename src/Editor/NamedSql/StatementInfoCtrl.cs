@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using VALRELIO.Runtime.Core.Data;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.NamedSql;
 using VALRELIO.Runtime.Metadata.Utils;
@@ -210,6 +211,23 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
                 UIUtils.ShowWarn("Gsql语句不能为空，请先编辑！");
             }
           
+        }
+
+        /// <summary>
+        /// Choosing the result map clears ResultDataType on a select statement, so only one of the
+        /// two result forms stays set; the map names are loaded when the list drops down.
+        /// </summary>
+        private void rBtnResultMap_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!rBtnResultMap.Checked || !(_statementInfo is SelectStatementInfo))
+                return;
+            cbResultDataType.DataBindings.Clear();
+            cbResultMap.DataBindings.Clear();
+            _statementInfo.ResultDataType = string.Empty;
+            cbResultDataType.Visible = false;
+            cbResultMap.Visible = true;
+            this.RegistMapping(MetadataPath.Combine(_statementInfo.ObjectPath, "ResultMap"), new Control[] { this.cbResultMap });
+            cbResultMap.DataBindings.Add("SelectedItem", _statementInfo, "ResultMap");
         }
 
         private void cbResultMap_DropDown(object sender, EventArgs e)

@@ -663,7 +663,7 @@ namespace VALRELIO.Studio.Controls.Editor.Service {
       {
         // Once the operation has events, adding is allowed only while some event name is still
         // unused by its bindings.
-        if (((Collection<IOperationEventInfo>) targetModel.OperationEvents).Count > 0)
+        if (targetModel.OperationEvents.Count > 0)
         {
           // Bindings are compared by their Name here, while GetOperationEventName compares by
           // EventName.

@@ -212,6 +212,19 @@ namespace VALRELIO.Runtime.Metadata.Model
             set { SetValue(ref _isCollection, value); }
         }
 
+        /// <summary>
+        /// 运行时类型名: 引用类型为其全名, 基本类型为对应的 CLR 类型名(如 System.Int32), 都没有时为 null
+        /// </summary>
+        public string BasicRuntimeTypeName
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(_fullTypeName)) return _fullTypeName;
+                int code = (int)_basicType;
+                return code >= (int)System.TypeCode.Boolean && code <= (int)System.TypeCode.String && code != 17 ? "System." + (System.TypeCode)code : null;
+            }
+        }
+
         public DataType Clone()
         {
             return new DataType(_basicType, _fullTypeName, _isCollection);

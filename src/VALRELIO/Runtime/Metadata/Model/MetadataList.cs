@@ -217,6 +217,13 @@ namespace VALRELIO.Runtime.Metadata.Model
             return InnerList.Contains(item);
         }
 
+        public T[] ToArray()
+        {
+            T[] array = new T[InnerList.Count];
+            CopyTo(array, 0);
+            return array;
+        }
+
         public void CopyTo(T[] array, int arrayIndex)
         {
             for (int i = 0; i < InnerList.Count; i++)

@@ -5,6 +5,8 @@ namespace VALRELIO.Runtime.Metadata.Model.NamedSql
         /// <summary>映射到的类型</summary>
         DataType ComplexDataType { get; set; }
         MetadataList<IResultInfo> Results { get; }
+        /// <summary>映射到的类型所指的根对象(实体、查询实体等), 没有时为 null</summary>
+        IRootMetadataObject RootMetadataObject { get; }
     }
 
     /// <summary>
@@ -29,6 +31,16 @@ namespace VALRELIO.Runtime.Metadata.Model.NamedSql
         public MetadataList<IResultInfo> Results
         {
             get { return _results; }
+        }
+
+        public IRootMetadataObject RootMetadataObject
+        {
+            get
+            {
+                IRootMetadataObject root = this.GetParent<IRootMetadataObject>();
+                if (root == null || root.Engine == null || _complexDataType == null || string.IsNullOrEmpty(_complexDataType.FullTypeName)) return null;
+                return root.Engine.TryGetObject(_complexDataType.FullTypeName);
+            }
         }
     }
 
