@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model.UI;
+using VALRELIO.Runtime.Metadata.Model.UI.TabView;
+using VALRELIO.Runtime.Metadata.Model.UI.WindowView;
 
 namespace VALRELIO.Runtime.Metadata.Model.BizForm
 {
@@ -24,10 +29,13 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
         IBizFormInfo BizForm { get; }
     }
 
-    public partial class BizPageInfo : ValueChangeNotifier, IBizPageInfo
+    public class BizPageInfo : ValueChangeNotifier, IBizPageInfo
     {
         private readonly IBizFormInfo _bizForm;
         private string _targetPageName;
+        private readonly NoKeyNotifierList<IBizPageViewInfo> _views = new NoKeyNotifierList<IBizPageViewInfo>();
+        private readonly NoKeyNotifierList<IBizPageViewInfo> _windowViews = new NoKeyNotifierList<IBizPageViewInfo>();
+        private bool _viewsInitialized;
 
         public BizPageInfo()
         {
@@ -74,13 +82,130 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
         }
 
         [XmlIgnore]
-        public IMultilingualField Alias
+        public MultilingualField Alias
         {
             get
             {
                 var page = TargetPage;
-                return page == null ? new MultilingualField() : page.Alias;
+                return page == null ? new MultilingualField() : (MultilingualField)page.Alias;
             }
+        }
+
+        IMultilingualField IBizPageBaseInfo.Alias
+        {
+            get { return Alias; }
+        }
+
+        /// <summary>
+        /// 页面上直接显示的视图(不含页签和弹出窗体引用的视图)
+        /// </summary>
+        [XmlIgnore]
+        public NoKeyNotifierList<IBizPageViewInfo> Views
+        {
+            get
+            {
+                if (!_viewsInitialized) InitPageViews();
+                return _views;
+            }
+        }
+
+        /// <summary>
+        /// 页面的弹出窗体
+        /// </summary>
+        [XmlIgnore]
+        public NoKeyNotifierList<IBizPageViewInfo> WindowViews
+        {
+            get
+            {
+                if (!_viewsInitialized) InitPageViews();
+                return _windowViews;
+            }
+        }
+
+        /// <summary>
+        /// 按目标页面的视图重建 Views 和 WindowViews
+        /// </summary>
+        public void InitPageViews()
+        {
+            _viewsInitialized = true;
+            _views.BeginPauseEvent();
+            _windowViews.BeginPauseEvent();
+            _views.Clear();
+            _windowViews.Clear();
+            var page = TargetPage;
+            if (page != null)
+            {
+                var referenced = new HashSet<string>(page.Views.OfType<ITabViewInfo>().SelectMany(t => t.Tabs.Select(tab => tab.ViewRef))
+                    .Concat(page.Views.OfType<IWindowViewInfo>().Select(w => w.ViewName)).Where(n => !string.IsNullOrEmpty(n)));
+                foreach (IBaseView view in page.Views)
+                {
+                    if (view is IWindowViewInfo) _windowViews.Add(new BizWindowView(this, view));
+                    else if (!referenced.Contains(view.Name)) _views.Add(BizPageViewInfo.Create(this, view));
+                }
+            }
+            _views.EndPauseEvent();
+            _windowViews.EndPauseEvent();
+        }
+
+        /// <summary>
+        /// 页面的宽和高, 存于目标页面的组件属性 Width/Height, 未设时为 800x600
+        /// </summary>
+        [XmlIgnore]
+        public int PageWidth
+        {
+            get { return GetPageProperty("Width", 800); }
+            set { TargetPage.Properties["Width"].Value = value; }
+        }
+
+        [XmlIgnore]
+        public int PageHeight
+        {
+            get { return GetPageProperty("Height", 600); }
+            set { TargetPage.Properties["Height"].Value = value; }
+        }
+
+        /// <summary>
+        /// 是否以弹出窗口打开
+        /// </summary>
+        [XmlIgnore]
+        public bool IsPopupWindow
+        {
+            get { return GetPageProperty("IsPopupWindow", 0) != 0; }
+            set { TargetPage.Properties["IsPopupWindow"].Value = value; }
+        }
+
+        /// <summary>
+        /// 页面主数据项的类型(实体或查询的全名)
+        /// </summary>
+        [XmlIgnore]
+        public string DataSourceName
+        {
+            get
+            {
+                var page = TargetPage;
+                var item = page == null ? null : page.DataContext.FirstOrDefault();
+                return item == null || item.DataType == null ? null : item.DataType.FullTypeName;
+            }
+        }
+
+        /// <summary>
+        /// 明细页面的明细实体全名(目标页面的扩展数据 DetailEntityName)
+        /// </summary>
+        [XmlIgnore]
+        public string DetailEntityName
+        {
+            get
+            {
+                var page = TargetPage;
+                return page == null ? null : page.ExtData.GetValue("DetailEntityName");
+            }
+        }
+
+        private int GetPageProperty(string name, int defaultValue)
+        {
+            var page = TargetPage;
+            object value = page == null || !page.Properties.Contains(name) ? null : page.Properties[name].Value;
+            return value == null ? defaultValue : value is bool ? ((bool)value ? 1 : 0) : Convert.ToInt32(value);
         }
 
         [XmlIgnore]
