@@ -352,7 +352,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
         #region 元数据操作
         internal static void DeleteLinkProperty(ILinkPropertyInfo linkProperty)
         {
-            IPersistentEntityInfo entity = linkProperty.Entity;
+            IPersistentEntityInfo entity = linkProperty.Entity as IPersistentEntityInfo;
             if (entity != null && entity.Properties.Remove(linkProperty))
             {
                 context.DirtyObjects.Add(entity, null, DirtyState.Update);

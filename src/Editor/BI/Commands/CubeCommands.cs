@@ -1,17 +1,11 @@
 using System.Windows;
 using System.Windows.Forms;
 
-using VALRELIO.Runtime.Client;
-using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
-using VALRELIO.Runtime.Metadata.Model.BI.Query;
-using VALRELIO.Runtime.Request;
-using VALRELIO.Runtime.Response;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
-using VALRELIO.Studio.Controls.Editor.BI.Controls;
 using VALRELIO.Studio.Extensibility;
 
 namespace VALRELIO.Studio.Controls.Editor.BI.Commands

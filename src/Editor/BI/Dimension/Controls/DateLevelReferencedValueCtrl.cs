@@ -14,7 +14,6 @@ using DevExpress.XtraEditors.Repository;
 
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
-using VALRELIO.Runtime.Metadata.Exceptions;
 using VALRELIO.Runtime.Metadata.Listener;
 
 using VALRELIO.Studio.Common.Utils;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
-using VALRELIO.Runtime.Metadata.Model.Orm;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 
 using VALRELIO.Studio.Common.Utils;

@@ -14,12 +14,9 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Common.Utils;
-using VALRELIO.Studio.Controls.Design;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.ModelEditor;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Runtime.BI.Metadata.Model.DWMapping;
-using VALRELIO.Studio.Controls.Editor.Utils;
 using VALRELIO.Studio.Controls.Common.Commands;
 
 

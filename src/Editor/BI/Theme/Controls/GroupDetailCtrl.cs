@@ -5,7 +5,6 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Studio.Common.Utils;
-using VALRELIO.Runtime.Metadata.Model.Base;
 
 namespace VALRELIO.Studio.Controls.Editor.BI.Theme.Controls
 {

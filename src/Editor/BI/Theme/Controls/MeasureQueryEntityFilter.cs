@@ -1,9 +1,7 @@
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Query;
-using VALRELIO.Runtime.Metadata.Model.Data;
 using VALRELIO.Runtime.Metadata.Engine;
-using VALRELIO.Runtime.Metadata.Engine.Info;
 using VALRELIO.Studio.Metadata.Engine;
 
 namespace VALRELIO.Studio.Controls.Editor.BI.Theme.Controls
