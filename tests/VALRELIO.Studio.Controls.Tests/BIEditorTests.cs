@@ -8,6 +8,7 @@ using VALRELIO.BI.Cube;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Studio.Controls.Editor.BI.Integration;
 using VALRELIO.Studio.Controls.MetadataDiagram.Core;
 using VALRELIO.Studio.Controls.MetadataDiagram.DiagramEditor;

@@ -5,6 +5,7 @@ using VALRELIO.Runtime.BI.Metadata.Model.DWMapping;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Runtime.Metadata.Model.Table;
 
 namespace VALRELIO.BI.DW

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;

@@ -56,24 +56,6 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
     }
 
     /// <summary>
-    /// 度量的聚合函数
-    /// </summary>
-    public enum AggFun
-    {
-        Sum,
-        Count,
-        Max,
-        Min,
-        Avg,
-        StDev,
-        StDevp,
-        Var,
-        Varp,
-        Median,
-        Mode
-    }
-
-    /// <summary>
     /// 度量的趋势: 值越大越好或越小越好
     /// </summary>
     public enum Trend

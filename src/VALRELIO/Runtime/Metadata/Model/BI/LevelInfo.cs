@@ -3,7 +3,7 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
     /// <summary>
     /// 维度的粒度(层): 在数据仓库中对应一张维度表(DwTable), 其键列(DwKey)和值列(DwValue)
     /// </summary>
-    public interface ILevelInfo : IMetadataObject
+    public interface ILevelInfo : IMetadataObject, IDimTableDataSource
     {
         string DwTable { get; set; }
         string DwKey { get; set; }
@@ -13,7 +13,7 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
     }
 
     /// <summary>
-    /// 取数来源为元数据对象的粒度
+    /// 粒度的取数来源: 元数据对象(如实体)及其键属性
     /// </summary>
     public interface IDimTableDataSource
     {
@@ -30,6 +30,20 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
         private string _dwValue;
         private bool _isAutoAggregation;
         private bool _visible = true;
+        private string _sourceName;
+        private string _sourceKey;
+
+        public string SourceName
+        {
+            get { return _sourceName; }
+            set { SetValue(ref _sourceName, value); }
+        }
+
+        public string SourceKey
+        {
+            get { return _sourceKey; }
+            set { SetValue(ref _sourceKey, value); }
+        }
 
         public string DwTable
         {
@@ -65,7 +79,7 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
     /// <summary>
     /// 实体粒度; 父子结构时另有父键列和子键列
     /// </summary>
-    public partial interface IEntityLevelInfo : ILevelInfo, IDimTableDataSource
+    public partial interface IEntityLevelInfo : ILevelInfo
     {
         string DwParentKey { get; set; }
         string DwChildKey { get; set; }
@@ -75,24 +89,10 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
 
     public partial class EntityLevelInfo : LevelInfo, IEntityLevelInfo
     {
-        private string _sourceName;
-        private string _sourceKey;
         private string _dwParentKey;
         private string _dwChildKey;
         private string _parentPropertyName;
         private string _childPropertyName;
-
-        public string SourceName
-        {
-            get { return _sourceName; }
-            set { SetValue(ref _sourceName, value); }
-        }
-
-        public string SourceKey
-        {
-            get { return _sourceKey; }
-            set { SetValue(ref _sourceKey, value); }
-        }
 
         public string DwParentKey
         {

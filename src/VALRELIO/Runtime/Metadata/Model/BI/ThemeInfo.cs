@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using VALRELIO.Runtime.Metadata.Model.Query;
 
 namespace VALRELIO.Runtime.Metadata.Model.BI
 {
