@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -47,18 +48,33 @@ namespace VALRELIO.Studio.Controls.Tests
             return engine;
         }
 
-        [Fact]
-        public void DataWarehouseGsqlDropsAndCreatesDimensionAndFactTables()
+        /// <summary>
+        /// 示例解决方案的 BI 对象(example/solution/BI)复制到临时文件夹后的引擎
+        /// </summary>
+        internal static MetadataDesigntimeEngine SampleSolution()
         {
-            IThemeInfo theme;
-            SampleEngine(out theme);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "example", "solution", "BI")))
+                dir = Path.GetDirectoryName(dir);
+            string target = Path.Combine(Path.GetTempPath(), "bisln" + Path.GetRandomFileName());
+            Directory.CreateDirectory(target);
+            foreach (string file in Directory.GetFiles(Path.Combine(dir, "example", "solution", "BI")))
+                File.Copy(file, Path.Combine(target, Path.GetFileName(file)));
+            return new MetadataDesigntimeEngine(target);
+        }
+
+        [Fact]
+        public void DataWarehouseGsqlOfTheSampleThemeDropsAndCreatesDimensionAndFactTables()
+        {
+            var theme = SampleSolution().GetObject<IThemeInfo>("Demo.BI.SalesTheme");
             DWBuilderResult result = DWDatatableBuilder.Instance.BuildDW(new Dictionary<string, IThemeInfo> { { theme.FullName, theme } });
             Assert.True(result.Success, result.ErrorMsg);
             string gsql = string.Join("\n", result.GsqlText);
             Assert.Contains("ID_KEY BIGINT NOT NULL", gsql);
             Assert.Contains("CONSTRAINT PK_D_CUSTOMER PRIMARY KEY (ID_KEY)", gsql);
+            Assert.Contains("ALTER TABLE D_DATE_MONTH ADD CONSTRAINT FK_D_DATE_MONTH_FK_QUARTER FOREIGN KEY (FK_QUARTER) REFERENCES D_DATE_QUARTER (QUARTER_KEY);", gsql);
             Assert.Contains("Amount DECIMAL(18,4)", gsql);
-            Assert.Contains("ALTER TABLE F_GROUP ADD CONSTRAINT FK_F_GROUP_ID_KEY FOREIGN KEY (ID_KEY) REFERENCES D_CUSTOMER (ID_KEY);", gsql);
+            Assert.Contains("ALTER TABLE F_GROUP ADD CONSTRAINT FK_F_GROUP_DAY_KEY FOREIGN KEY (DAY_KEY) REFERENCES D_DATE_DAY (DAY_KEY);", gsql);
             int dropFk = gsql.IndexOf("ALTER TABLE F_GROUP DROP CONSTRAINT"), dropFact = gsql.IndexOf("DROP TABLE F_GROUP;"),
                 createDim = gsql.IndexOf("CREATE TABLE D_CUSTOMER"), createFact = gsql.IndexOf("CREATE TABLE F_GROUP"), addFk = gsql.IndexOf("ADD CONSTRAINT FK_F_GROUP");
             Assert.True(dropFk >= 0 && dropFk < dropFact && dropFact < createDim && createDim < createFact && createFact < addFk);
