@@ -9,7 +9,13 @@ using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Validation;
+using VALRELIO.Runtime.Metadata.Model.Enums;
+using VALRELIO.Runtime.Metadata.Model.Packages;
 using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Common.BizMetadataSelect;
+using VALRELIO.Studio.Controls.Common.BizMetadataSelect.Preview;
+using VALRELIO.Studio.Controls.Common.LocateMetadata;
+using VALRELIO.Studio.Controls.Common.Service;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Common.Wizard;
 using VALRELIO.Studio.Controls.IStudio.Model.Impl;
@@ -264,6 +270,94 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(new[] { "a", "c" }, tree.SelectedNodes.Select(n => n.Text));
             tree.SelectedNodes = new[] { tree.Nodes[1] };
             Assert.Equal("b", tree.SelectedNodes.Single().Text);
+        }
+
+        static MetadataDesigntimeEngine PackagedEngine()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            var packages = new PackagesInfo { Namespace = "Ns", Name = "Packages" };
+            packages.MultilangualFields.Add(new PackageItemInfo { Name = "Ns", FullName = "Ns" });
+            packages.MultilangualFields.Add(new PackageItemInfo { Name = "Sub", FullName = "Ns.Sub" });
+            packages.MultilangualFields[1].Alias.SetValue(StudioGlobalContext.CurrentCulture, "子包");
+            engine.AddObject(packages);
+            var color = new EnumInfo { Namespace = "Ns.Sub", Name = "Color" };
+            color.Alias.SetValue(StudioGlobalContext.CurrentCulture, "颜色");
+            color.Items.Add(new EnumItemInfo { Name = "Red", Value = 1 });
+            color.Items.Add(new EnumItemInfo { Name = "Blue", Value = 2 });
+            engine.AddObject(color);
+            return engine;
+        }
+
+        // Job 2: metadata grouped by package tree (empty packages dropped), with an enum preview.
+        [Fact]
+        public void BizMetadataPackagesAndEnumPreview()
+        {
+            var engine = PackagedEngine();
+            PackageTreeNode[] roots = BizMetadataHelper.CalcPackageWithTreeStruct(engine, null, new[] { RootObjectType.Enum });
+            PackageTreeNode sub = roots.Single().Packages.Single();
+            Assert.Equal("子包", sub.ToString());
+            BizMetadataNode node = BizMetadataHelper.FindBizMetadataNode(roots, "Ns.Sub.Color");
+            Assert.Same(node, roots[0].AllBizMetadatas.Single());
+            Assert.Equal("颜色[Color]", node.ToString());
+            Assert.Empty(BizMetadataHelper.CalcPackageWithTreeStruct(engine, null, new[] { RootObjectType.DataDict }));
+            var preview = new EnumPreviewCtrl();
+            preview.LoadData(node);
+            var rows = (System.ComponentModel.BindingList<EnumItemInfo>)Get<DevExpress.XtraGrid.GridControl>(preview, "grdEnumItems").DataSource;
+            Assert.Equal(new[] { "Red", "Blue" }, rows.Select(r => r.Name));
+            Assert.False(rows.AllowEdit);
+        }
+
+        class LocateCommand : System.ComponentModel.Design.MenuCommand
+        {
+            public object Arg;
+            public LocateCommand() : base((s, e) => { }, new System.ComponentModel.Design.CommandID(Guid.Empty, 1)) { }
+            public override void Invoke(object arg) { Arg = arg; }
+        }
+
+        // Job 6: F12 or the context menu item on a text box hands its metadata name to the host's command.
+        [Fact]
+        public void LocateMenuAndF12InvokeHostCommand()
+        {
+            var cmd = new LocateCommand();
+            VSExtensionCmdCall.CommandRegister("MetadataLocateByNameCmd", cmd);
+            var tb = new TextBox { Text = "Ns.Order" };
+            IMetadataLocate locate = new RightClickMenu();
+            locate.SetLocateMetadataStyle(tb);
+            tb.ContextMenuStrip.Items["tsmiLocateMetadata"].PerformClick();
+            Assert.Equal("Ns.Order", cmd.Arg);
+            cmd.Arg = null;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { new KeyEventArgs(Keys.F12) });
+            Assert.Equal("Ns.Order", cmd.Arg);
+            locate.RemoveLocateMetadataStyle(tb);
+            Assert.False(tb.ContextMenuStrip.Items.ContainsKey("tsmiLocateMetadata"));
+        }
+
+        class NoNames : IStudioQueryFullNameDialogService
+        {
+            public string[] GetValidateFolderNodeNames(string parentFullName) { return new string[0]; }
+            public string[] GetValidateFileNodeNames(string parentFullName) { return new[] { "Taken" }; }
+        }
+
+        // Job 7: the name dialog refuses a taken name and adds a new namespace to the local package list.
+        [Fact]
+        public void QueryFullNameDialogAddsNamespaceToPackages()
+        {
+            StudioServiceManager.RegisterService<IStudioQueryFullNameDialogService>(new NoNames());
+            var engine = PackagedEngine();
+            using (var dlg = new QueryFullNameDialog(engine) { InitNamespace = "Ns" })
+            {
+                dlg.Show();
+                Get<TextBox>(dlg, "tbNamespace").Text = "Orders";
+                dlg.Name_ = "Taken";
+                var ok = Get<Button>(dlg, "btnOK");
+                Assert.False(ok.Enabled);
+                dlg.Name_ = "Bill";
+                Assert.True(ok.Enabled);
+                Assert.Equal("Ns.Orders.Bill", dlg.FullName);
+                ok.PerformClick();
+            }
+            var packages = (IPackagesInfo)engine.GetObject("Ns.Packages");
+            Assert.Contains(packages.MultilangualFields, p => p.FullName == "Ns.Orders" && p.Name == "Orders");
         }
     }
 }
