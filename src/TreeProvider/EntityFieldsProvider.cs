@@ -62,7 +62,6 @@ namespace VALRELIO.Studio.Controls.TreeProvider {
             // "DisplayField".
             switch (field.Type) {
                 case ComponentType.Text: return "Text"; 
-                case ComponentType.HtmlArea: 
                 case ComponentType.HtmlEditor: return "HtmlEditor"; 
                 case ComponentType.TextArea: return "TextArea"; 
                 case ComponentType.LookupField: return "LookupField"; 

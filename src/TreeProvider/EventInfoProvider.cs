@@ -4,7 +4,6 @@ using System.Collections;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.Event;
-using VALRELIO.Runtime.Metadata.Model.UI.Datasource;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Common.Context;
 

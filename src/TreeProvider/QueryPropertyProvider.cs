@@ -7,7 +7,6 @@ using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Common.Context;
-using VALRELIO.Runtime.Metadata.Model.Constraints;
 
 namespace VALRELIO.Studio.Controls.TreeProvider
 {

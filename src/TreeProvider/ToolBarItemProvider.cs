@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 
+using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common;
