@@ -359,5 +359,32 @@ namespace VALRELIO.Studio.Controls.Tests
             var packages = (IPackagesInfo)engine.GetObject("Ns.Packages");
             Assert.Contains(packages.MultilangualFields, p => p.FullName == "Ns.Orders" && p.Name == "Orders");
         }
+
+        class Target : VALRELIO.Studio.Controls.Common.Commands.IStudioCommandTarget
+        {
+            public List<string> Done = new List<string>();
+            public void ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID id) { Done.Add(id.ToString()); }
+            public VALRELIO.Studio.Controls.Common.Commands.CommandState GetCommandState(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID id)
+            {
+                return id == VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidCopy
+                    ? VALRELIO.Studio.Controls.Common.Commands.CommandState.Enabled : VALRELIO.Studio.Controls.Common.Commands.CommandState.Disabled;
+            }
+        }
+
+        // Job 8: a command container builds a context menu grouped and ordered from the command
+        // resources; an item runs only when its target enables it.
+        [Fact]
+        public void CommandContainerBuildsOrderedMenu()
+        {
+            var container = new VALRELIO.Studio.Controls.Common.Commands.StudioCommandContainer { Target = new Target() };
+            foreach (string name in new[] { "PasteCmd", "AddCmd", "CutCmd", "CopyCmd" })
+                container.AddCommand((VALRELIO.Studio.Controls.Common.Commands.IStudioCommand)Activator.CreateInstance(
+                    typeof(StudioUserControl).Assembly.GetType("VALRELIO.Studio.Controls.Common.Commands.CommonCommands." + name), true));
+            ContextMenuStrip menu = container.BuildContextMenu();
+            Assert.Equal(new[] { "添加", "-", "剪切", "复制", "粘贴" }, menu.Items.Cast<ToolStripItem>().Select(i => i is ToolStripSeparator ? "-" : i.Text));
+            menu.Items["cmdidPaste"].PerformClick();
+            menu.Items["cmdidCopy"].PerformClick();
+            Assert.Equal(new[] { "cmdidCopy" }, ((Target)container.Target).Done);
+        }
     }
 }
