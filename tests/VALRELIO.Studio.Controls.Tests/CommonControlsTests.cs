@@ -20,7 +20,9 @@ using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Common.Wizard;
 using VALRELIO.Studio.Controls.IStudio.Model.Impl;
 using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Controls.IStudio.Option;
 using VALRELIO.Studio.Controls.IStudio.Wizard.NewProject;
+using VALRELIO.Studio.Controls.IStudio.Wizard.NewSolution;
 using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Studio.Controls.ToolWindow;
 using VALRELIO.Studio.Controls.Utils;
@@ -385,6 +387,51 @@ namespace VALRELIO.Studio.Controls.Tests
             menu.Items["cmdidPaste"].PerformClick();
             menu.Items["cmdidCopy"].PerformClick();
             Assert.Equal(new[] { "cmdidCopy" }, ((Target)container.Target).Done);
+        }
+
+        // Job 7: GSQL generation options list current-project tables, all checked, and give the flags.
+        [Fact]
+        public void GenerateGSqlDialogListsTablesAndFlags()
+        {
+            using (var dlg = new GenerateGSqlDialog())
+            {
+                dlg.InitTables(new[] { new TableItem("Ns.T_ORDER", true), new TableItem("Ref.T_USER", false) });
+                Assert.Equal(new[] { "Ns.T_ORDER" }, dlg.SelectedTables);
+                Get<CheckBox>(dlg, "cbCurrentProject").Checked = false;
+                Assert.Equal(new[] { "Ns.T_ORDER", "Ref.T_USER" }, dlg.SelectedTables);
+                Get<CheckBox>(dlg, "cheIndex").Checked = false;
+                var flag = dlg.Flag;
+                Assert.True(flag.HasFlag(VALRELIO.Runtime.Metadata.CodeGen.Table.GenerateGSqlFlag.DropTable));
+                Assert.False(flag.HasFlag(VALRELIO.Runtime.Metadata.CodeGen.Table.GenerateGSqlFlag.Index));
+            }
+        }
+
+        // Job 7: the new solution's prefix name follows its name until typed over; an existing
+        // folder is refused. The options dialog splits the server address.
+        [Fact]
+        public void NewSolutionAndOptionsDialogs()
+        {
+            using (var dlg = new NewTSlnDialog())
+            {
+                dlg.SolutionDir = Path.GetTempPath();
+                dlg.SolutionName = "订单系统";
+                Assert.Equal("订单系统", dlg.ProjPrefixName);
+                Assert.Equal("UD", dlg.ProjPrefixCode);
+                Assert.True(Get<Button>(dlg, "btnOK").Enabled);
+                dlg.ProjPrefixName = "订单";
+                dlg.SolutionName = "订单系统2";
+                Assert.Equal("订单", dlg.ProjPrefixName);
+                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+                dlg.SolutionName = Path.GetFileName(dir);
+                Assert.False(Get<Button>(dlg, "btnOK").Enabled);
+                Assert.Equal("实施方案已经存在,请重新输入", Get<Label>(dlg, "lblPrompt").Text);
+                Directory.Delete(dir);
+            }
+            using (var dlg = new MaintainOptionDialog("/opt/app", "localhost:8080"))
+            {
+                Assert.Equal("localhost", Get<TextBox>(dlg, "tbAddress").Text);
+                Assert.Equal("8080", Get<TextBox>(dlg, "tbPortNum").Text);
+            }
         }
     }
 }
