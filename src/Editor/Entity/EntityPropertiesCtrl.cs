@@ -9,7 +9,6 @@ using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
-using CommonCommands = VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Editor.Entity.Commands;
 using VALRELIO.Studio.Controls.TreeProvider;

@@ -10,7 +10,6 @@ using VALRELIO.Runtime.Metadata.Model.Entity.Rules;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
-using CommonCommands = VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Commands;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
 using VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors;
