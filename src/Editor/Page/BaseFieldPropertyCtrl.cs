@@ -1,7 +1,6 @@
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.UI.DataContext;
 using VALRELIO.Runtime.Metadata.Services;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Common;
@@ -361,7 +360,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
         private T GetEditor<T>() where T : StudioModelEditorBaseCtrl {
             var ctrl = _ViewsCtrlCache.GetInstance(formfield).GetEditorCtrl<T>();
             if (ctrl != null) {
-                _ViewsCtrlCache.AddBaseCtrl(ctrl, this.panelField);
+                _ViewsCtrlCache.AddBaseCtrl<T>(ctrl, this.panelField);
             }
             return ctrl;
         }

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using VALRELIO.Engine;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.UI.Query;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;
 using VALRELIO.Runtime.Metadata.Model.UI.TreeView;
 using VALRELIO.Runtime.Metadata.Model.UI.WindowView;
@@ -502,7 +500,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             var ctrl = _ViewsCtrlCache.GetInstance((IMetadataObject)EditorObject).GetEditorCtrl<T>();
             if (ctrl != null)
             {
-                _ViewsCtrlCache.AddBaseCtrl(ctrl, splitContainer.Panel2);
+                _ViewsCtrlCache.AddBaseCtrl<T>(ctrl, splitContainer.Panel2);
             }
             return ctrl;
         }

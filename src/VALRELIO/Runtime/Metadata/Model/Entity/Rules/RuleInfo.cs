@@ -74,7 +74,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity.Rules
     /// </summary>
     public interface IConstraintRuleInfo : IRuleInfo
     {
-        IMultilingualField Prompt { get; set; }
+        MultilingualField Prompt { get; set; }
     }
 
     public interface INumberRuleInfo : IConstraintRuleInfo
@@ -162,6 +162,26 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity.Rules
         AggregationType AggregationType { get; set; }
     }
 
+    /// <summary>
+    /// 实体的规则集合, 可按规则名称移除
+    /// </summary>
+    public class RuleInfoList : MetadataList<IRuleInfo>
+    {
+        public RuleInfoList()
+        {
+        }
+
+        public RuleInfoList(IOwnerAware owner, string memberName)
+            : base(owner, memberName)
+        {
+        }
+
+        public bool Remove(string ruleName)
+        {
+            return NotifierListExtension.Remove(this, ruleName);
+        }
+    }
+
     public abstract class RuleInfo : AbstractMetadataObject, IRuleInfo
     {
         private string _propertyName;
@@ -225,9 +245,9 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity.Rules
 
     public abstract class ConstraintRuleInfo : RuleInfo, IConstraintRuleInfo
     {
-        private IMultilingualField _prompt;
+        private MultilingualField _prompt;
 
-        public IMultilingualField Prompt
+        public MultilingualField Prompt
         {
             get { return _prompt; }
             set { SetValue(ref _prompt, value); }
