@@ -5,7 +5,6 @@ using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Metadata;
-using VALRELIO.Runtime.Metadata.Model.Constraints;
 
 namespace VALRELIO.Studio.Controls.TreeProvider
 {

@@ -8,7 +8,6 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Entity;
 using VALRELIO.Studio.Controls.Editor.Query.Properties;
 using VALRELIO.Studio.Controls.Utils;
-using VALRELIO.Runtime.Common.Utils;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Editor.Entity.Commands;

@@ -5,13 +5,11 @@ using System.Windows.Forms;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Service;
 using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Service;
-using VALRELIO.Runtime.Metadata.Common;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Metadata.References.Command;
 

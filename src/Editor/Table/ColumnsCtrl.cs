@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Runtime.Metadata.Model.Db;
 using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;

@@ -8,6 +8,8 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         DataType DataType { get; set; }
         bool IsNullable { get; set; }
         bool IsMultilingual { get; set; }
+        /// <summary>是否为用户自定义(而非导入或生成)的属性</summary>
+        bool IsUserDefine { get; set; }
         IExtendDataList ExtData { get; }
         /// <summary>所属实体</summary>
         IEntityInfo Entity { get; }
@@ -33,6 +35,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         private DataType _dataType;
         private bool _isNullable = true;
         private bool _isMultilingual;
+        private bool _isUserDefine;
         private readonly ExtendDataList _extData;
 
         public PropertyInfo()
@@ -56,6 +59,12 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         {
             get { return _isMultilingual; }
             set { SetValue(ref _isMultilingual, value); }
+        }
+
+        public bool IsUserDefine
+        {
+            get { return _isUserDefine; }
+            set { SetValue(ref _isUserDefine, value); }
         }
 
         public IExtendDataList ExtData
