@@ -1,0 +1,155 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using VALRELIO.Runtime.Metadata.Engine.Serialization;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.BizComponent;
+using VALRELIO.Runtime.Metadata.Model.BizForm;
+using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Runtime.Metadata.Model.UI;
+using VALRELIO.Runtime.Metadata.Model.UI.TabView;
+using VALRELIO.Runtime.Metadata.Model.UI.WindowView;
+using VALRELIO.Studio.Metadata.Engine;
+using Xunit;
+
+namespace VALRELIO.Studio.Controls.Tests
+{
+    public class BizFormEditorTests
+    {
+        static string Xml(object o) { return MetadataSerializer.Instance.SerializeObject(o); }
+
+        /// <summary>引擎里订单和订单明细两个实体, 以及以订单为主实体、明细为从实体的业务表单</summary>
+        static BizFormInfo NewForm(out MetadataDesigntimeEngine engine)
+        {
+            engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), "bizform" + IDUtils.GetShortUniqueID()));
+            foreach (var name in new[] { "Order", "OrderLine" })
+            {
+                var entity = new PersistentEntityInfo { Name = name, Namespace = "Demo", TableName = "T_" + name };
+                entity.Properties.Add(new PersistentPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String), Length = 50 });
+                engine.AddObject(entity);
+            }
+            var form = new BizFormInfo { Name = "OrderForm", Namespace = "Demo", MasterEntityName = "Demo.Order" };
+            engine.AddObject(form);
+            form.MasterEntity.DetailEntities.Add(new BizEntityInfo(form, "Demo.OrderLine"));
+            form.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.Order", ObjectType = RootObjectType.Entity, IsComposite = true });
+            return form;
+        }
+
+        [Fact]
+        public void FormKeepsEntitiesPagesActivitiesAndAuthItemsThroughSaveAndLoad()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            form.Pages.Add(new BizPageInfo(form, "Demo.OrderPage"));
+            form.Pages.Add(new BizCustomPageInfo { Name = "Report", Url = "report.aspx" });
+            form.Activities.Add(new BizActivityInfo { Name = "Open", ActivityType = BizActivityType.Page, MetadataObjectName = "Demo.OrderPage", PageState = "Edit", IsDefaultActivity = true });
+            var auth = new BizAuthItemInfo { Name = "View", Label = AuthItemLabel.View };
+            auth.Bindings.Add(new AuthBindingInfo { BindingType = AuthBindingType.BizPageState, MetadataObjectName = "Demo.OrderPage", PageState = "Edit" });
+            form.AuthItems.Add(auth);
+            form.Events.Add(new BizEventInfo { Name = "Opened", ActivityName = "Open" });
+            engine.SaveObject(form);
+
+            var loaded = new MetadataDesigntimeEngine(engine.Folder).GetObject<BizFormInfo>("Demo.OrderForm");
+            Assert.Equal(Xml(form), Xml(loaded));
+            Assert.Equal("Demo.Order", loaded.MasterEntityName);
+            Assert.True(loaded.MasterEntity.IsMasterEntity);
+            var detail = loaded.MasterEntity.DetailEntities.Single();
+            Assert.False(detail.IsMasterEntity);
+            Assert.Equal("OrderLine", detail.Name);
+            Assert.Equal("Demo.OrderForm.Report", loaded.Pages.OfType<IBizCustomPageInfo>().Single().FullName);
+            Assert.Equal(AuthBindingType.PageState, loaded.AuthItems["View"].Bindings[0].BindingType);
+            Assert.Equal("Demo.OrderPage?PageState=Edit", loaded.Activities["Open"].Url);
+        }
+
+        [Fact]
+        public void EntityNodeFollowsTheEntitysProperties()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var master = (BizEntityInfo)form.MasterEntity;
+            Assert.Equal("T_Order", master.TableName);
+            var changes = new List<object>();
+            master.Properties.ListChanged += (s, e) => changes.Add(e.NewValue ?? e.OldValue);
+            var entity = master.TargetEntity;
+            entity.Properties.Add(new PersistentPropertyInfo { Name = "Amount", DataType = new DataType(BasicDataType.Decimal) });
+            Assert.Equal(new[] { "Code", "Amount" }, master.Properties.Select(p => p.Name));
+            Assert.Same(master, master.Properties[1].BizEntity);
+            entity.Properties.Remove(entity.Properties["Code"]);
+            Assert.Equal(new[] { "Amount" }, master.Properties.Select(p => p.Name));
+            Assert.Equal(2, changes.Count);
+        }
+
+        [Fact]
+        public void BusinessFieldSettingsLiveInThePropertysExtendedData()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var field = (BizPropertyInfo)form.MasterEntity.Properties[0];
+            var keys = new List<object>();
+            field.TargetProperty.ExtData.MapChanged += (s, e) => keys.Add(e.Key);
+            Assert.True(field.CanModify);
+            Assert.Equal(BizPropertyType.DataType, field.PropertyType);
+            Assert.Equal(50, field.Length);
+            field.CanModify = false;
+            field.PropertyType = BizPropertyType.Enum;
+            field.EnumName = "Demo.OrderState";
+            field.ResetDataType();
+            Assert.False(field.CanModify);
+            Assert.Equal(new object[] { "CanModify", "BizPropertyType", "EnumName" }, keys);
+            Assert.Equal(BasicDataType.Enum, field.TargetProperty.DataType.BasicType);
+            Assert.Equal("Demo.OrderState", field.TargetProperty.DataType.FullTypeName);
+            Assert.Equal(BizPropertyType.Enum, BizFormUtils.GetBizPropertyType(field.TargetProperty));
+        }
+
+        [Fact]
+        public void LookupFieldsFindTheirReferenceObjectByName()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var master = (BizEntityInfo)form.MasterEntity;
+            var customer = new RefEntityInfo { Name = "Customer", TargetEntityName = "Demo.OrderLine" };
+            master.RefEntities.Add(customer);
+            var field = master.Properties[0];
+            field.PropertyType = BizPropertyType.Lookup;
+            field.RefEntity = customer;
+            ((BizPropertyInfo)field).ResetDataType();
+            Assert.Same(customer, field.RefEntity);
+            Assert.NotNull(customer.TargetEntity);
+            Assert.Equal("Demo.OrderLine", ((BizPropertyInfo)field).TargetProperty.DataType.FullTypeName);
+        }
+
+        [Fact]
+        public void PageShowsItsViewsTabsAndPopupWindows()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            var tabs = new TabViewInfo { Name = "Tabs" };
+            tabs.Tabs.Add(new TabInfo { Name = "Tab1", ViewRef = "Lines" });
+            page.Views.Add(new GridViewInfo { Name = "Head" });
+            page.Views.Add(tabs);
+            page.Views.Add(new GridViewInfo { Name = "Lines", DataSource = "Lines" });
+            page.Views.Add(new WindowViewInfo { Name = "Win", ViewName = "Pick" });
+            page.Views.Add(new GridViewInfo { Name = "Pick" });
+            engine.AddObject(page);
+            var bizPage = new BizPageInfo(form, "Demo.OrderPage");
+            form.Pages.Add(bizPage);
+
+            Assert.Equal(new[] { "Head", "Tabs" }, bizPage.Views.Select(v => v.TargetView.Name));
+            Assert.IsType<BizWindowView>(bizPage.WindowViews.Single());
+            var tab = ((IBizTabViewInfo)bizPage.Views[1]).Tabs.Single();
+            Assert.Equal("Lines", ((IBizGridViewInfo)tab.BizRefView).DataSourceName);
+            Assert.Equal(800, bizPage.PageWidth);
+            bizPage.PageWidth = 1024;
+            Assert.Equal(1024, page.Properties["Width"].Value);
+        }
+
+        [Fact]
+        public void EntityNameOfAFormDropsTheFormSuffix()
+        {
+            Assert.Equal("Order", BizFormNameUtils.GetEntityName("OrderBizForm"));
+            Assert.Equal("Order", BizFormNameUtils.GetEntityName("OrderForm"));
+            Assert.Equal("Form", BizFormNameUtils.GetEntityName("Form"));
+        }
+    }
+}
