@@ -66,8 +66,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
 
         public override string GetPagePartID()
         {
-            // Uses the full type name, while the sibling field editor returns the short name, so
-            // the two panels report different part IDs.
+            // Uses the full type name, like the sibling field editor.
             return typeof(FormFieldInfo).FullName;
         }
     }

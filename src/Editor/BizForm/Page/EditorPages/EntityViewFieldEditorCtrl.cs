@@ -76,7 +76,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
 
         public override string GetPagePartID()
         {
-            return typeof(FormFieldInfo).Name;
+            return typeof(FormFieldInfo).FullName;
         }
     }
 }

@@ -42,6 +42,23 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
         IBizPageViewInfo BizRefView { get; }
     }
 
+    /// <summary>
+    /// 工具栏分组的种类: 普通、分页、命令
+    /// </summary>
+    public enum BizToolbarCategoryType
+    {
+        Normal,
+        Page,
+        Command
+    }
+
+    public enum BizToolbarAlignType
+    {
+        Left,
+        Center,
+        Right
+    }
+
     public interface IBizToolbarCategoryInfo
     {
         IToolbarCategoryInfo TargetCategory { get; }
@@ -82,6 +99,32 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
         }
 
         /// <summary>
+        /// 大小、是否自动大小和只读存于视图的组件属性
+        /// </summary>
+        public int Width { get { return GetInt("Width"); } set { SetProperty("Width", value); } }
+        public int Height { get { return GetInt("Height"); } set { SetProperty("Height", value); } }
+        public bool AutoWidth { get { return GetBool("AutoWidth"); } set { SetProperty("AutoWidth", value); } }
+        public bool AutoHeight { get { return GetBool("AutoHeight"); } set { SetProperty("AutoHeight", value); } }
+        public bool ReadOnly { get { return GetBool("ReadOnly"); } set { SetProperty("ReadOnly", value); } }
+
+        protected int GetInt(string name)
+        {
+            object value = _targetView.Properties.Contains(name) ? _targetView.Properties[name].Value : null;
+            return value == null ? 0 : Convert.ToInt32(value);
+        }
+
+        protected bool GetBool(string name)
+        {
+            object value = _targetView.Properties.Contains(name) ? _targetView.Properties[name].Value : null;
+            return value != null && Convert.ToBoolean(value);
+        }
+
+        protected void SetProperty(string name, object value)
+        {
+            _targetView.Properties[name].Value = value;
+        }
+
+        /// <summary>
         /// 按视图的种类封装: 表格、工具栏、页签、窗体, 其余为一般视图
         /// </summary>
         public static IBizPageViewInfo Create(BizPageInfo bizPage, IBaseView view)
@@ -110,6 +153,10 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
         {
             get { return ((DataSouceBindingView)TargetView).DataSource; }
         }
+
+        public bool ShowRowNumber { get { return GetBool("ShowRowNumber"); } set { SetProperty("ShowRowNumber", value); } }
+        public bool AllowMultiRowSelect { get { return GetBool("AllowMultiRowSelect"); } set { SetProperty("AllowMultiRowSelect", value); } }
+        public bool ShowFootRow { get { return GetBool("ShowFootRow"); } set { SetProperty("ShowFootRow", value); } }
     }
 
     public class BizToolbarViewInfo : BizPageViewInfo, IBizToolbarViewInfo
@@ -164,7 +211,7 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
     }
 
     /// <summary>
-    /// 弹出窗体: 大小和是否自动大小存于视图的组件属性
+    /// 弹出窗体
     /// </summary>
     public class BizWindowView : BizPageViewInfo
     {
@@ -173,15 +220,6 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
         {
         }
 
-        public int Width { get { return GetInt("Width"); } set { TargetView.Properties["Width"].Value = value; } }
-        public int Height { get { return GetInt("Height"); } set { TargetView.Properties["Height"].Value = value; } }
-        public bool AutoWidth { get { return Convert.ToBoolean(TargetView.Properties["AutoWidth"].Value); } set { TargetView.Properties["AutoWidth"].Value = value; } }
-        public bool AutoHeight { get { return Convert.ToBoolean(TargetView.Properties["AutoHeight"].Value); } set { TargetView.Properties["AutoHeight"].Value = value; } }
-
-        private int GetInt(string name)
-        {
-            return Convert.ToInt32(TargetView.Properties[name].Value);
-        }
     }
 
     public class BizToolbarCategoryInfo : IBizToolbarCategoryInfo
@@ -195,8 +233,30 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
 
         public IToolbarCategoryInfo TargetCategory { get { return _targetCategory; } }
 
-        public string Name { get { return _targetCategory.Name; } }
+        public string Name { get { return _targetCategory.Name; } set { _targetCategory.Name = value; } }
 
         public MultilingualField Text { get { return (MultilingualField)_targetCategory.Alias; } }
+
+        /// <summary>
+        /// 分组种类, 即目标分组的类型(分页为 Paging, 其余非命令的为普通)
+        /// </summary>
+        public BizToolbarCategoryType CategoryType
+        {
+            get { return _targetCategory.Type == UI.CategoryType.Paging ? BizToolbarCategoryType.Page : _targetCategory.Type == UI.CategoryType.Command ? BizToolbarCategoryType.Command : BizToolbarCategoryType.Normal; }
+            set { _targetCategory.Type = value == BizToolbarCategoryType.Page ? UI.CategoryType.Paging : value == BizToolbarCategoryType.Command ? UI.CategoryType.Command : UI.CategoryType.Normal; }
+        }
+
+        /// <summary>
+        /// 按钮对齐, 存于目标分组的扩展数据 AlignType
+        /// </summary>
+        public BizToolbarAlignType AlignType
+        {
+            get
+            {
+                BizToolbarAlignType value;
+                return Enum.TryParse(_targetCategory.ExtData.GetValue("AlignType"), out value) ? value : BizToolbarAlignType.Left;
+            }
+            set { _targetCategory.ExtData.SetValue("AlignType", value.ToString()); }
+        }
     }
 }
