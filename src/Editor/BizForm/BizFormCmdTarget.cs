@@ -6,7 +6,6 @@ using VALRELIO.Studio.Controls.Common.BizMetadataSelect;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Controls.Common.Tree;
-using VALRELIO.Studio.Controls.Common.Utils;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Editor.BizForm.Commands;
 using VALRELIO.Studio.Common.Context;

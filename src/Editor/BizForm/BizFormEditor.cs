@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Tree;
-using VALRELIO.Studio.Controls.Common.Utils;
 using VALRELIO.Runtime.Metadata.Engine;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;

@@ -7,16 +7,13 @@ using DevExpress.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Repository;
-using VALRELIO.BI.Cube.Dimension.Filter;
 using VALRELIO.BI.DW;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Common.PropertyEditors;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Editor.BizForm.Page;
 using VALRELIO.Studio.Controls.Editor.Page.States;
-using VALRELIO.Studio.Controls.Editor.Page.Window;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm
 {

@@ -16,6 +16,7 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Metadata;
+using ListControlHelper = VALRELIO.Studio.Controls.Editor.Page.ListControlHelper;
 
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm
@@ -50,7 +51,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
             pageInfo = new PageInfo();
             pageInfo.Namespace = bizForm.Namespace;
             mlecAlias.Context = context;
-            mlecAlias.BindingField = pageInfo.Alias;
+            mlecAlias.BindingField = (MultilingualField)pageInfo.Alias;
         }
 
 

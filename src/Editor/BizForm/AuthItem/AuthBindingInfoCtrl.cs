@@ -133,7 +133,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
         {
             // Commit any pending grid edit before a command changes the list, so the edit cannot
             // be applied to a row that has moved or been removed.
-            this.EndCurrentEdit();
+            UIUtils.EndCurrentEdit(this);
             switch (commandId)
             {
                 case StudioCmdID.cmdidAdd:

@@ -10,7 +10,6 @@ using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.Entity;
-using VALRELIO.Runtime.Metadata.Builder;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
 {

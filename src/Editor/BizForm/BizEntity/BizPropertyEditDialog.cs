@@ -89,7 +89,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
             tbName.DataBindings.Clear();
             tbName.DataBindings.Add("Text", _bizPropertyWrapper, "Name");
             meTitle.Context = context.StudioContext;
-            meTitle.BindingField = _bizPropertyWrapper.Alias;
+            meTitle.BindingField = (MultilingualField)_bizPropertyWrapper.Alias;
 
             cmbDataSource.DataBindings.Clear();
             // OnPropertyChanged pushes the new type into the wrapper at once, so the type editor

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizProperty;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
+using VALRELIO.Runtime.Metadata.Model;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
 {

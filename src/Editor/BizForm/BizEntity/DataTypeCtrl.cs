@@ -8,6 +8,7 @@ using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizProperty;
 using VALRELIO.Studio.Controls.Editor.BizForm.MetadataSelect;
+using VALRELIO.Runtime.Metadata.Model;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
 {

@@ -8,6 +8,7 @@ using GpNX=VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizProperty;
+using VALRELIO.Runtime.Metadata.Model;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
 {

@@ -10,8 +10,6 @@ using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
 using VALRELIO.Studio.Metadata.Model.Converter;
 using VALRELIO.Studio.Metadata.Utils;
-using VALRELIO.Studio.Controls.Common.PropertyEditors;
-using VALRELIO.Runtime.Metadata.Model.Builder;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Editor.BizForm.MetadataSelect;

@@ -11,7 +11,6 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Engine;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
-using VALRELIO.Runtime.Metadata.Model.Layout;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using System.Linq.Expressions;
 using DevExpress.XtraGrid;

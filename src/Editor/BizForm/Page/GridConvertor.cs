@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Data;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.AppView;
 using VALRELIO.Studio.Controls.Editor;
 using System.Globalization;
 using DevExpress.XtraTreeList;

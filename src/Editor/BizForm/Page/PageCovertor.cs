@@ -6,7 +6,6 @@ using DevExpress.XtraTab;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.AppView;
 using VALRELIO.Studio.Controls.Editor;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Studio.Controls.Editor.Page;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraTab;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.AppView;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;
 using System.Globalization;
 

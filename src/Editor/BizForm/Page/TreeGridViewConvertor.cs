@@ -1,5 +1,4 @@
 using DevExpress.XtraGrid;
-using GridView = VALRELIO.Runtime.Metadata.Model.UI.GridView.GridViewInfo;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
 {

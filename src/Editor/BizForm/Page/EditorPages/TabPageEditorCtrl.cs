@@ -25,7 +25,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
             txtName.DataBindings.Add("Text", tabPage, "Name").DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
 
             mlecFieldLabel.Context = Context;
-            mlecFieldLabel.BindingField = tabPage.Alias;
+            mlecFieldLabel.BindingField = (MultilingualField)tabPage.Alias;
 
             cbHidden.DataBindings.Clear();
             cbHidden.DataBindings.Add("Checked", tabPage, "Hidden").DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;

@@ -9,6 +9,7 @@ using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Page;
 using VALRELIO.Studio.Metadata.Model;
+using ListControlHelper = VALRELIO.Studio.Controls.Editor.Page.ListControlHelper;
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
 {

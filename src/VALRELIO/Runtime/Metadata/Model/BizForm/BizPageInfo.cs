@@ -17,6 +17,8 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
         string Name { get; }
         IMultilingualField Alias { get; }
         string FullName { get; }
+        /// <summary>界面的输入、输出参数</summary>
+        ParamsInfo Params { get; }
     }
 
     /// <summary>
@@ -220,6 +222,19 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
             get { return string.IsNullOrEmpty(_targetPageName) ? new string[0] : new[] { _targetPageName }; }
         }
 
+        /// <summary>
+        /// 目标页面的参数
+        /// </summary>
+        [XmlIgnore]
+        public ParamsInfo Params
+        {
+            get
+            {
+                var page = TargetPage;
+                return page == null ? new ParamsInfo() : page.Params;
+            }
+        }
+
         public override string ToString()
         {
             return Name;
@@ -237,6 +252,21 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
     public class BizCustomPageInfo : AbstractMetadataObject, IBizCustomPageInfo
     {
         private string _url;
+        private ParamsInfo _params;
+
+        public BizCustomPageInfo()
+        {
+            _params = Adopt(new ParamsInfo(), "Params");
+        }
+
+        /// <summary>
+        /// 地址的参数
+        /// </summary>
+        public ParamsInfo Params
+        {
+            get { return _params; }
+            set { SetValue(ref _params, value); }
+        }
 
         public string Url
         {
