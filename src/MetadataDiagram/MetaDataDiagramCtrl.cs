@@ -223,7 +223,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
                     return;
                 }
                 MetadataDiagramUtils.DeleteLinkProperty(linkInfo);
-                RefreshMetadata(linkInfo.Entity);
+                RefreshMetadata(linkInfo.Entity as IPersistentEntityInfo);
             }
         }
         /// <summary>

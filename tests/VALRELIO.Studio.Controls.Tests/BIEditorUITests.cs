@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.BI;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Editor.BI;
+using VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls;
+using VALRELIO.Studio.Metadata.Engine;
+using Xunit;
+
+namespace VALRELIO.Studio.Controls.Tests
+{
+    public class BIEditorUITests
+    {
+        /// <summary>
+        /// 在窗体中显示编辑器并交给它模型(如宿主所做); 对话框由计时器找到后以 answer 应答
+        /// </summary>
+        static T Open<T>(StudioContext context, object model, Form form) where T : StudioModelEditorBaseCtrl, new()
+        {
+            var editor = new T();
+            editor.Context = context;
+            editor.Dock = DockStyle.Fill;
+            form.Controls.Add(editor);
+            form.Show();
+            editor.ModelToEditor(model);
+            Application.DoEvents();
+            return editor;
+        }
+
+        static void Answer<TDialog>(Action<TDialog> answer) where TDialog : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                TDialog dialog = Application.OpenForms.OfType<TDialog>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        static void Shot(Form form, string name)
+        {
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            var bmp = new Bitmap(form.Width, form.Height);
+            using (var g = Graphics.FromImage(bmp)) g.CopyFromScreen(form.Location, Point.Empty, form.Size);
+            bmp.Save(Path.Combine(Path.GetTempPath(), name + ".png"));
+        }
+
+        static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        [Fact]
+        public void DimensionEditorAddsRegisterLevelAndHierarchyTabFollowsType()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var context = new StudioContext(engine);
+            var dim = engine.GetObject<IDimInfo>("Demo.BI.OrderDateDim");
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var ctrl = Open<BIDimCtrl>(context, dim, form);
+                var tabs = All(ctrl).OfType<TabControl>().First();
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                var levels = All(ctrl).OfType<LevelListCtrl>().Single();
+                Answer<SelectReferenceLevelTypeDialog>(d => d.DialogResult = DialogResult.OK);
+                ((IStudioCommandTarget)levels).ExecuteCommand(StudioCmdID.cmdidAdd);
+                Assert.Equal(ReferencedDateLevelType.DayOfWeek, ((IDateLevelInfo)dim.LevelInfos.Last()).ReferencedType);
+                engine.SaveObject(dim);
+                Assert.Contains("Day_Week", File.ReadAllText(Path.Combine(engine.Folder, "Demo.BI.OrderDateDim.xml")));
+                Assert.Equal(3, tabs.TabPages.Count);
+                if (Environment.GetEnvironmentVariable("BI_SHOTS") != null) Shot(form, "dimension");
+            }
+        }
+    }
+}
