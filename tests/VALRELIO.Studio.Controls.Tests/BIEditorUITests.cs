@@ -85,5 +85,35 @@ namespace VALRELIO.Studio.Controls.Tests
                 if (Environment.GetEnvironmentVariable("BI_SHOTS") != null) Shot(form, "dimension");
             }
         }
+
+        [Fact]
+        public void HierarchyAddedFromTheManyToOneChainOfTheLevelEntity()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var dim = new DimInfo { Name = "OrderDim", Namespace = "Demo.BI", DimType = DimType.NormalDim };
+            dim.LevelInfos.Add(new EntityLevelInfo { Name = "SalesOrder", SourceName = "Demo.BI.SalesOrder", SourceKey = "Id", DwTable = "D_SALES_ORDER", DwKey = "ID_KEY", DwValue = "SALES_ORDER_VAL" });
+            var hie = new HieInfo { Name = "hieInfo" };
+            hie.LevelRefs.Add(new LevelRefInfo { Name = "refLevel", LevelName = "SalesOrder", EnabledInHierarchy = true });
+            dim.HieInfos.Add(hie);
+            engine.AddObject(dim);
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var ctrl = Open<BIDimCtrl>(context: new StudioContext(engine), model: dim, form: form);
+                All(ctrl).OfType<TabControl>().First().SelectedIndex = 2;
+                Application.DoEvents();
+                var hies = All(ctrl).OfType<HieListCtrl>().Single();
+                Answer<AddEntityLevelsDialog>(d =>
+                {
+                    TreeNode customer = All(d).OfType<TreeView>().Single().Nodes[0].Nodes[0];
+                    customer.Checked = true;
+                    All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                });
+                ((IStudioCommandTarget)hies).ExecuteCommand(StudioCmdID.cmdidAdd);
+                Assert.Equal(2, dim.HieInfos.Count);
+                Assert.Equal("Demo.BI.Customer", dim.LevelInfos.Last().SourceName);
+                Assert.Equal(new[] { "Customer", "SalesOrder" }, dim.HieInfos[1].LevelRefs.Select(r => r.LevelName));
+                Assert.Equal("FK_CUSTOMER", dim.HieInfos[1].LevelRefs[1].ForeignKey);
+            }
+        }
     }
 }
