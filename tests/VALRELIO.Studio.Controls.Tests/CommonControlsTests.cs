@@ -9,12 +9,20 @@ using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Validation;
+using VALRELIO.Runtime.Metadata.Model.Enums;
+using VALRELIO.Runtime.Metadata.Model.Packages;
 using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Common.BizMetadataSelect;
+using VALRELIO.Studio.Controls.Common.BizMetadataSelect.Preview;
+using VALRELIO.Studio.Controls.Common.LocateMetadata;
+using VALRELIO.Studio.Controls.Common.Service;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Common.Wizard;
 using VALRELIO.Studio.Controls.IStudio.Model.Impl;
 using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Controls.IStudio.Option;
 using VALRELIO.Studio.Controls.IStudio.Wizard.NewProject;
+using VALRELIO.Studio.Controls.IStudio.Wizard.NewSolution;
 using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Studio.Controls.ToolWindow;
 using VALRELIO.Studio.Controls.Utils;
@@ -264,6 +272,166 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(new[] { "a", "c" }, tree.SelectedNodes.Select(n => n.Text));
             tree.SelectedNodes = new[] { tree.Nodes[1] };
             Assert.Equal("b", tree.SelectedNodes.Single().Text);
+        }
+
+        static MetadataDesigntimeEngine PackagedEngine()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            var packages = new PackagesInfo { Namespace = "Ns", Name = "Packages" };
+            packages.MultilangualFields.Add(new PackageItemInfo { Name = "Ns", FullName = "Ns" });
+            packages.MultilangualFields.Add(new PackageItemInfo { Name = "Sub", FullName = "Ns.Sub" });
+            packages.MultilangualFields[1].Alias.SetValue(StudioGlobalContext.CurrentCulture, "子包");
+            engine.AddObject(packages);
+            var color = new EnumInfo { Namespace = "Ns.Sub", Name = "Color" };
+            color.Alias.SetValue(StudioGlobalContext.CurrentCulture, "颜色");
+            color.Items.Add(new EnumItemInfo { Name = "Red", Value = 1 });
+            color.Items.Add(new EnumItemInfo { Name = "Blue", Value = 2 });
+            engine.AddObject(color);
+            return engine;
+        }
+
+        // Job 2: metadata grouped by package tree (empty packages dropped), with an enum preview.
+        [Fact]
+        public void BizMetadataPackagesAndEnumPreview()
+        {
+            var engine = PackagedEngine();
+            PackageTreeNode[] roots = BizMetadataHelper.CalcPackageWithTreeStruct(engine, null, new[] { RootObjectType.Enum });
+            PackageTreeNode sub = roots.Single().Packages.Single();
+            Assert.Equal("子包", sub.ToString());
+            BizMetadataNode node = BizMetadataHelper.FindBizMetadataNode(roots, "Ns.Sub.Color");
+            Assert.Same(node, roots[0].AllBizMetadatas.Single());
+            Assert.Equal("颜色[Color]", node.ToString());
+            Assert.Empty(BizMetadataHelper.CalcPackageWithTreeStruct(engine, null, new[] { RootObjectType.DataDict }));
+            var preview = new EnumPreviewCtrl();
+            preview.LoadData(node);
+            var rows = (System.ComponentModel.BindingList<EnumItemInfo>)Get<DevExpress.XtraGrid.GridControl>(preview, "grdEnumItems").DataSource;
+            Assert.Equal(new[] { "Red", "Blue" }, rows.Select(r => r.Name));
+            Assert.False(rows.AllowEdit);
+        }
+
+        class LocateCommand : System.ComponentModel.Design.MenuCommand
+        {
+            public object Arg;
+            public LocateCommand() : base((s, e) => { }, new System.ComponentModel.Design.CommandID(Guid.Empty, 1)) { }
+            public override void Invoke(object arg) { Arg = arg; }
+        }
+
+        // Job 6: F12 or the context menu item on a text box hands its metadata name to the host's command.
+        [Fact]
+        public void LocateMenuAndF12InvokeHostCommand()
+        {
+            var cmd = new LocateCommand();
+            VSExtensionCmdCall.CommandRegister("MetadataLocateByNameCmd", cmd);
+            var tb = new TextBox { Text = "Ns.Order" };
+            IMetadataLocate locate = new RightClickMenu();
+            locate.SetLocateMetadataStyle(tb);
+            tb.ContextMenuStrip.Items["tsmiLocateMetadata"].PerformClick();
+            Assert.Equal("Ns.Order", cmd.Arg);
+            cmd.Arg = null;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { new KeyEventArgs(Keys.F12) });
+            Assert.Equal("Ns.Order", cmd.Arg);
+            locate.RemoveLocateMetadataStyle(tb);
+            Assert.False(tb.ContextMenuStrip.Items.ContainsKey("tsmiLocateMetadata"));
+        }
+
+        class NoNames : IStudioQueryFullNameDialogService
+        {
+            public string[] GetValidateFolderNodeNames(string parentFullName) { return new string[0]; }
+            public string[] GetValidateFileNodeNames(string parentFullName) { return new[] { "Taken" }; }
+        }
+
+        // Job 7: the name dialog refuses a taken name and adds a new namespace to the local package list.
+        [Fact]
+        public void QueryFullNameDialogAddsNamespaceToPackages()
+        {
+            StudioServiceManager.RegisterService<IStudioQueryFullNameDialogService>(new NoNames());
+            var engine = PackagedEngine();
+            using (var dlg = new QueryFullNameDialog(engine) { InitNamespace = "Ns" })
+            {
+                dlg.Show();
+                Get<TextBox>(dlg, "tbNamespace").Text = "Orders";
+                dlg.Name_ = "Taken";
+                var ok = Get<Button>(dlg, "btnOK");
+                Assert.False(ok.Enabled);
+                dlg.Name_ = "Bill";
+                Assert.True(ok.Enabled);
+                Assert.Equal("Ns.Orders.Bill", dlg.FullName);
+                ok.PerformClick();
+            }
+            var packages = (IPackagesInfo)engine.GetObject("Ns.Packages");
+            Assert.Contains(packages.MultilangualFields, p => p.FullName == "Ns.Orders" && p.Name == "Orders");
+        }
+
+        class Target : VALRELIO.Studio.Controls.Common.Commands.IStudioCommandTarget
+        {
+            public List<string> Done = new List<string>();
+            public void ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID id) { Done.Add(id.ToString()); }
+            public VALRELIO.Studio.Controls.Common.Commands.CommandState GetCommandState(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID id)
+            {
+                return id == VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidCopy
+                    ? VALRELIO.Studio.Controls.Common.Commands.CommandState.Enabled : VALRELIO.Studio.Controls.Common.Commands.CommandState.Disabled;
+            }
+        }
+
+        // Job 8: a command container builds a context menu grouped and ordered from the command
+        // resources; an item runs only when its target enables it.
+        [Fact]
+        public void CommandContainerBuildsOrderedMenu()
+        {
+            var container = new VALRELIO.Studio.Controls.Common.Commands.StudioCommandContainer { Target = new Target() };
+            foreach (string name in new[] { "PasteCmd", "AddCmd", "CutCmd", "CopyCmd" })
+                container.AddCommand((VALRELIO.Studio.Controls.Common.Commands.IStudioCommand)Activator.CreateInstance(
+                    typeof(StudioUserControl).Assembly.GetType("VALRELIO.Studio.Controls.Common.Commands.CommonCommands." + name), true));
+            ContextMenuStrip menu = container.BuildContextMenu();
+            Assert.Equal(new[] { "添加", "-", "剪切", "复制", "粘贴" }, menu.Items.Cast<ToolStripItem>().Select(i => i is ToolStripSeparator ? "-" : i.Text));
+            menu.Items["cmdidPaste"].PerformClick();
+            menu.Items["cmdidCopy"].PerformClick();
+            Assert.Equal(new[] { "cmdidCopy" }, ((Target)container.Target).Done);
+        }
+
+        // Job 7: GSQL generation options list current-project tables, all checked, and give the flags.
+        [Fact]
+        public void GenerateGSqlDialogListsTablesAndFlags()
+        {
+            using (var dlg = new GenerateGSqlDialog())
+            {
+                dlg.InitTables(new[] { new TableItem("Ns.T_ORDER", true), new TableItem("Ref.T_USER", false) });
+                Assert.Equal(new[] { "Ns.T_ORDER" }, dlg.SelectedTables);
+                Get<CheckBox>(dlg, "cbCurrentProject").Checked = false;
+                Assert.Equal(new[] { "Ns.T_ORDER", "Ref.T_USER" }, dlg.SelectedTables);
+                Get<CheckBox>(dlg, "cheIndex").Checked = false;
+                var flag = dlg.Flag;
+                Assert.True(flag.HasFlag(VALRELIO.Runtime.Metadata.CodeGen.Table.GenerateGSqlFlag.DropTable));
+                Assert.False(flag.HasFlag(VALRELIO.Runtime.Metadata.CodeGen.Table.GenerateGSqlFlag.Index));
+            }
+        }
+
+        // Job 7: the new solution's prefix name follows its name until typed over; an existing
+        // folder is refused. The options dialog splits the server address.
+        [Fact]
+        public void NewSolutionAndOptionsDialogs()
+        {
+            using (var dlg = new NewTSlnDialog())
+            {
+                dlg.SolutionDir = Path.GetTempPath();
+                dlg.SolutionName = "订单系统";
+                Assert.Equal("订单系统", dlg.ProjPrefixName);
+                Assert.Equal("UD", dlg.ProjPrefixCode);
+                Assert.True(Get<Button>(dlg, "btnOK").Enabled);
+                dlg.ProjPrefixName = "订单";
+                dlg.SolutionName = "订单系统2";
+                Assert.Equal("订单", dlg.ProjPrefixName);
+                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+                dlg.SolutionName = Path.GetFileName(dir);
+                Assert.False(Get<Button>(dlg, "btnOK").Enabled);
+                Assert.Equal("实施方案已经存在,请重新输入", Get<Label>(dlg, "lblPrompt").Text);
+                Directory.Delete(dir);
+            }
+            using (var dlg = new MaintainOptionDialog("/opt/app", "localhost:8080"))
+            {
+                Assert.Equal("localhost", Get<TextBox>(dlg, "tbAddress").Text);
+                Assert.Equal("8080", Get<TextBox>(dlg, "tbPortNum").Text);
+            }
         }
     }
 }

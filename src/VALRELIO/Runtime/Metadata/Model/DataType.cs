@@ -96,9 +96,14 @@ namespace VALRELIO.Runtime.Metadata.Model
     {
         Integer,
         Int = Integer,
+        @int = Integer,
         Long,
+        @long = Long,
         Double,
-        Decimal
+        @double = Double,
+        Decimal,
+        /// <summary>规则中按十进制数校验的单精度数</summary>
+        single = Decimal
     }
 
     /// <summary>
@@ -210,6 +215,19 @@ namespace VALRELIO.Runtime.Metadata.Model
         {
             get { return _isCollection; }
             set { SetValue(ref _isCollection, value); }
+        }
+
+        /// <summary>
+        /// 运行时类型名: 引用类型为其全名, 基本类型为对应的 CLR 类型名(如 System.Int32), 都没有时为 null
+        /// </summary>
+        public string BasicRuntimeTypeName
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(_fullTypeName)) return _fullTypeName;
+                int code = (int)_basicType;
+                return code >= (int)System.TypeCode.Boolean && code <= (int)System.TypeCode.String && code != 17 ? "System." + (System.TypeCode)code : null;
+            }
         }
 
         public DataType Clone()
