@@ -19,7 +19,6 @@ using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
-using CommonCommands = VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Editor.Utils;
 
 using ListChangedEventArgs = VALRELIO.Runtime.Metadata.Listener.ListChangedEventArgs;
