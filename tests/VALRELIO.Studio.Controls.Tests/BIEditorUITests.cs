@@ -11,6 +11,8 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Editor.BI;
 using VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls;
+using VALRELIO.Studio.Controls.Editor.BI.Theme.Controls;
+using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Studio.Metadata.Engine;
 using Xunit;
 
@@ -113,6 +115,46 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("Demo.BI.Customer", dim.LevelInfos.Last().SourceName);
                 Assert.Equal(new[] { "Customer", "SalesOrder" }, dim.HieInfos[1].LevelRefs.Select(r => r.LevelName));
                 Assert.Equal("FK_CUSTOMER", dim.HieInfos[1].LevelRefs[1].ForeignKey);
+            }
+        }
+
+        [Fact]
+        public void ThemeEditorAddsMeasureGroupWithMeasureAndDimensionMapping()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var theme = engine.GetObject<IThemeInfo>("Demo.BI.SalesTheme");
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var ctrl = Open<BIThemeCtrl>(new StudioContext(engine), theme, form);
+                All(ctrl).OfType<TabControl>().First().SelectedIndex = 1;
+                Application.DoEvents();
+                ((IStudioCommandTarget)All(ctrl).OfType<GroupListCtrl>().Single()).ExecuteCommand(StudioCmdID.cmdidAdd);
+                IGroupInfo group = theme.Groups[1];
+                Assert.Equal("F_GROUP1", group.DwTable);
+                group.EntityName = "Demo.BI.SalesOrder";
+                var detail = All(ctrl).OfType<GroupDetailCtrl>().Single();
+                detail.ModelToEditor(group);
+                TabControl tabs = All(detail).OfType<TabControl>().First();
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                Answer<StudioForm>(d =>
+                {
+                    var list = All(d).OfType<CheckedListBox>().Single();
+                    list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains("Amount")), true);
+                    All(d).OfType<Button>().Single().PerformClick();
+                });
+                ((IStudioCommandTarget)All(detail).OfType<MeasuresCtrl>().Single()).ExecuteCommand(StudioCmdID.cmdidAddNonComputableMeasure);
+                Assert.Equal(AggFun.Count, group.Measures.Single(m => m.PropertyName == "Amount").AggFun);
+                tabs.SelectedIndex = 2;
+                Application.DoEvents();
+                var mappings = (System.Collections.IList)All(detail).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource;
+                object customerDim = mappings.Cast<object>().Single(m => ((IDimInfo)m.GetType().GetProperty("DimInfo").GetValue(m)).Name == "CustomerDim");
+                Assert.Equal("Customer", customerDim.GetType().GetProperty("MappingPropertyName").GetValue(customerDim));
+                customerDim.GetType().GetProperty("Referenced").SetValue(customerDim, true);
+                engine.SaveObject(theme);
+                var saved = new MetadataDesigntimeEngine(engine.Folder).GetObject<IThemeInfo>("Demo.BI.SalesTheme").Groups["Group1"];
+                Assert.Equal("Customer", saved.Dims["CustomerDim"].MappingPropertyName);
+                Assert.Equal("Amount", saved.Measures.Single().PropertyName);
             }
         }
     }

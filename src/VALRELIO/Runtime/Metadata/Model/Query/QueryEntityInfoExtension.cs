@@ -21,5 +21,16 @@ namespace VALRELIO.Runtime.Metadata.Model.Query
             }
             return null;
         }
+
+        extension(IQueryEntityInfo queryEntity)
+        {
+            /// <summary>
+            /// 查询的参数: 带参数的过滤条件所比较的参数名(不重复)
+            /// </summary>
+            public string[] Parameters
+            {
+                get { return queryEntity.Filters.OfType<IParameteredFilterInfo>().Select(f => f.Name).Distinct().ToArray(); }
+            }
+        }
     }
 }
