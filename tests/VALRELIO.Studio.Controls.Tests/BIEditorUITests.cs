@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.BI;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Editor.BI;
+using VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls;
+using VALRELIO.Studio.Controls.Editor.BI.Theme.Controls;
+using VALRELIO.Runtime.Metadata.Model.Query;
+using VALRELIO.Studio.Metadata.Engine;
+using Xunit;
+
+namespace VALRELIO.Studio.Controls.Tests
+{
+    public class BIEditorUITests
+    {
+        /// <summary>
+        /// 在窗体中显示编辑器并交给它模型(如宿主所做); 对话框由计时器找到后以 answer 应答
+        /// </summary>
+        static T Open<T>(StudioContext context, object model, Form form) where T : StudioModelEditorBaseCtrl, new()
+        {
+            var editor = new T();
+            editor.Context = context;
+            editor.Dock = DockStyle.Fill;
+            form.Controls.Add(editor);
+            form.Show();
+            editor.ModelToEditor(model);
+            Application.DoEvents();
+            return editor;
+        }
+
+        static void Answer<TDialog>(Action<TDialog> answer) where TDialog : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                TDialog dialog = Application.OpenForms.OfType<TDialog>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        static void Shot(Form form, string name)
+        {
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            var bmp = new Bitmap(form.Width, form.Height);
+            using (var g = Graphics.FromImage(bmp)) g.CopyFromScreen(form.Location, Point.Empty, form.Size);
+            bmp.Save(Path.Combine(Path.GetTempPath(), name + ".png"));
+        }
+
+        static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        [Fact]
+        public void DimensionEditorAddsRegisterLevelAndHierarchyTabFollowsType()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var context = new StudioContext(engine);
+            var dim = engine.GetObject<IDimInfo>("Demo.BI.OrderDateDim");
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var ctrl = Open<BIDimCtrl>(context, dim, form);
+                var tabs = All(ctrl).OfType<TabControl>().First();
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                var levels = All(ctrl).OfType<LevelListCtrl>().Single();
+                Answer<SelectReferenceLevelTypeDialog>(d => d.DialogResult = DialogResult.OK);
+                ((IStudioCommandTarget)levels).ExecuteCommand(StudioCmdID.cmdidAdd);
+                Assert.Equal(ReferencedDateLevelType.DayOfWeek, ((IDateLevelInfo)dim.LevelInfos.Last()).ReferencedType);
+                engine.SaveObject(dim);
+                Assert.Contains("Day_Week", File.ReadAllText(Path.Combine(engine.Folder, "Demo.BI.OrderDateDim.xml")));
+                Assert.Equal(3, tabs.TabPages.Count);
+                if (Environment.GetEnvironmentVariable("BI_SHOTS") != null) Shot(form, "dimension");
+            }
+        }
+
+        [Fact]
+        public void HierarchyAddedFromTheManyToOneChainOfTheLevelEntity()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var dim = new DimInfo { Name = "OrderDim", Namespace = "Demo.BI", DimType = DimType.NormalDim };
+            dim.LevelInfos.Add(new EntityLevelInfo { Name = "SalesOrder", SourceName = "Demo.BI.SalesOrder", SourceKey = "Id", DwTable = "D_SALES_ORDER", DwKey = "ID_KEY", DwValue = "SALES_ORDER_VAL" });
+            var hie = new HieInfo { Name = "hieInfo" };
+            hie.LevelRefs.Add(new LevelRefInfo { Name = "refLevel", LevelName = "SalesOrder", EnabledInHierarchy = true });
+            dim.HieInfos.Add(hie);
+            engine.AddObject(dim);
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var ctrl = Open<BIDimCtrl>(context: new StudioContext(engine), model: dim, form: form);
+                All(ctrl).OfType<TabControl>().First().SelectedIndex = 2;
+                Application.DoEvents();
+                var hies = All(ctrl).OfType<HieListCtrl>().Single();
+                Answer<AddEntityLevelsDialog>(d =>
+                {
+                    TreeNode customer = All(d).OfType<TreeView>().Single().Nodes[0].Nodes[0];
+                    customer.Checked = true;
+                    All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                });
+                ((IStudioCommandTarget)hies).ExecuteCommand(StudioCmdID.cmdidAdd);
+                Assert.Equal(2, dim.HieInfos.Count);
+                Assert.Equal("Demo.BI.Customer", dim.LevelInfos.Last().SourceName);
+                Assert.Equal(new[] { "Customer", "SalesOrder" }, dim.HieInfos[1].LevelRefs.Select(r => r.LevelName));
+                Assert.Equal("FK_CUSTOMER", dim.HieInfos[1].LevelRefs[1].ForeignKey);
+            }
+        }
+
+        [Fact]
+        public void ThemeEditorAddsMeasureGroupWithMeasureAndDimensionMapping()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var theme = engine.GetObject<IThemeInfo>("Demo.BI.SalesTheme");
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var ctrl = Open<BIThemeCtrl>(new StudioContext(engine), theme, form);
+                All(ctrl).OfType<TabControl>().First().SelectedIndex = 1;
+                Application.DoEvents();
+                ((IStudioCommandTarget)All(ctrl).OfType<GroupListCtrl>().Single()).ExecuteCommand(StudioCmdID.cmdidAdd);
+                IGroupInfo group = theme.Groups[1];
+                Assert.Equal("F_GROUP1", group.DwTable);
+                group.EntityName = "Demo.BI.SalesOrder";
+                var detail = All(ctrl).OfType<GroupDetailCtrl>().Single();
+                detail.ModelToEditor(group);
+                TabControl tabs = All(detail).OfType<TabControl>().First();
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                Answer<StudioForm>(d =>
+                {
+                    var list = All(d).OfType<CheckedListBox>().Single();
+                    list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains("Amount")), true);
+                    All(d).OfType<Button>().Single().PerformClick();
+                });
+                ((IStudioCommandTarget)All(detail).OfType<MeasuresCtrl>().Single()).ExecuteCommand(StudioCmdID.cmdidAddNonComputableMeasure);
+                Assert.Equal(AggFun.Count, group.Measures.Single(m => m.PropertyName == "Amount").AggFun);
+                tabs.SelectedIndex = 2;
+                Application.DoEvents();
+                var mappings = (System.Collections.IList)All(detail).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource;
+                object customerDim = mappings.Cast<object>().Single(m => ((IDimInfo)m.GetType().GetProperty("DimInfo").GetValue(m)).Name == "CustomerDim");
+                Assert.Equal("Customer", customerDim.GetType().GetProperty("MappingPropertyName").GetValue(customerDim));
+                customerDim.GetType().GetProperty("Referenced").SetValue(customerDim, true);
+                engine.SaveObject(theme);
+                var saved = new MetadataDesigntimeEngine(engine.Folder).GetObject<IThemeInfo>("Demo.BI.SalesTheme").Groups["Group1"];
+                Assert.Equal("Customer", saved.Dims["CustomerDim"].MappingPropertyName);
+                Assert.Equal("Amount", saved.Measures.Single().PropertyName);
+            }
+        }
+    }
+}
