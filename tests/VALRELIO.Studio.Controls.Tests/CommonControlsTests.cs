@@ -433,5 +433,95 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("8080", Get<TextBox>(dlg, "tbPortNum").Text);
             }
         }
+
+        // Job 1: the select dialog lists at most 200 rows, filters by wildcard and type box, and returns Result.
+        [Fact]
+        public void MetadataSelectDialogFiltersAndReturnsResult()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            for (int i = 0; i < 250; i++) engine.AddObject(new Table { Namespace = "Ns", Name = "T" + i });
+            engine.AddObject(new Entity { Namespace = "Ns", Name = "Order" });
+            using (var dlg = new MetadataSelectDialog(engine))
+            {
+                dlg.MetadataType = new[] { RootObjectType.Table, RootObjectType.Entity };
+                dlg.Show();
+                var lv = Get<ListView>(dlg, "lvObjects");
+                Assert.Equal(200, lv.Items.Count);
+                Assert.True(Get<Label>(dlg, "lblWarn").Visible);
+                MethodInfo tick = typeof(MetadataSelectDialog).GetMethod("_timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+                var boxes = Get<List<CheckBox>>(dlg, "metadataFilterCheckBox");
+                boxes.Single(b => RootObjectType.Entity.Equals(b.Tag)).Checked = true;
+                tick.Invoke(dlg, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Ns.Order", lv.Items.Cast<ListViewItem>().Single().Tag);
+                boxes.Single(b => RootObjectType.Entity.Equals(b.Tag)).Checked = false;
+                Get<TextBox>(dlg, "tbFilter").Text = "t24";
+                tick.Invoke(dlg, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "Ns.T24", "Ns.T240", "Ns.T241" }, lv.Items.Cast<ListViewItem>().Select(i => (string)i.Tag).Take(3));
+                lv.Items[0].Selected = true;
+                Get<Button>(dlg, "btnOK").PerformClick();
+                Assert.Equal("Ns.T24", dlg.Result);
+            }
+        }
+
+        // Editor framework: the multilingual box edits the current culture; the select editor
+        // writes the bound property until ClearBind.
+        [Fact]
+        public void MultiLanguageAndSelectEditorsWriteTheModel()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            engine.AddObject(new Table { Namespace = "Ns", Name = "T_ORDER" });
+            var ctx = new StudioContext(engine) { CurrentCulture = new CultureInfo("zh-CN") };
+            var entity = new Entity { Namespace = "Ns", Name = "Order" };
+            var me = new MultiLanguageEditorCtrl { Context = ctx, BindingField = (MultilingualField)entity.Alias };
+            Get<TextBox>(me, "tbValue").Text = "订单";
+            Assert.Equal("订单", entity.Alias.GetValue(ctx.CurrentCulture));
+            entity.Alias.SetValue(ctx.CurrentCulture, "订单表");
+            Assert.Equal("订单表", Get<TextBox>(me, "tbValue").Text);
+
+            var mse = new MetadataSelectEditor { Context = ctx, MetadataType = new[] { RootObjectType.Table } };
+            mse.ModelToEditor(entity);
+            mse.BindingField = "TableName";
+            mse.Text = "Ns.T_ORDER";
+            Assert.Equal("Ns.T_ORDER", entity.TableName);
+            Assert.Equal("T_ORDER", mse.SelectedmetadataObject.Name);
+            mse.ClearBind();
+            mse.Text = "X";
+            Assert.Equal("Ns.T_ORDER", entity.TableName);
+            mse.SetReadOnly(true);
+            Assert.True(Get<TextBox>(mse, "tbName").ReadOnly);
+        }
+
+        // Job 2: the business-metadata dialog shows the package tree and the chosen package's metadata.
+        [Fact]
+        public void BizMetadataSelectDialogListsPackageContent()
+        {
+            var engine = PackagedEngine();
+            using (var dlg = new BizMetadataSelectDialog())
+            {
+                var roots = BizMetadataHelper.CalcPackageWithTreeStruct(engine, null, new[] { RootObjectType.Enum });
+                typeof(BizMetadataSelectDialog).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { roots, "Ns.Sub.Color" });
+                dlg.Show();
+                Assert.Equal("Ns.Sub.Color", dlg.SelectedNode.FullName);
+                Assert.True(dlg.CanPreview(dlg.SelectedNode));
+                Assert.True(Get<Button>(dlg, "btnOK").Enabled);
+            }
+        }
+
+        // Job 6: the hover label appears on a text box naming existing metadata and is cleared off it.
+        [Fact]
+        public void SuspensionPaneShowsLocateLabel()
+        {
+            var engine = PackagedEngine();
+            var editor = new DescriptionCtrl { Context = new StudioContext(engine) };
+            var tb = new TextBox { Text = "Ns.Sub.Color" };
+            editor.Controls.Add(tb);
+            new SuspensionPane().SetLocateMetadataStyle(tb);
+            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { EventArgs.Empty });
+            Assert.Equal("元数据定位", tb.Controls["SuspensionLabel"].Text);
+            tb.Controls.Clear();
+            tb.Text = "Ns.Missing";
+            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { EventArgs.Empty });
+            Assert.Equal("找不到该元数据", tb.Controls["SuspensionLabel"].Text);
+        }
     }
 }
