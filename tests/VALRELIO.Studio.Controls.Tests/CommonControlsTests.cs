@@ -523,5 +523,28 @@ namespace VALRELIO.Studio.Controls.Tests
             typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { EventArgs.Empty });
             Assert.Equal("找不到该元数据", tb.Controls["SuspensionLabel"].Text);
         }
+
+        public class Arg { public DataType DataType { get; set; } }
+
+        // Job 8: the data type editor offers the scope's types; a class type gets a metadata
+        // selector, a runtime class a class list, and the bound argument follows the choice.
+        [Fact]
+        public void DataTypeEditorSwitchesKindControls()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            var editor = new DataTypeEditorCtrl { Context = new StudioContext(engine) };
+            editor.UseDataTypes = BasicDataTypeUtils.GetSupportDataTypes(BasicDataTypeScope.ServiceArgument);
+            var arg = new Arg { DataType = new DataType(BasicDataType.String) };
+            editor.Bind(arg, "DataType");
+            var combo = Get<ComboBox>(editor, "cmbBasicType");
+            Assert.Equal("String", combo.Text);
+            combo.SelectedItem = "Class";
+            Assert.Equal(BasicDataType.Class, arg.DataType.BasicType);
+            Assert.IsType<MetadataSelectEditor>(Get<Control>(editor, "_currentControl"));
+            combo.SelectedItem = "RuntimeClass";
+            var classes = (ComboBox)Get<Control>(editor, "_currentControl");
+            classes.Text = "VALRELIO.Runtime.Biz.Query.Criteria";
+            Assert.Equal("VALRELIO.Runtime.Biz.Query.Criteria", arg.DataType.FullTypeName);
+        }
     }
 }
