@@ -18,7 +18,9 @@ using VALRELIO.Studio.Controls.Common.LocateMetadata;
 using VALRELIO.Studio.Controls.Common.Service;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Common.Wizard;
+using VALRELIO.Studio.Controls.IStudio.Model;
 using VALRELIO.Studio.Controls.IStudio.Model.Impl;
+using VALRELIO.Studio.Controls.IStudio.Navigator;
 using VALRELIO.Studio.Controls.IStudio.Services;
 using VALRELIO.Studio.Controls.IStudio.Option;
 using VALRELIO.Studio.Controls.IStudio.Wizard.NewProject;
@@ -545,6 +547,39 @@ namespace VALRELIO.Studio.Controls.Tests
             var classes = (ComboBox)Get<Control>(editor, "_currentControl");
             classes.Text = "VALRELIO.Runtime.Biz.Query.Criteria";
             Assert.Equal("VALRELIO.Runtime.Biz.Query.Criteria", arg.DataType.FullTypeName);
+        }
+
+        class Sln : IStudioSlnContainerService
+        {
+            public NavigatorNodeBase Root { get; set; }
+            public NodeFilter Filter { get { return null; } }
+            public void Refresh() { }
+            public void RevertRuntimeLibraryPath() { }
+            public event EventHandler AfterRefresh;
+        }
+
+        // The navigator shows the host's node tree; nodes added later appear without a rebuild.
+        [Fact]
+        public void NavigatorShowsHostNodes()
+        {
+            var root = new DefaultNavigatorNode();
+            var package = new DefaultNavigatorNode { Name = "Ns", DisplayText = "订单" };
+            root.Nodes.Add(package);
+            StudioServiceManager.RegisterService<IStudioSlnContainerService>(new Sln { Root = root });
+            using (var form = new Form())
+            {
+                var navigator = new NavigatorCtrl { Dock = DockStyle.Fill };
+                form.Controls.Add(navigator);
+                form.Show();
+                navigator.InitModuleData();
+                var tree = Get<Aga.Controls.Tree.TreeViewAdv>(Get<ModuleCtrl>(navigator, "moduleCtrl1"), "treeViewAdv1");
+                Assert.NotNull(tree.FindNodeByTag(package));
+                var entity = new DefaultNavigatorNode { Name = "Order", NodeType = "Entity" };
+                package.Nodes.Add(entity);
+                package.Expand();
+                Assert.NotNull(tree.FindNodeByTag(entity));
+                Assert.Same(root.Model, entity.Model);
+            }
         }
     }
 }
