@@ -9,6 +9,7 @@ using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
+using CommonCommands = VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Editor.Entity.Commands;
 using VALRELIO.Studio.Controls.TreeProvider;
@@ -361,7 +362,7 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
 				}
 				// Only plain properties qualify; link properties implement IPropertyInfo too but
 				// are excluded by the rule that they convert only to non-persistent.
-				if (metaObj is IPropertyInfo && !(metaObj is IPersistentPropertyInfo))
+				if (metaObj is IPropertyInfo && !(metaObj is IPersistentPropertyInfo) && !(metaObj is ILinkPropertyInfo))
 				{
 					return CommandState.Enabled;
 				}

@@ -14,12 +14,12 @@ using DevExpress.XtraEditors.Repository;
 
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
-using VALRELIO.Runtime.Metadata.Exceptions;
 using VALRELIO.Runtime.Metadata.Listener;
 
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
+using CommonCommands = VALRELIO.Studio.Controls.Common.Commands.CommonCommands;
 using VALRELIO.Studio.Editor.Utils;
 
 using ListChangedEventArgs = VALRELIO.Runtime.Metadata.Listener.ListChangedEventArgs;
