@@ -581,5 +581,26 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Same(root.Model, entity.Model);
             }
         }
+
+        // Job 7: the new business data type dialog builds the type under the chosen namespace and
+        // registers that namespace in the local package list.
+        [Fact]
+        public void NewBizDataTypeDialogCreatesTypeAndPackage()
+        {
+            StudioServiceManager.RegisterService<IStudioQueryFullNameDialogService>(new NoNames());
+            var engine = PackagedEngine();
+            using (var dlg = new NewBizDataTypeDialog(new StudioContext(engine)) { InitNamespace = "Ns" })
+            {
+                dlg.Show();
+                Get<TextBox>(dlg, "tbNamespace").Text = "Types";
+                dlg.MetaDataName = "Phone";
+                Get<TextBox>(Get<MultiLanguageEditorCtrl>(dlg, "meTitle"), "tbValue").Text = "电话";
+                var type = dlg.Create();
+                Assert.Equal("Ns.Types.Phone", type.FullName);
+                Assert.Equal("电话", type.Alias.GetValue(StudioGlobalContext.CurrentCulture));
+                Get<Button>(dlg, "btnOK").PerformClick();
+            }
+            Assert.Contains(((IPackagesInfo)engine.GetObject("Ns.Packages")).MultilangualFields, p => p.FullName == "Ns.Types");
+        }
     }
 }
