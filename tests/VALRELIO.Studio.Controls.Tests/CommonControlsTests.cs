@@ -602,5 +602,29 @@ namespace VALRELIO.Studio.Controls.Tests
             }
             Assert.Contains(((IPackagesInfo)engine.GetObject("Ns.Packages")).MultilangualFields, p => p.FullName == "Ns.Types");
         }
+
+        // Job 8: a grid container moves and deletes the focused row of its list through its commands.
+        [Fact]
+        public void GridContainerMovesAndDeletesRows()
+        {
+            var list = new System.ComponentModel.BindingList<Column> { new Column { Name = "A" }, new Column { Name = "B" }, new Column { Name = "C" } };
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            var grid = new DevExpress.XtraGrid.GridControl { MainView = view, Dock = DockStyle.Fill };
+            view.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "Name", Visible = true });
+            using (var form = new Form())
+            {
+                form.Controls.Add(grid);
+                grid.DataSource = list;
+                form.Show();
+                var container = new VALRELIO.Studio.Controls.Common.GridContainer.GridContainer<Column>(view, list);
+                view.FocusedRowHandle = 2;
+                container.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidMoveUp);
+                Assert.Equal(new[] { "A", "C", "B" }, list.Select(c => c.Name));
+                Assert.Equal(VALRELIO.Studio.Controls.Common.Commands.CommandState.Enabled,
+                    container.GetCommandState(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidDelete));
+                container.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidDelete);
+                Assert.Equal(2, list.Count);
+            }
+        }
     }
 }
