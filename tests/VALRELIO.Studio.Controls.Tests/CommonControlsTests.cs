@@ -325,13 +325,16 @@ namespace VALRELIO.Studio.Controls.Tests
             var cmd = new LocateCommand();
             VSExtensionCmdCall.CommandRegister("MetadataLocateByNameCmd", cmd);
             var tb = new TextBox { Text = "Ns.Order" };
+            var context = new StudioContext(PackagedEngine());
+            new DescriptionCtrl { Context = context }.Controls.Add(tb);
             IMetadataLocate locate = new RightClickMenu();
             locate.SetLocateMetadataStyle(tb);
             tb.ContextMenuStrip.Items["tsmiLocateMetadata"].PerformClick();
-            Assert.Equal("Ns.Order", cmd.Arg);
+            Assert.Equal("Ns.Order", ((MetadataLocatedInfo)cmd.Arg).MetadataFullName);
+            Assert.Same(context, ((MetadataLocatedInfo)cmd.Arg).MetadataContext);
             cmd.Arg = null;
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { new KeyEventArgs(Keys.F12) });
-            Assert.Equal("Ns.Order", cmd.Arg);
+            Assert.Equal("Ns.Order", ((MetadataLocatedInfo)cmd.Arg).MetadataFullName);
             locate.RemoveLocateMetadataStyle(tb);
             Assert.False(tb.ContextMenuStrip.Items.ContainsKey("tsmiLocateMetadata"));
         }

@@ -1,6 +1,6 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
+using VALRELIO.Studio.Common.Context;
 
 namespace VALRELIO.Studio.Controls.Common.LocateMetadata
 {
@@ -50,7 +50,20 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
         {
             _control = control;
             if (!string.IsNullOrEmpty(GetFullNameByControl()))
-                ExecuteLocateMetadataCommand();
+                ExecuteLocateMetadataCommand(FindContext(control));
+        }
+
+        /// <summary>
+        /// 控件所在编辑器的上下文, 不在编辑器中时为null
+        /// </summary>
+        private static StudioContext FindContext(Control control)
+        {
+            for (Control parent = control; parent != null; parent = parent.Parent)
+            {
+                if (parent is StudioModelEditorBaseCtrl)
+                    return ((StudioModelEditorBaseCtrl)parent).Context;
+            }
+            return null;
         }
     }
 }
