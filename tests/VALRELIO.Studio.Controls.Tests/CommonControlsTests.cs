@@ -439,6 +439,12 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
+        class LocateFile : IStudioMetadataSelectService
+        {
+            public IRootMetadataObject Located;
+            public void LocateGenerateFile(IRootMetadataObject obj) { Located = obj; }
+        }
+
         // Job 1: the select dialog lists at most 200 rows, filters by wildcard and type box, and returns Result.
         [Fact]
         public void MetadataSelectDialogFiltersAndReturnsResult()
@@ -465,6 +471,10 @@ namespace VALRELIO.Studio.Controls.Tests
                 lv.Items[0].Selected = true;
                 Get<Button>(dlg, "btnOK").PerformClick();
                 Assert.Equal("Ns.T24", dlg.Result);
+                var locate = new LocateFile();
+                StudioServiceManager.RegisterService<IStudioMetadataSelectService>(locate);
+                Get<ToolStripMenuItem>(dlg, "tsmLocateCodeFile").PerformClick();
+                Assert.Equal("Ns.T24", locate.Located.FullName);
             }
         }
 
