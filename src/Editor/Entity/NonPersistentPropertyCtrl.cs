@@ -9,7 +9,6 @@ using VALRELIO.Runtime.Validation;
 using VALRELIO.Studio.Metadata.References.Command;
 using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Extensions;
 using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Studio.Editor.Utils;
 
@@ -55,7 +54,7 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
             #region 绑定别名
             controlPath = MetadataPath.Combine(_property.ObjectPath, "Alias");
             this.RegistMapping(controlPath, meAlias);
-            meAlias.BindingField = _property.Alias;
+            meAlias.BindingField = (MultilingualField)_property.Alias;
             #endregion
 
             #region 绑定名称

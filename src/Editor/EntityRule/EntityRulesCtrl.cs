@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
-using VALRELIO.Runtime.Metadata.Model.Messages;
-using VALRELIO.Runtime.Common;
 using VALRELIO.Studio.Controls.TreeProvider;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Runtime.Metadata.Model;
@@ -162,7 +160,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule
             }
             tv_PropertiesWithRules.InitInput(list.ToArray(), false);
             var rootNodes = tv_PropertiesWithRules.Nodes;
-            if (rootNodes.Count > 0)
+            if (rootNodes.Length > 0)
             {
                 var firstProperty = rootNodes[0];
                 tv_PropertiesWithRules.CurrentNode = firstProperty;
