@@ -8,7 +8,6 @@ using VALRELIO.Studio.Controls.Editor.Page.Entity;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Editor;
 using VALRELIO.Studio.Controls.Editor.Page;
-using VALRELIO.Studio.Controls.Editor.Page.Report;
 
 namespace VALRELIO.Studio.Controls.Editor.Page
 {

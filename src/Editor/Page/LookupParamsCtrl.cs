@@ -5,7 +5,6 @@ using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.EntityView;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Editor.Page.Docs;
 using VALRELIO.Studio.Controls.Editor.Page.Fields;
 
 namespace VALRELIO.Studio.Controls.Editor.Page

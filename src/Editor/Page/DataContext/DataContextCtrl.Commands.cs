@@ -12,7 +12,6 @@ using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Editor.Page.SubForm;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.DataContext
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Controls.Common;
-using VALRELIO.Studio.Controls.Editor.Page.Entity.Common;
 using VALRELIO.Studio.Controls.Editor.Page.Toolbar;
 
 namespace VALRELIO.Studio.Controls.Editor.Page.Entity

@@ -32,7 +32,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
         {
             get
             {
-                return EntitySheetUtil.GetText(field);
+                return EntitySheetUtil.GetText(this.field);
             }
         }
         public bool IsEmpty
@@ -75,7 +75,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
         {
             get
             {
-                return field.Name;
+                return this.field.Name;
             }
         }
 

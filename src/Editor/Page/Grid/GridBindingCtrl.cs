@@ -43,7 +43,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
             StudioCommandContainer cmdContainer = new StudioCommandContainer();
             cmdContainer.Target = this;
 
-            cmdContainer.AddCommand(new AddColumnCmd());
+            cmdContainer.AddCommand(new Tree.Commands.AddColumnCmd());
             cmdContainer.AddCommand(new DeleteCmd());
             cmdContainer.AddCommand(new MoveUpCmd());
             cmdContainer.AddCommand(new MoveDownCmd());

@@ -34,6 +34,17 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
 
     public class HeaderRowInfo : NoKeyNotifierList<HeaderColumnInfo>
     {
+        public HeaderRowInfo()
+        {
+        }
+
+        /// <summary>
+        /// 属于给定表头(行集合)的行
+        /// </summary>
+        public HeaderRowInfo(IOwnerAware header)
+        {
+            Owner = header;
+        }
     }
 
     public class HeaderColumnInfo : Listener.ValueChangeNotifier
