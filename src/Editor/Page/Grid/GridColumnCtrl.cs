@@ -6,7 +6,6 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Studio.Common.Utils;
-using VALRELIO.Studio.Controls.Editor.Page.Fields.SubCtrl.Dictionary;
 using VALRELIO.Studio.Controls.Editor.Page.Fields.SubCtrl.FormatDisplay;
 using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Studio.Extensibility;
