@@ -168,7 +168,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
 
         private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabToolbar;
-        private ToolbarCtrl toolbarCtrl;
+        private Toolbar.ToolbarCtrl toolbarCtrl;
         private System.Windows.Forms.TabPage tabBinding;
         private EntityBindingCtrl entityBindingCtrl;
         private System.Windows.Forms.TabPage tabGeneral;
