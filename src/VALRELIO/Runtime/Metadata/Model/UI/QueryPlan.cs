@@ -56,6 +56,15 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     }
 
     /// <summary>
+    /// 条件组的组合方式(组的 Value)
+    /// </summary>
+    public static class GroupValue
+    {
+        public const string And = "And";
+        public const string Or = "Or";
+    }
+
+    /// <summary>
     /// 过滤条件: 字段(Path) 操作符 值; 条件组(IsGroup)的子条件以 Parent 指向组名
     /// </summary>
     public interface IComponentFilterInfo : IMetadataObject
