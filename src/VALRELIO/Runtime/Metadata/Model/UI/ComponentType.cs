@@ -5,38 +5,30 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     /// </summary>
     public enum ComponentType
     {
-        TextField, TextBox = TextField, Text, StringField = TextField, TEXT_FIELD = TextField,
-        TriggerField, CustomTriggerField = TriggerField,
-        TextArea, Memo = TextArea, Multilines = TextArea, TextEditorField,
-        HtmlEditor, HtmlArea, BtmlEditor = HtmlEditor, Html = HtmlEditor, WebEditor,
-        NumberField, NumberBox = NumberField, IntBox = NumberField, Number = NumberField, NUMBER_FIELD = NumberField, NUMBER = NumberField,
-        DecimalField, Display_Decimal,
-        CurrencyField, Money = CurrencyField, MoneyEdit = CurrencyField,
-        DateField, DateBox = DateField, DATE_FIELD = DateField, DateTime, DateTimeField = DateTime, Display_Date,
-        TimeField, TimeBox = TimeField, MonthField, QuarterField, WeekField, YearField,
-        EnumField, EnumBox = EnumField, EnumSelect = EnumField, Enum = EnumField, ENUM_FIELD = EnumField, Display_Enum, ENUM_MULTISEL_FIELD,
-        DictField, DictBox = DictField, Dict = DictField, DictControl = DictField, DictionaryField = DictField, CodeTableSelect = DictField,
-        LookupField, Lookup = LookupField, LookupControl, LOOKUP_FIELD = LookupField, LOOKUP = LookupField, ReferenceSelect = LookupField, LookupList,
-        ComboBox, COMBOBOX = ComboBox, ComboBoxField = ComboBox, DropDown, Dropdown = DropDown, DropdownItem, MasterDropdownField,
-        CheckBox, Check = CheckBox, Checkbox = CheckBox, CHECKBOX = CheckBox, CheckboxField = CheckBox, CHECKBOX_FIELD = CheckBox, Selection_Checkbox,
-        CheckBoxGroup, CheckboxGroup = CheckBoxGroup, CheckBoxList = CheckBoxGroup,
-        RadioGroup, RadioButtonList = RadioGroup, Selection_RadioGroup, Radio, BoxGroup, OptionButton,
-        I18nField, I18nTextBox = I18nField, MLStringBox = I18nField, Language = I18nField, MultiLanguageField = I18nField, MultilingualText = I18nField,
-        ColorField, ColorEdit = ColorField, Color = ColorField,
-        ImageField, Image = ImageField, Picture = ImageField, ImageControl, IconCombo, IconField = IconCombo,
-        DisplayField, Display = DisplayField, DisplayTextField = DisplayField, DisplayHtmlField, ReadOnlyText = DisplayField, Display_Output, Display_ByteArray,
-        FormLabel, LabelControl = FormLabel, Lable = FormLabel, LABEL = FormLabel, FieldLabel,
-        FormSeparator, Separator = FormSeparator, Splitter = FormSeparator,
-        Hidden, File, Rating, HyperLink, EmailField, GenCertificate, Editor_IDRef, PopupClassify, ModelSelect, ModelNodeSelect, EntityTreeField,
-        SingleObjectField, ComponentField, CudsSelect, DDArrow, NavigateButton, StudioCtrl, ColumnSet, ColumnContainer, FormGrid, GridField,
-        AssociateField, ButtonField, FormButton,
-        Button, BUTTON = Button, ToolButton = Button, IMAGE_BUTTON, LinkButton, ToolLinkButton = LinkButton, MenuButton, SplitButton,
-        ToolBarSeparator, SEPARATOR = ToolBarSeparator, ToolbarSeparator = ToolBarSeparator, MENU_SEPARATOR,
-        ToolBarSpacer, Spacer = ToolBarSpacer, SPACER = ToolBarSpacer, Space = ToolBarSpacer,
-        ToolBarFill, Fill = ToolBarFill, FILL = ToolBarFill,
-        ToolBarText, ToolbarTextItem = ToolBarText, STATIC_TEXT = ToolBarText, TEXT = ToolBarText, TEXT_MENU_ITEM,
-        EntityView, FormPanel, DetailView, GridView, GridPanel, QueryView, TreeView, TreePanel, TreeGridView, TreeGrid,
-        TabControlView, TabPanel, TemplateView, ToolbarView, ChartView, WindowView, Window, ContainerView, CustomView, Panel, Manager
+        TextField, Text, TriggerField, TextArea, TextEditorField, HtmlEditor, HtmlArea, WebEditor, NumberField, DecimalField,
+        Display_Decimal, CurrencyField, DateField, DateTime, Display_Date, TimeField, MonthField, QuarterField, WeekField, YearField,
+        EnumField, Display_Enum, ENUM_MULTISEL_FIELD, DictField, LookupField, LookupControl, LookupList, ComboBox, DropDown, DropdownItem,
+        MasterDropdownField, CheckBox, Selection_Checkbox, CheckBoxGroup, RadioGroup, Selection_RadioGroup, Radio, BoxGroup, OptionButton, I18nField,
+        ColorField, ImageField, ImageControl, IconCombo, DisplayField, DisplayHtmlField, Display_Output, Display_ByteArray, FormLabel, FieldLabel,
+        FormSeparator, Hidden, File, Rating, HyperLink, EmailField, GenCertificate, Editor_IDRef, PopupClassify, ModelSelect,
+        ModelNodeSelect, EntityTreeField, SingleObjectField, ComponentField, CudsSelect, DDArrow, NavigateButton, StudioCtrl, ColumnSet, ColumnContainer,
+        FormGrid, GridField, AssociateField, ButtonField, FormButton, Button, IMAGE_BUTTON, LinkButton, MenuButton, SplitButton,
+        ToolBarSeparator, MENU_SEPARATOR, ToolBarSpacer, ToolBarFill, ToolBarText, TEXT_MENU_ITEM, EntityView, FormPanel, DetailView, GridView,
+        GridPanel, QueryView, TreeView, TreePanel, TreeGridView, TreeGrid, TabControlView, TabPanel, TemplateView, ToolbarView,
+        ChartView, WindowView, Window, ContainerView, CustomView, Panel, Manager,
+        TextBox = TextField, StringField = TextField, TEXT_FIELD = TextField, CustomTriggerField = TriggerField, Memo = TextArea, Multilines = TextArea,
+        BtmlEditor = HtmlEditor, Html = HtmlEditor, NumberBox = NumberField, IntBox = NumberField, Number = NumberField, NUMBER_FIELD = NumberField,
+        NUMBER = NumberField, Money = CurrencyField, MoneyEdit = CurrencyField, DateBox = DateField, DATE_FIELD = DateField, DateTimeField = DateTime,
+        TimeBox = TimeField, EnumBox = EnumField, EnumSelect = EnumField, Enum = EnumField, ENUM_FIELD = EnumField, DictBox = DictField,
+        Dict = DictField, DictControl = DictField, DictionaryField = DictField, CodeTableSelect = DictField, Lookup = LookupField, LOOKUP_FIELD = LookupField,
+        LOOKUP = LookupField, ReferenceSelect = LookupField, COMBOBOX = ComboBox, ComboBoxField = ComboBox, Dropdown = DropDown, Check = CheckBox,
+        Checkbox = CheckBox, CHECKBOX = CheckBox, CheckboxField = CheckBox, CHECKBOX_FIELD = CheckBox, CheckboxGroup = CheckBoxGroup, CheckBoxList = CheckBoxGroup,
+        RadioButtonList = RadioGroup, I18nTextBox = I18nField, MLStringBox = I18nField, Language = I18nField, MultiLanguageField = I18nField, MultilingualText = I18nField,
+        ColorEdit = ColorField, Color = ColorField, Image = ImageField, Picture = ImageField, IconField = IconCombo, Display = DisplayField,
+        DisplayTextField = DisplayField, ReadOnlyText = DisplayField, LabelControl = FormLabel, Lable = FormLabel, LABEL = FormLabel, Separator = FormSeparator,
+        Splitter = FormSeparator, BUTTON = Button, ToolButton = Button, ToolLinkButton = LinkButton, SEPARATOR = ToolBarSeparator, ToolbarSeparator = ToolBarSeparator,
+        Spacer = ToolBarSpacer, SPACER = ToolBarSpacer, Space = ToolBarSpacer, Fill = ToolBarFill, FILL = ToolBarFill, ToolbarTextItem = ToolBarText,
+        STATIC_TEXT = ToolBarText, TEXT = ToolBarText
     }
 
     /// <summary>
@@ -60,15 +52,13 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     /// </summary>
     public enum GridColumnType
     {
-        TextColumn, Text = TextColumn, Data = TextColumn, NumberColumn, Number = NumberColumn, DecimalColumn,
-        DateColumn, Date = DateColumn, TimeColumn, DateTime = TimeColumn, Tree_DateColumn,
-        EnumColumn, DropDown = EnumColumn, Modify_EnumColumn, DictColumn, Dictionary = DictColumn, CodetableColumn = DictColumn,
-        ComboxColumn, Modify_ComboxColumn, LinkColumn, Lookup = LinkColumn, ReferenceColumn,
-        CheckBoxColumn, CheckBox = CheckBoxColumn, Checked = CheckBoxColumn, BoolColumn,
-        ImageColumn, Image = ImageColumn, IconColumn, ColorColumn, LangColumn, I18n = LangColumn,
-        RichTextColumn, Html = RichTextColumn, Memo, Textarea, ExpressionColumn, TemplateColumn,
-        CommandColumn, Button = CommandColumn, ActionColumn, Action = ActionColumn, ButtonGrid, StateColumn,
-        ProgressBarColumn, Rating, AttachmentsColumn, File = AttachmentsColumn
+        TextColumn, NumberColumn, DecimalColumn, DateColumn, TimeColumn, Tree_DateColumn, EnumColumn, Modify_EnumColumn, DictColumn, ComboxColumn,
+        Modify_ComboxColumn, LinkColumn, ReferenceColumn, CheckBoxColumn, BoolColumn, ImageColumn, IconColumn, ColorColumn, LangColumn, RichTextColumn,
+        Memo, Textarea, ExpressionColumn, TemplateColumn, CommandColumn, ActionColumn, ButtonGrid, StateColumn, ProgressBarColumn, Rating,
+        AttachmentsColumn,
+        Text = TextColumn, Data = TextColumn, Number = NumberColumn, Date = DateColumn, DateTime = TimeColumn, DropDown = EnumColumn,
+        Dictionary = DictColumn, CodetableColumn = DictColumn, Lookup = LinkColumn, CheckBox = CheckBoxColumn, Checked = CheckBoxColumn, Image = ImageColumn,
+        I18n = LangColumn, Html = RichTextColumn, Button = CommandColumn, Action = ActionColumn, File = AttachmentsColumn
     }
 
     /// <summary>
