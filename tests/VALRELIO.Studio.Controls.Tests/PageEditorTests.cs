@@ -6,6 +6,10 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.Rules;
 using VALRELIO.Studio.Metadata.Engine;
+using System.Windows.Forms;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Editor.Page;
+using VALRELIO.Studio.Controls.Editor.Page.States;
 using Xunit;
 
 namespace VALRELIO.Studio.Controls.Tests
@@ -18,7 +22,7 @@ namespace VALRELIO.Studio.Controls.Tests
             var order = new DataItem { Name = "order" };
             var dept = new DataItem { Name = "dept" };
             dept.Fields.Add(new DataFieldInfo { Name = "Name" });
-            order.Fields.Add(new DataFieldInfo { Name = "Code", PrimaryKey = true });
+            order.Fields.Add(new DataFieldInfo { Name = "Code", PrimaryKey = true, DataType = new DataType(BasicDataType.String) });
             order.Fields.Add(new DataFieldInfo { Name = "Dept", IsLinkProperty = true, DataItem = dept });
             order.Items.Add(new DataItem { Name = "lines" });
             page.DataContext.Add(order);
@@ -138,6 +142,69 @@ namespace VALRELIO.Studio.Controls.Tests
             aspx = PageGeneratorHelper.BuildAspx(page, res, null, new[] { "zh-CN" });
             Assert.Contains("<valrelio:Panel ID=\"panel1\" Region=\"North\" Height=\"80\" >", aspx);
             Assert.True(aspx.IndexOf("ID=\"form\"") < aspx.IndexOf("ID=\"panel2\"") && aspx.IndexOf("ID=\"panel2\"") < aspx.IndexOf("ID=\"grid\""));
+        }
+    
+        static T Find<T>(Control parent, int index = 0) where T : Control
+        {
+            return Walk(parent).OfType<T>().ElementAt(index);
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Walk(Control parent)
+        {
+            foreach (Control c in parent.Controls) { yield return c; foreach (var d in Walk(c)) yield return d; }
+        }
+
+        static void Click(Button button)
+        {
+            typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { System.EventArgs.Empty });
+        }
+
+        // Adding a grid view through its dialog: the chosen data item's checked fields become columns.
+        [Fact]
+        public void NewGridViewDialogBuildsColumns()
+        {
+            var page = NewPage();
+            using (var dialog = new NewGridViewDialog(page, false))
+            {
+                Find<ComboBox>(dialog).SelectedItem = "order";
+                var fields = Find<CheckedListBox>(dialog);
+                Assert.Equal(3, fields.Items.Count);
+                fields.SetItemChecked(1, false);
+                Click(Walk(dialog).OfType<Button>().First(b => b.Text == "确定"));
+                var grid = dialog.GridViewInfo;
+                Assert.Equal("order", grid.DataSource);
+                Assert.Equal(new[] { "col_Code" }, grid.Columns.Select(c => c.Name));
+                Assert.Equal(GridColumnType.TextColumn, grid.Columns[0].ColumnType);
+                Assert.Single(grid.Toolbar);
+            }
+        }
+
+        // Deleting a view clears the page states that refer to it, its columns and toolbar items.
+        [Fact]
+        public void DeletingViewsClearsTheirStates()
+        {
+            var page = NewPage();
+            var state = new StateInfo { Name = "view" };
+            foreach (var name in new[] { "grid", "grid.col_Code", "btnSave", "form" })
+                state.Items.Add(new StateItemInfo { ReferenceName = name, ReadOnly = StateItemType.Yes });
+            page.States.Add(state);
+            new PageStateHelper(page).ClearViewsState(new[] { page.Views["grid"] });
+            Assert.Equal(new[] { "form" }, state.Items.Select(i => i.ReferenceName));
+        }
+
+        // A field's label is edited in the current language through the field property editor.
+        [Fact]
+        public void FieldLabelEditorWritesMultilingualLabel()
+        {
+            var context = new StudioContext(new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), "pg" + System.Guid.NewGuid().ToString("N"))));
+            context.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("zh-CN");
+            var field = new FormFieldInfo { Name = "f", Type = ComponentType.TextField };
+            var editor = new TextFieldPropertyCtrl { Context = context };
+            editor.ModelToEditor(field);
+            Find<TextBox>(editor).Text = "编码";
+            Find<CheckBox>(editor).Checked = true;
+            Assert.Equal("编码", ((MultilingualField)field.Properties["FieldLabel"].Value).GetValue(context.CurrentCulture));
+            Assert.Equal(true, field.Properties["AllowBlank"].Value);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.States
     /// <summary>
     /// 删除组件时清除页面各状态中引用它们的状态项(引用名: 视图、分组、字段、工具栏项名, 表格列为 表格名.列名)
     /// </summary>
-    internal class PageStateHelper
+    public class PageStateHelper
     {
         private readonly IPageInfo _pageInfo;
 
