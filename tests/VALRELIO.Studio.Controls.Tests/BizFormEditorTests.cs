@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -9,6 +10,11 @@ using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;
 using VALRELIO.Runtime.Metadata.Model.UI.WindowView;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Editor.BizForm;
+using VALRELIO.Studio.Controls.Editor.BizForm.AuthItem;
+using VALRELIO.Studio.Controls.Editor.BizForm.BizEvent;
+using VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages;
 using VALRELIO.Studio.Metadata.Engine;
 using Xunit;
 
@@ -142,6 +148,78 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(800, bizPage.PageWidth);
             bizPage.PageWidth = 1024;
             Assert.Equal(1024, page.Properties["Width"].Value);
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void EditorTreeShowsGroupsWithTheMasterEntityAndItsDetails()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            form.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.Gone", ObjectType = RootObjectType.Page });
+            var provider = new BizFormEditorTreeProvider(form);
+            string[] refs;
+            var groups = provider.GetChildren(form).Cast<object>().ToList();
+            Assert.Equal(new[] { "基本信息", "业务实体", "业务界面", "业务活动", "业务事件", "权限项" }, groups.Select(n => provider.GetLabel(n, out refs)));
+            var master = (IBizEntityInfo)provider.GetChildren(groups[1])[0];
+            Assert.Equal("OrderLine", ((IBizEntityInfo)provider.GetChildren(master)[0]).Name);
+            Assert.Equal("Demo.Gone", provider.GetLabel(form.RefMetadataObjects[1], out refs));
+            Assert.Equal(3, new BizFormEditorTreeProvider(new BizFormDetailTemplateInfo()).GetChildren(new BizFormDetailTemplateInfo()).Count);
+        }
+
+        [Fact]
+        public void EventsAreAddedForTheDefaultActivityAndPageBindingsListTheirStates()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            form.Activities.Add(new BizActivityInfo { Name = "Open", IsDefaultActivity = true });
+            var context = new StudioContext(engine);
+            var editor = new BizEventEditor { Context = context };
+            editor.ModelToEditor(form);
+            Field<System.Windows.Forms.ToolStripButton>(editor, "btnAdd").PerformClick();
+            var added = form.Events.Single();
+            Assert.Equal("Event", added.Name);
+            Assert.Equal("Open", added.ActivityName);
+            Assert.Contains(context.DirtyObjects, d => d.Owner == form);
+
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            engine.AddObject(page);
+            var states = new List<IStateInfo> { new StateInfo { Name = "New" }, new StateInfo { Name = "Edit" } };
+            var binding = AuthItemHelper.CreateBindingInfoOfPage(new BizPageInfo(form, "Demo.OrderPage"), states);
+            Assert.Equal(AuthBindingType.Page, binding.BindingType);
+            Assert.Equal("Demo.OrderPage", binding.MetadataObjectName);
+            Assert.Equal("New,Edit", binding.PageState);
+        }
+
+        [Fact]
+        public void PageDesignerTreeListsTheViewsAndTheStateSelectorWritesStateItems()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            var head = new GridViewInfo { Name = "Head" };
+            page.Views.Add(head);
+            page.States.Add(new StateInfo { Name = "Edit" });
+            engine.AddObject(page);
+            var bizPage = new BizPageInfo(form, "Demo.OrderPage");
+            form.Pages.Add(bizPage);
+            var provider = (VALRELIO.Studio.Controls.Common.Tree.AbstractTreeProvider)System.Activator.CreateInstance(typeof(BizPageLayout).Assembly.GetType("VALRELIO.Studio.Controls.Editor.BizForm.Page.PageNodesProvider"), bizPage);
+            provider.Context = new StudioContext(engine);
+            Assert.Same(head, provider.GetChildren(bizPage)[0]);
+
+            var selector = new PageStateSelectCtrl { Context = new StudioContext(engine) };
+            selector.ModelToEditor(head);
+            var grid = Field<System.Windows.Forms.DataGridView>(selector, "grdStates");
+            grid.Rows[0].Cells[3].Value = StateItemType.Yes;
+            var item = page.States["Edit"].Items.Single();
+            Assert.Equal("Head", item.ReferenceName);
+            Assert.Equal(StateItemType.Yes, item.Hidden);
+            grid.Rows[0].Cells[3].Value = StateItemType.Inherited;
+            Assert.Empty(page.States["Edit"].Items);
         }
 
         [Fact]

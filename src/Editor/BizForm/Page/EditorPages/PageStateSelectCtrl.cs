@@ -24,19 +24,22 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
         protected override void ModelToUI(object editorModel)
         {
             EditorObject = editorModel;
-            _component = (IMetadataObject)editorModel;
-            IPageInfo page = _component.GetParent<IPageInfo>();
+            // 填表时不写回: 载入完才设置当前组件
+            _component = null;
+            var component = (IMetadataObject)editorModel;
+            IPageInfo page = component.GetParent<IPageInfo>();
             grdStates.Rows.Clear();
             if (page == null) return;
             foreach (IStateInfo state in page.States)
             {
-                IStateItemInfo item = state.Items.FirstOrDefault(i => i.ReferenceName == _component.Name);
+                IStateItemInfo item = state.Items.FirstOrDefault(i => i.ReferenceName == component.Name);
                 int row = grdStates.Rows.Add(state.Name,
                     item == null ? StateItemType.Inherited : item.ReadOnly,
                     item == null ? StateItemType.Inherited : item.Disabled,
                     item == null ? StateItemType.Inherited : item.Hidden);
                 grdStates.Rows[row].Tag = state;
             }
+            _component = component;
         }
 
         private void grdStates_CellValueChanged(object sender, DataGridViewCellEventArgs e)
