@@ -11,6 +11,11 @@ using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Studio.Common;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Editor.Query;
+using VALRELIO.Studio.Controls.Editor.Service;
+using VALRELIO.Studio.Controls.Editor.Table;
 using VALRELIO.Studio.Metadata.Engine;
 using Xunit;
 
@@ -183,6 +188,92 @@ namespace VALRELIO.Studio.Controls.Tests
                 + "\r\nCREATE UNIQUE INDEX IX_ORDER_NO ON T_ORDER (F_NO ASC, F_TOTAL DESC);\r\n"
                 + "\r\nALTER TABLE T_ORDER ADD CONSTRAINT FK_ORDER_CUSTOMER FOREIGN KEY (F_CUSTOMER) REFERENCES T_CUSTOMER (F_ID);\r\n", all);
             Assert.DoesNotContain("INDEX", new GSqlCodeGenerator().Generate(table, GenerateGSqlFlag.CreateTable));
+        }
+    
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void ServiceEditorAddsOperationsEventsAndOperationEvents()
+        {
+            var engine = NewEngine();
+            var service = new ServiceInfo { Name = "OrderService", Namespace = "Demo" };
+            engine.AddObject(service);
+            using (var editor = new ServiceCtrl { Context = new StudioContext(engine) })
+            {
+                editor.ModelToEditor(service);
+                var events = Field<EventsCtrl>(editor, "eventsCtrl1");
+                events.ExecuteCommand(StudioCmdID.cmdidAddEventItem);
+                IEventInfo created = service.Events.Single();
+                created.Arguments.Add(new ArgumentInfo { Name = "orderId", DataType = new DataType(BasicDataType.Long) });
+
+                var operations = Field<OperationsCtrl>(editor, "operationsCtrl1");
+                operations.ExecuteCommand(StudioCmdID.cmdidAddOperationItem);
+                IOperationInfo operation = service.Operations.Single();
+                Assert.Equal(BasicDataType.Void, operation.ReturnType.BasicType);
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(operations, "treeView1");
+                tree.CurrentNode = tree.Nodes.Concat(tree.Nodes.SelectMany(n => n.Children)).First(n => n.TargetModel == operation);
+                operations.ExecuteCommand(StudioCmdID.cmdidAddOperationEventItem);
+                IOperationEventInfo raise = operation.OperationEvents.Single();
+                Assert.Equal(created.Name, raise.EventName);
+                Assert.Same(created, raise.Event);
+                Assert.True(raise.ArgumentMapping.HasExtendData("orderId"));
+            }
+        }
+
+        [Fact]
+        public void TableEditorAddsColumnsAndIndexColumnsAndProtectsKeyColumns()
+        {
+            var engine = NewEngine();
+            var table = new DataTableInfo { Name = "T_ORDER" };
+            table.Columns.Add(new DataColumnInfo { Name = "F_ID", BasicDataType = BasicDataType.Long, IsNullable = false });
+            table.PrimaryKey = new IndexInfo { Name = "PK_ORDER" };
+            table.PrimaryKey.Columns.Add(new SortedColumnInfo { ColumnName = "F_ID" });
+            engine.AddObject(table);
+            var context = new StudioContext(engine);
+            using (var columns = new ColumnsCtrl { Context = context })
+            {
+                columns.ModelToEditor(table);
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(columns, "tvColumns");
+                tree.SelectedNodes = new[] { tree.Nodes[0] };
+                Assert.Equal(CommandState.Disabled, columns.GetCommandState(StudioCmdID.cmdidDelete));
+                columns.ExecuteCommand(StudioCmdID.cmdidAddColumnItem);
+                var added = table.Columns[1];
+                Assert.Equal("F_COLUMN", added.Name);
+                Assert.Equal("UserDefine", added.ExtData.GetValue("Creator"));
+                tree.SelectedNodes = new[] { tree.Nodes[1] };
+                Assert.Equal(CommandState.Enabled, columns.GetCommandState(StudioCmdID.cmdidDelete));
+            }
+            using (var indexes = new IndexesCtrl { Context = context })
+            {
+                indexes.ModelToEditor(table);
+                indexes.ExecuteCommand(StudioCmdID.cmdidAddIndex);
+                IIndexInfo index = table.Indexes.Single();
+                var indexColumns = Field<IndexColumnsCtrl>(indexes, "indexColumnsCtrl1");
+                indexColumns.ExecuteCommand(StudioCmdID.cmdidAddIndexColumn);
+                indexColumns.ExecuteCommand(StudioCmdID.cmdidAddIndexColumn);
+                Assert.Equal(new[] { 0, 1 }, index.Columns.Select(c => c.OrderNo));
+                Assert.All(index.Columns, c => Assert.Equal("F_ID", c.ColumnName));
+            }
+        }
+
+        [Fact]
+        public void NewQueryDialogRefusesANameInUse()
+        {
+            var engine = SalesEngine();
+            engine.AddObject(new QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo" });
+            using (var dialog = new NewQueryEntityDialog(new StudioContext(engine)) { QueryEntity = new QueryEntityInfo { Namespace = "Demo" } })
+            {
+                Field<System.Windows.Forms.Control>(dialog, "metadataSelectEditor1").Text = "Demo.Order";
+                Assert.Equal("Order", Field<System.Windows.Forms.TextBox>(dialog, "tbEntityAlias").Text);
+                Field<System.Windows.Forms.TextBox>(dialog, "tbQueryName").Text = "OrderQuery";
+                Assert.Equal("查询实体已经存在.", Field<System.Windows.Forms.Label>(dialog, "lblErrorView").Text);
+                Assert.False(Field<System.Windows.Forms.Button>(dialog, "btnOK").Enabled);
+                Field<System.Windows.Forms.TextBox>(dialog, "tbQueryName").Text = "OrderList";
+                Assert.True(Field<System.Windows.Forms.Button>(dialog, "btnOK").Enabled);
+            }
         }
     }
 }

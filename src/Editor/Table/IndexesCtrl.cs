@@ -43,7 +43,10 @@ namespace VALRELIO.Studio.Controls.Editor.Table
             switch (commandId)
             {
                 case StudioCmdID.cmdidAddIndex:
-                    TreeViewUtils.AddNewNode(((IDataTableInfo)EditorObject).Indexes.ToArray(), tvIndexes, (IIndexInfo)new IndexInfo { Name = BaseName }, BaseName, Context.CurrentCulture);
+                    IIndexInfo index = new IndexInfo { Name = BaseName };
+                    TreeViewUtils.AddNewNode(((IDataTableInfo)EditorObject).Indexes.ToArray(), tvIndexes, index, BaseName, Context.CurrentCulture);
+                    tvIndexes.CurrentNode = tvIndexes.Nodes.FirstOrDefault(n => n.TargetModel == index);
+                    LoadIndex(index);
                     break;
                 case StudioCmdID.cmdidDelete:
                     tvIndexes.RemoveSelectedNodes(null, null);
@@ -93,7 +96,16 @@ namespace VALRELIO.Studio.Controls.Editor.Table
 
         private void AfterSelect(object sender, TreeCtrlEventArgs args)
         {
-            _index = args.NodeModel == null ? null : args.NodeModel.TargetModel as IIndexInfo;
+            LoadIndex(args.NodeModel == null ? null : args.NodeModel.TargetModel as IIndexInfo);
+        }
+
+        /// <summary>
+        /// 右侧显示并编辑所选索引
+        /// </summary>
+        private void LoadIndex(IIndexInfo index)
+        {
+            if (index == _index) return;
+            _index = index;
             pnlIndex.Visible = _index != null;
             if (_index == null) return;
             tbName.DataBindings.Clear();
