@@ -13,6 +13,7 @@ using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Editor.Poco;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Controls.Editor.Service;
 using VALRELIO.Studio.Controls.Editor.Table;
@@ -274,6 +275,79 @@ namespace VALRELIO.Studio.Controls.Tests
                 Field<System.Windows.Forms.TextBox>(dialog, "tbQueryName").Text = "OrderList";
                 Assert.True(Field<System.Windows.Forms.Button>(dialog, "btnOK").Enabled);
             }
+        }
+    
+        static object Call(System.Type type, string method, params object[] args)
+        {
+            return type.GetMethods(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(null, args);
+        }
+
+        [Fact]
+        public void QueryEditorImportsPropertiesAddsOwnOnesSortsAndResetsAggregators()
+        {
+            var engine = SalesEngine();
+            var query = new QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo", EntityName = "Demo.Order", EntityAlias = "O", IsSupportGroup = true };
+            var join = new JoinInfo { JoinAlias = "Cust", EntityName = "Demo.Customer", RelationPath = "Customer" };
+            query.Joins.Add(join);
+            engine.AddObject(query);
+            var util = typeof(QueryPropertiesCtrl).Assembly.GetType("VALRELIO.Studio.Controls.Editor.Query.QueryEntityUtil");
+            var name = (IQueryPropertyInfo)Call(util, "CreateQueryProperty", query, join.Entity["Name"], "C_Name", join);
+            query.Properties.Add(name);
+            Assert.Equal("Cust", name.Mappings[0].RelatedEntityAlias);
+            var total = (IQueryPropertyInfo)Call(util, "CreateQueryProperty", query, engine.GetObject<IEntityInfo>("Demo.Order")["Total"], "Total", null);
+            query.Properties.Add(total);
+            Assert.Equal("O", total.Mappings[0].RelatedEntityAlias);
+            var link = (IQueryPropertyInfo)Call(util, "CreateQueryProperty", engine.GetObject<IEntityInfo>("Demo.Order")["Customer"], "Customer");
+            Assert.Equal(BasicDataType.String, link.DataType.BasicType);
+
+            var context = new StudioContext(engine);
+            using (var properties = new QueryPropertiesCtrl { Context = context })
+            {
+                properties.ModelToEditor(query);
+                properties.ExecuteCommand(StudioCmdID.cmdidAddUnPersistenceProperty);
+                var own = query.Properties.Single(p => !(p is IQueryPropertyInfo));
+                Assert.Equal("Property", own.Name);
+                Assert.True(own.IsUserDefine);
+                total.Aggregator = Aggregator.Sum;
+                query.IsSupportGroup = false;
+                Assert.Equal(Aggregator.None, total.Aggregator);
+            }
+            using (var sorts = new QuerySortsCtrl { Context = context })
+            {
+                sorts.ModelToEditor(query);
+                sorts.ExecuteCommand(StudioCmdID.cmdidAddSort);
+                sorts.ExecuteCommand(StudioCmdID.cmdidAddSort);
+                Assert.Equal(2, query.Sorts.Count);
+                Assert.Equal("C_Name", query.Sorts[0].QueryPropertyName);
+                var first = query.Sorts[0];
+                var grid = Field<System.Windows.Forms.DataGridView>(sorts, "gvSorts");
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                sorts.ExecuteCommand(StudioCmdID.cmdidMoveDown);
+                Assert.Same(first, query.Sorts[1]);
+            }
+        }
+    
+        [Fact]
+        public void PocoEditorAddsPropertiesThatAreSaved()
+        {
+            var engine = NewEngine();
+            var poco = new EntityInfo { Name = "OrderDto", Namespace = "Demo" };
+            engine.AddObject(poco);
+            using (var editor = new PocoCtrl { Context = new StudioContext(engine) })
+            {
+                editor.ModelToEditor(poco);
+                var properties = Field<PocoPropertyEditorCtrl>(editor, "pocoPropertyEditorCtrl1");
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(properties, "tvProperties");
+                tree.CurrentNode = tree.Nodes[0];
+                properties.ExecuteCommand(StudioCmdID.cmdidAddProperty);
+                tree.CurrentNode = tree.Nodes[0];
+                properties.ExecuteCommand(StudioCmdID.cmdidAddProperty);
+            }
+            Assert.Equal(2, poco.Properties.Count);
+            Assert.Equal(2, poco.Properties.Select(p => p.Name).Distinct().Count());
+            engine.SaveObject(poco);
+            Assert.Equal(2, new MetadataDesigntimeEngine(engine.Folder).GetObject<IEntityInfo>("Demo.OrderDto").Properties.Count);
         }
     }
 }
