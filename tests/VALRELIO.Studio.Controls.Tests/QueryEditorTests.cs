@@ -13,6 +13,7 @@ using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Editor.NamedSql;
 using VALRELIO.Studio.Controls.Editor.Poco;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Controls.Editor.Service;
@@ -348,6 +349,37 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(2, poco.Properties.Select(p => p.Name).Distinct().Count());
             engine.SaveObject(poco);
             Assert.Equal(2, new MetadataDesigntimeEngine(engine.Folder).GetObject<IEntityInfo>("Demo.OrderDto").Properties.Count);
+        }
+    
+        [Fact]
+        public void NamedSqlEditorAddsResultMapsAndImportsParametersFromAnEntity()
+        {
+            var engine = SalesEngine();
+            var table = new DataTableInfo { Name = "T_ORDER" };
+            table.Columns.Add(new DataColumnInfo { Name = "F_ID", BasicDataType = BasicDataType.Long });
+            table.Columns.Add(new DataColumnInfo { Name = "F_TOTAL", BasicDataType = BasicDataType.Decimal });
+            engine.AddObject(table);
+            var sql = new NamedSqlInfo { Name = "OrderSql", Namespace = "Demo" };
+            var select = new SelectStatementInfo { Name = "SelectStatementInfo", ResultDataType = "Any" };
+            sql.Statements.Add(select);
+            engine.AddObject(sql);
+            var context = new StudioContext(engine);
+            using (var maps = new ResultMapCtrl { Context = context })
+            {
+                maps.ModelToEditor(sql);
+                maps.ExecuteCommand(StudioCmdID.cmdidAddResultMapItem);
+                Assert.Equal(BasicDataType.CLR_OBJECT, sql.ResultMaps["ResultMap"].ComplexDataType.BasicType);
+            }
+            using (var parameters = new SqlParamInfoCtrl { Context = context })
+            {
+                parameters.ModelToEditor(select);
+                var order = engine.GetObject<IPersistentEntityInfo>("Demo.Order");
+                parameters.GetType().GetMethod("ResetaPersistentEntityList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(parameters, new object[] { order });
+                Assert.Equal(new[] { "Id", "Total" }, select.Parameters.Select(p => p.Name));
+                Assert.All(select.Parameters, p => Assert.Equal(DirectionType.Input, ((SqlParamInfo)p).Direction));
+                var gsql = (string)parameters.GetType().GetMethod("InitGsql", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(parameters, new object[] { order });
+                Assert.Equal("SELECT\r\n \tF_ID\r\n\t,F_TOTAL\r\nFROM T_ORDER", gsql);
+            }
         }
     }
 }
