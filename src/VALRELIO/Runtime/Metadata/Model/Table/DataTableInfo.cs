@@ -9,7 +9,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         int Length { get; set; }
         int Scale { get; set; }
         bool IsNullable { get; set; }
-        IExtendDataList ExtData { get; }
     }
 
     /// <summary>
@@ -30,17 +29,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         private int _length;
         private int _scale;
         private bool _isNullable = true;
-        private readonly ExtendDataList _extData;
-
-        public DataColumnInfo()
-        {
-            _extData = Adopt(new ExtendDataList(), "ExtData");
-        }
-
-        public IExtendDataList ExtData
-        {
-            get { return _extData; }
-        }
 
         public BasicDataType BasicDataType
         {
