@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Studio.Controls.Common;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using VALRELIO.Runtime.Metadata.Listener;
 
 namespace VALRELIO.Runtime.Metadata.Model.BI
@@ -65,13 +64,11 @@ namespace VALRELIO.Runtime.Metadata.Model.BI
     /// </summary>
     public class ReferValueCollection : NoKeyNotifierList<ReferValueItem>
     {
-        [XmlIgnore]
         public IEnumerable<int> Keys
         {
             get { return this.Select(i => i.Key).ToList(); }
         }
 
-        [XmlIgnore]
         public Dictionary<int, IMultilingualField> Values
         {
             get { return this.ToDictionary(i => i.Key, i => i.Value); }

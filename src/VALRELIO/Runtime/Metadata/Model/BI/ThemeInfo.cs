@@ -1,4 +1,3 @@
-using System.Xml.Serialization;
 using VALRELIO.Runtime.Metadata.Model.Query;
 
 namespace VALRELIO.Runtime.Metadata.Model.BI
