@@ -157,5 +157,30 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("Amount", saved.Measures.Single().PropertyName);
             }
         }
+
+        [Fact]
+        public void NewDateDimensionFromTheDialog()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var packages = new VALRELIO.Runtime.Metadata.Model.Packages.PackagesInfo { Name = "Packages", Namespace = "Demo" };
+            engine.AddObject(packages);
+            var context = new StudioContext(engine);
+            using (var dialog = new CreateDimDialog(context) { InitNamespace = "Demo" })
+            {
+                Answer<CreateDimDialog>(d =>
+                {
+                    var combo = All(d).OfType<ComboBox>().Single();
+                    combo.SelectedIndex = 1;
+                    All(d).OfType<TextBox>().Single(t => t.Name == "tbNamespace").Text = "BI";
+                    All(d).OfType<TextBox>().Single(t => t.Name == "tbName").Text = "ShipDateDim";
+                    All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.Equal(DimType.Date, dialog.DimInfo.DimType);
+                Assert.Equal(4, dialog.DimInfo.LevelInfos.Count);
+                Assert.Equal("Demo.BI", packages.MultilangualFields.Single().FullName);
+                Assert.True(File.Exists(Path.Combine(engine.Folder, "Demo.Packages.xml")));
+            }
+        }
     }
 }
