@@ -701,8 +701,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
         }
 
         /// <summary>
-        /// Rewrites the stored shapes and lines from the current drawing. Shapes and lines are
-        /// cleared and rebuilt; storage.Config is only appended to.
+        /// Rewrites the stored shapes, lines and configuration from the current drawing.
         /// </summary>
         public void DiagrmToStorage()
         {
@@ -775,7 +774,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
                 storage.Lines.Add(lineStorage);
             }
             DiagramStyle style = diagram.GetStyle(null);
-
+            storage.Config.Clear();
             foreach (var styleConfig in style.StyleParas.Keys)
             {
                 storage.Config.Add(new DiagramConfig { Key = styleConfig.ToString(), IsSystem = true, Value = style.StyleParas[styleConfig].ToString() });
