@@ -639,5 +639,30 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal(2, list.Count);
             }
         }
+
+        // Job 3: typing into a grid's multilingual cell writes the current culture of the row's field.
+        [Fact]
+        public void MultiLanguageGridEditorWritesFocusedField()
+        {
+            var list = new System.ComponentModel.BindingList<Column> { new Column { Name = "A" }, new Column { Name = "B" } };
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            var grid = new DevExpress.XtraGrid.GridControl { MainView = view, Dock = DockStyle.Fill };
+            view.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "Alias", Visible = true });
+            var zh = new CultureInfo("zh-CN");
+            var editor = new MultiLanguageGridEditor(view, false, zh, new List<CultureInfo> { zh });
+            view.Columns[0].ColumnEdit = editor;
+            using (var form = new Form())
+            {
+                form.Controls.Add(grid);
+                grid.DataSource = list;
+                form.Show();
+                view.FocusedRowHandle = 1;
+                var e = new DevExpress.XtraEditors.Controls.ConvertEditValueEventArgs(" 乙 ");
+                typeof(MultiLanguageGridEditor).GetMethod("MultiLanguageGridEditor_ParseEditValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { editor, e });
+                Assert.Equal("乙", list[1].Alias.GetValue(zh));
+                Assert.Same(list[1].Alias, e.Value);
+                Assert.Null(list[0].Alias.GetValue(zh));
+            }
+        }
     }
 }
