@@ -18,7 +18,7 @@ namespace VALRELIO.Studio.Controls.Common
             // 
             this.btnSelect.Dock = System.Windows.Forms.DockStyle.Right;
             this.btnSelect.Name = "btnSelect";
-            this.btnSelect.Size = new System.Drawing.Size(24, 21);
+            this.btnSelect.Size = new System.Drawing.Size(30, 21);
             this.btnSelect.TabIndex = 1;
             this.btnSelect.Text = "...";
             this.btnSelect.UseVisualStyleBackColor = true;

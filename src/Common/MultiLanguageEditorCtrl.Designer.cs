@@ -18,7 +18,7 @@ namespace VALRELIO.Studio.Controls.Common
             // 
             this.btnEdit.Dock = System.Windows.Forms.DockStyle.Right;
             this.btnEdit.Name = "btnEdit";
-            this.btnEdit.Size = new System.Drawing.Size(24, 21);
+            this.btnEdit.Size = new System.Drawing.Size(30, 21);
             this.btnEdit.TabIndex = 1;
             this.btnEdit.Text = "...";
             this.btnEdit.UseVisualStyleBackColor = true;
