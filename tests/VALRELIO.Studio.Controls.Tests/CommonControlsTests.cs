@@ -40,7 +40,9 @@ namespace VALRELIO.Studio.Controls.Tests
     {
         static T Get<T>(object o, string field)
         {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            Type t = o.GetType();
+            while (t.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance) == null) t = t.BaseType;
+            return (T)t.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         static void Raise(Control c, string method, EventArgs e)
@@ -662,6 +664,23 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("乙", list[1].Alias.GetValue(zh));
                 Assert.Same(list[1].Alias, e.Value);
                 Assert.Null(list[0].Alias.GetValue(zh));
+            }
+        }
+
+        // Job 7: the new project wizard's module page is its last page: Back, Finish and Cancel, no Next.
+        [Fact]
+        public void NewProjectWizardModulePageOffersFinish()
+        {
+            using (var wizard = new NewProjectWizard())
+            {
+                var page = new NewIStudioProjectModulePage();
+                wizard.Pages.Add(page);
+                wizard.Show();
+                Assert.Same(page, wizard.CurrentPage);
+                Assert.False(Get<Button>(wizard, "btnNext").Visible);
+                Assert.True(Get<Button>(wizard, "btnFinish").Enabled && Get<Button>(wizard, "btnBack").Visible);
+                Assert.Empty(page.SelectedNodes);
+                Assert.Equal("导入模块", page.Banner.Title);
             }
         }
     }
