@@ -40,7 +40,9 @@ namespace VALRELIO.Studio.Controls.Tests
     {
         static T Get<T>(object o, string field)
         {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            Type t = o.GetType();
+            while (t.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance) == null) t = t.BaseType;
+            return (T)t.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         static void Raise(Control c, string method, EventArgs e)
@@ -637,6 +639,48 @@ namespace VALRELIO.Studio.Controls.Tests
                     container.GetCommandState(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidDelete));
                 container.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidDelete);
                 Assert.Equal(2, list.Count);
+            }
+        }
+
+        // Job 3: typing into a grid's multilingual cell writes the current culture of the row's field.
+        [Fact]
+        public void MultiLanguageGridEditorWritesFocusedField()
+        {
+            var list = new System.ComponentModel.BindingList<Column> { new Column { Name = "A" }, new Column { Name = "B" } };
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            var grid = new DevExpress.XtraGrid.GridControl { MainView = view, Dock = DockStyle.Fill };
+            view.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "Alias", Visible = true });
+            var zh = new CultureInfo("zh-CN");
+            var editor = new MultiLanguageGridEditor(view, false, zh, new List<CultureInfo> { zh });
+            view.Columns[0].ColumnEdit = editor;
+            using (var form = new Form())
+            {
+                form.Controls.Add(grid);
+                grid.DataSource = list;
+                form.Show();
+                view.FocusedRowHandle = 1;
+                var e = new DevExpress.XtraEditors.Controls.ConvertEditValueEventArgs(" 乙 ");
+                typeof(MultiLanguageGridEditor).GetMethod("MultiLanguageGridEditor_ParseEditValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { editor, e });
+                Assert.Equal("乙", list[1].Alias.GetValue(zh));
+                Assert.Same(list[1].Alias, e.Value);
+                Assert.Null(list[0].Alias.GetValue(zh));
+            }
+        }
+
+        // Job 7: the new project wizard's module page is its last page: Back, Finish and Cancel, no Next.
+        [Fact]
+        public void NewProjectWizardModulePageOffersFinish()
+        {
+            using (var wizard = new NewProjectWizard())
+            {
+                var page = new NewIStudioProjectModulePage();
+                wizard.Pages.Add(page);
+                wizard.Show();
+                Assert.Same(page, wizard.CurrentPage);
+                Assert.False(Get<Button>(wizard, "btnNext").Visible);
+                Assert.True(Get<Button>(wizard, "btnFinish").Enabled && Get<Button>(wizard, "btnBack").Visible);
+                Assert.Empty(page.SelectedNodes);
+                Assert.Equal("导入模块", page.Banner.Title);
             }
         }
     }
