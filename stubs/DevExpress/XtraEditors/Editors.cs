@@ -2,6 +2,7 @@
 // and tree lists open over a cell, each a plain WinForms control, written from this project's callers.
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
@@ -198,6 +199,8 @@ namespace DevExpress.XtraEditors
         protected override void ShowValue(object value)
         {
             int i = value == null ? -1 : _box.Items.IndexOf(value);
+            // A value shown under another text (CustomDisplayText) selects the item of that text.
+            if (i < 0 && value != null) i = _box.Items.Cast<object>().ToList().FindIndex(o => Properties.GetDisplayText(o) == Properties.GetDisplayText(value));
             _box.SelectedIndex = i;
             if (i < 0 && _box.DropDownStyle == ComboBoxStyle.DropDown) _box.Text = Properties.GetDisplayText(value);
         }

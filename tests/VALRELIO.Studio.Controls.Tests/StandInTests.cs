@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Aga.Controls.Tree;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using VALRELIO.Runtime.Metadata.Model.Packages;
+using VALRELIO.Runtime.Metadata.Model.Table;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Editor.Packages;
+using VALRELIO.Studio.Controls.Editor.Table;
+using VALRELIO.Studio.Controls.IStudio.Model;
+using VALRELIO.Studio.Controls.IStudio.Model.Impl;
+using VALRELIO.Studio.Controls.IStudio.Navigator;
+using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Extensibility.Service;
+using VALRELIO.Studio.Metadata.Engine;
+using Xunit;
+
+namespace VALRELIO.Studio.Controls.Tests
+{
+    // First-commit controls driven through the third-party stand-ins (stubs/) as the program uses them.
+    public class StandInTests
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Any).GetValue(o); }
+
+        static void Call(Control c, string method, object arg) { c.GetType().GetMethod(method, Any, null, new[] { arg.GetType() }, null).Invoke(c, new[] { arg }); }
+
+        static T Open<T>(object model, Form form) where T : StudioModelEditorBaseCtrl, new()
+        {
+            var editor = new T { Context = new StudioContext(new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()))), Dock = DockStyle.Fill };
+            form.Controls.Add(editor);
+            form.Show();
+            editor.ModelToEditor(model);
+            Application.DoEvents();
+            return editor;
+        }
+
+        static DataGridView Cells(Control c) { return c.Controls.OfType<DataGridView>().Single(); }
+
+        // XtraGrid: the index column grid shows its rows through the combo's display texts, reports the
+        // focused row, and a choice in the sort combo reaches the model through ParseEditValue.
+        [Fact]
+        public void IndexColumnsGridShowsEditsAndReportsRows()
+        {
+            var table = new DataTableInfo { Name = "T_ORDER" };
+            foreach (var n in new[] { "F_ID", "F_NO", "F_DATE" }) table.Columns.Add(new DataColumnInfo { Name = n });
+            var index = new IndexInfo { Name = "IX" };
+            index.Columns.Add(new SortedColumnInfo { ColumnName = "F_ID" });
+            index.Columns.Add(new SortedColumnInfo { ColumnName = "F_NO", IsAsc = false });
+            table.Indexes.Add(index);
+            using (var form = new Form())
+            {
+                var ctrl = Open<IndexColumnsCtrl>(index, form);
+                var view = Get<DevExpress.XtraGrid.Views.Grid.GridView>(ctrl, "gvColumns");
+                var cells = Cells(Get<DevExpress.XtraGrid.GridControl>(ctrl, "grdColumns"));
+                Assert.Equal(new object[] { "F_ID", "升序", "F_NO", "降序" }, cells.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => c.FormattedValue));
+                var events = new List<string>();
+                view.FocusedRowChanged += (s, e) => events.Add("row " + e.FocusedRowHandle);
+                view.CellValueChanging += (s, e) => events.Add(e.RowHandle + " " + e.Column.FieldName + "=" + e.Value);
+                cells.CurrentCell = cells[1, 1];
+                Call(cells, "ProcessDialogKey", Keys.Enter);
+                var sort = view.ActiveEditor.Controls.OfType<ComboBox>().Single();
+                Assert.Equal("降序", sort.Text);
+                sort.SelectedIndex = 0;
+                Call(sort, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Assert.Null(view.ActiveEditor);
+                Assert.True(index.Columns[1].IsAsc);
+                Assert.Equal("升序", cells[1, 1].FormattedValue);
+                Assert.Equal(new[] { "row 1", "1 IsAsc=升序" }, events);
+
+                // ShowingEditor fills the name combo from the table's columns before it opens.
+                table.Columns.Add(new DataColumnInfo { Name = "F_NEW" });
+                cells.CurrentCell = cells[0, 0];
+                Call(cells, "ProcessDataGridViewKey", new KeyEventArgs(Keys.F2));
+                var name = view.ActiveEditor.Controls.OfType<ComboBox>().Single();
+                Assert.Equal(new[] { "F_ID", "F_NO", "F_DATE", "F_NEW" }, name.Items.Cast<string>());
+                name.SelectedItem = "F_NEW";
+                view.CloseEditor();
+                Assert.Equal("F_NEW", index.Columns[0].ColumnName);
+            }
+        }
+
+        // XtraTreeList: the package list nests items by full name, expands them all, and a click in the
+        // "shown in module tree" check column unchecks the descendants or checks the ancestors.
+        [Fact]
+        public void PackageItemsTreeNestsExpandsAndCascadesChecks()
+        {
+            var packages = new PackagesInfo { Namespace = "Ns", Name = "Packages" };
+            foreach (var full in new[] { "Ns", "Ns.Sub", "Ns.Sub.Deep" })
+                packages.MultilangualFields.Add(new PackageItemInfo { Name = full.Split('.').Last(), FullName = full });
+            using (var form = new Form())
+            {
+                var ctrl = Open<PackageItemsCtrl>(packages, form);
+                var tree = Get<TreeList>(ctrl, "packageList");
+                var ns = tree.Nodes.Single();
+                var deep = ns.Nodes.Single().Nodes.Single();
+                Assert.True(ns.Expanded && ns.Nodes[0].Expanded);
+                Assert.Equal("Ns.Sub.Deep", deep.GetValue(Get<DevExpress.XtraTreeList.Columns.TreeListColumn>(ctrl, "treelcFullName")));
+                Func<string> shown = () => string.Join(",", packages.MultilangualFields.Select(p => p.ExtData.HasExtendData("ShowInModuleTree", "true") ? 1 : 0));
+                Assert.Equal("1,1,1", shown());
+                var cells = Cells(tree);
+                Action<int> click = row =>
+                {
+                    cells.CurrentCell = cells[1, row];
+                    Call(cells, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(1, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                    Application.DoEvents();
+                };
+                click(1);
+                Assert.Equal("1,0,0", shown());
+                click(0);
+                Assert.Equal("0,0,0", shown());
+                click(2);
+                Assert.Equal("1,1,1", shown());
+                Assert.Same(deep, tree.FocusedNode);
+                ns.Expanded = false;
+                Assert.Equal(1, cells.RowCount);
+            }
+        }
+
+        class Sln : IStudioSlnContainerService
+        {
+            public NavigatorNodeBase Root { get; set; }
+            public NodeFilter Filter { get { return null; } }
+            public void Refresh() { }
+            public void RevertRuntimeLibraryPath() { }
+            public event EventHandler AfterRefresh;
+        }
+
+        class Status : INavigatorActionStatusService
+        {
+            public bool CanRename(INavigatorNode node) { return node.Name != "Locked"; }
+        }
+
+        // TreeViewAdv: the navigator expands a package, selects a node and renames it in place with F2
+        // through its NodeTextBox, where the status service allows it.
+        [Fact]
+        public void NavigatorExpandsSelectsAndRenames()
+        {
+            var root = new DefaultNavigatorNode();
+            var package = new DefaultNavigatorNode { Name = "Ns", DisplayText = "订单" };
+            var order = new DefaultNavigatorNode { Name = "Order", NodeType = "Entity", DisplayText = "订单实体" };
+            var locked = new DefaultNavigatorNode { Name = "Locked", NodeType = "Entity", DisplayText = "锁定" };
+            package.Nodes.Add(order);
+            package.Nodes.Add(locked);
+            root.Nodes.Add(package);
+            StudioServiceManager.RegisterService<IStudioSlnContainerService>(new Sln { Root = root });
+            StudioServiceManager.RegisterService<INavigatorActionStatusService>(new Status());
+            using (var form = new Form())
+            {
+                var navigator = new NavigatorCtrl { Dock = DockStyle.Fill };
+                form.Controls.Add(navigator);
+                form.Show();
+                navigator.InitModuleData();
+                var tree = Get<TreeViewAdv>(Get<ModuleCtrl>(navigator, "moduleCtrl1"), "treeViewAdv1");
+                TreeNodeAdv ns = tree.FindNodeByTag(package);
+                ns.Expand();
+                Assert.True(ns.IsExpanded);
+                TreeNodeAdv first = tree.FindNodeByTag(order), second = tree.FindNodeByTag(locked);
+                Assert.Same(ns, first.Parent);
+                Assert.Same(second, first.NextNode);
+                int selections = 0;
+                tree.SelectionChanged += (s, e) => selections++;
+                Func<TreeNodeAdv, TextBox> rename = node =>
+                {
+                    tree.SelectedNode = node;
+                    Call(tree, "OnKeyDown", new KeyEventArgs(Keys.F2));
+                    return tree.Controls.OfType<TextBox>().SingleOrDefault();
+                };
+                var box = rename(first);
+                Assert.Equal("订单实体", box.Text);
+                box.Text = "客户";
+                Call(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Assert.Equal("客户", order.DisplayText);
+                Assert.Null(rename(second));
+                Assert.Equal(2, selections);
+                Assert.Same(locked, tree.SelectedNodes.Single().Tag);
+            }
+        }
+    }
+}
