@@ -87,8 +87,8 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // XtraTreeList: the package list nests items by full name, expands them all, and a click in the
-        // "shown in module tree" check column unchecks the descendants or checks the ancestors.
+        // XtraTreeList: the package list nests items by full name, expands them all, and a click (or Space) in
+        // the "shown in module tree" check column unchecks the descendants or checks the ancestors.
         [Fact]
         public void PackageItemsTreeNestsExpandsAndCascadesChecks()
         {
@@ -116,7 +116,8 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("1,0,0", shown());
                 click(0);
                 Assert.Equal("0,0,0", shown());
-                click(2);
+                cells.CurrentCell = cells[1, 2];
+                Call(cells, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Space));
                 Assert.Equal("1,1,1", shown());
                 Assert.Same(deep, tree.FocusedNode);
                 ns.Expanded = false;

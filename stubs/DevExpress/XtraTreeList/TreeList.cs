@@ -865,6 +865,7 @@ namespace DevExpress.XtraTreeList
                 return true;
             }
             if (key == Keys.F2 || key == Keys.Enter) ShowEditor(false);
+            else if (key == Keys.Space && _grid.CurrentCell != null && _grid.Columns[_grid.CurrentCell.ColumnIndex] is CheckBoxColumn) ShowEditor(true);
             else if (node != null && key == Keys.Right && !node.Expanded && HasButton(node)) node.Expanded = true;
             else if (node != null && key == Keys.Left && node.Expanded) node.Expanded = false;
             else if (node != null && key == Keys.Space && OptionsView.ShowCheckBoxes) ToggleCheck(node);
