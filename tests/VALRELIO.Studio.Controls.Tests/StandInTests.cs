@@ -7,10 +7,12 @@ using System.Windows.Forms;
 using Aga.Controls.Tree;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
+using VALRELIO.Runtime.Metadata.Model.DataDict;
 using VALRELIO.Runtime.Metadata.Model.Packages;
 using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Editor.DataDict;
 using VALRELIO.Studio.Controls.Editor.Packages;
 using VALRELIO.Studio.Controls.Editor.Table;
 using VALRELIO.Studio.Controls.IStudio.Model;
@@ -84,6 +86,34 @@ namespace VALRELIO.Studio.Controls.Tests
                 name.SelectedItem = "F_NEW";
                 view.CloseEditor();
                 Assert.Equal("F_NEW", index.Columns[0].ColumnName);
+            }
+        }
+
+        // XtraGrid: typing in the dictionary's value cell opens its multilingual button editor, whose text
+        // reaches the item; the add command inserts a row, selected, whose key the next typing sets.
+        [Fact]
+        public void DataDictGridTypesIntoButtonEditorAndAddsRows()
+        {
+            var dict = new DataDictInfo { Name = "Colors", Namespace = "Demo" };
+            dict.Items.Add(new DataDictItemInfo { Name = "R" });
+            using (var form = new Form())
+            {
+                var ctrl = Open<DataDictItemsCtrl>(dict, form);
+                var view = Get<DevExpress.XtraGrid.Views.Grid.GridView>(ctrl, "gvDataDictItems");
+                var cells = Cells(Get<DevExpress.XtraGrid.GridControl>(ctrl, "grdDataDictItems"));
+                cells.CurrentCell = cells[1, 0];
+                Call(cells, "OnKeyPress", new KeyPressEventArgs('红'));
+                Assert.IsType<ButtonEdit>(view.ActiveEditor);
+                view.ActiveEditor.Text = "红色 ";
+                view.CloseEditor();
+                Assert.Equal("红色", dict.Items[0].Alias.GetValue(ctrl.Context.CurrentCulture));
+                Assert.Equal("红色", cells[1, 0].FormattedValue);
+                ctrl.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidAddDataDictItem);
+                Assert.Equal(new[] { 1 }, view.GetSelectedRows());
+                cells.CurrentCell = cells[0, 1];
+                Call(cells, "OnKeyPress", new KeyPressEventArgs('G'));
+                view.CloseEditor();
+                Assert.Equal(new[] { "R", "G" }, dict.Items.Select(i => i.Name));
             }
         }
 
