@@ -6,8 +6,6 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule {
     using System.Linq;
     using System.Windows.Forms;
     using VALRELIO.Runtime.Metadata.Model.UI;
-    using VALRELIO.Runtime.Common.CollectionUtils;
-    using VALRELIO.Studio.Controls.Dialog;
     using VALRELIO.Studio.Controls.Common;
     using VALRELIO.Studio.Controls.Editor.Page.States;
     using VALRELIO.Runtime.Metadata.Model.UI.Rules;
@@ -67,7 +65,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule {
         /// Loads only views that are DataSouceBindingView, also of type T, and bound to exactly
         /// this data source.
         /// </summary>
-        internal void LoadDataSouceBindingView<T>(String dataSource, bool loadChild) where T : IBaseView {
+        internal void LoadDataSouceBindingView<T>(String dataSource, bool loadChild = false) where T : IBaseView {
             CompsTreeHelper helper = new CompsTreeHelper(pageInfo, this.tvFormFields);
             helper.LoadComponents((from v in pageInfo.Views
                                    where v is DataSouceBindingView &&
