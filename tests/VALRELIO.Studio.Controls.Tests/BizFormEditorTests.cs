@@ -13,6 +13,7 @@ using VALRELIO.Runtime.Metadata.Model.UI.WindowView;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Editor.BizForm;
 using VALRELIO.Studio.Controls.Editor.BizForm.AuthItem;
+using VALRELIO.Studio.Controls.Editor.BizForm.BizActivity;
 using VALRELIO.Studio.Controls.Editor.BizForm.BizEvent;
 using VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages;
 using VALRELIO.Studio.Metadata.Engine;
@@ -220,6 +221,28 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(StateItemType.Yes, item.Hidden);
             grid.Rows[0].Cells[3].Value = StateItemType.Inherited;
             Assert.Empty(page.States["Edit"].Items);
+        }
+
+        [Fact]
+        public void NewActivityOpensTheFirstPageInItsFirstStateAndIsTheDefault()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            page.States.Add(new StateInfo { Name = "Edit" });
+            engine.AddObject(page);
+            form.Pages.Add(new BizPageInfo(form, "Demo.OrderPage"));
+            var list = new BizActivityListCtrl { Context = new StudioContext(engine) };
+            list.ModelToEditor(form);
+            for (int i = 0; i < 2; i++)
+                list.GetType().GetMethod("Create", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, null);
+            Assert.Equal(new[] { "Activity", "Activity1" }, form.Activities.Select(a => a.Name));
+            var first = form.Activities[0];
+            Assert.True(first.IsDefaultActivity);
+            Assert.False(form.Activities[1].IsDefaultActivity);
+            Assert.Equal(BizActivityType.UIActivity, first.ActivityType);
+            Assert.Equal("Demo.OrderPage", first.MetadataObjectName);
+            Assert.Equal("Edit", first.PageState);
         }
 
         [Fact]

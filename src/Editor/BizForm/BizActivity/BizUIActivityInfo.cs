@@ -13,6 +13,7 @@ using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Controls.Editor.BizForm.AuthItem;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Runtime.Metadata.Model.UI;
+using ListControlHelper = VALRELIO.Studio.Controls.Editor.BI.ListControlHelper;
 
 
 #endregion
