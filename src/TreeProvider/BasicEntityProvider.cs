@@ -6,7 +6,6 @@ using VALRELIO.Runtime.Metadata.Model;
 
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.View;
 using VALRELIO.Studio.Controls.Resources;
 using VALRELIO.Studio.Controls.Common.Tree;
 

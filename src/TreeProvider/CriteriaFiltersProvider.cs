@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using VALRELIO.Runtime.Metadata.Model;
 
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.View;
 using VALRELIO.Studio.Controls.Resources;
 using VALRELIO.Studio.Controls.Common.Tree;
 

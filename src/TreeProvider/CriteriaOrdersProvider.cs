@@ -1,7 +1,6 @@
 using System.Collections;
 
 using VALRELIO.Runtime.Metadata.Model.UI;
-using VALRELIO.Runtime.Metadata.Model.View;
 using VALRELIO.Studio.Controls.Resources;
 using VALRELIO.Studio.Controls.Common.Tree;
 

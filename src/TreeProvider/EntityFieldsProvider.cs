@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
-using VALRELIO.Runtime.Metadata.Model.View;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Controls.Resources;
 using VALRELIO.Studio.Controls.Common.Tree;

@@ -35,11 +35,6 @@ namespace ICSharpCode.AvalonEdit
         }
     }
 
-    // The project imports these namespaces without using a type of them; they exist so the imports resolve.
-    namespace Highlighting { internal static class NamespaceAnchor { } }
-    namespace Highlighting.Xshd { internal static class NamespaceAnchor { } }
-    namespace Rendering { internal static class NamespaceAnchor { } }
-    namespace CodeCompletion { internal static class NamespaceAnchor { } }
 }
 
 namespace ICSharpCode.AvalonEdit.Editing

@@ -16,11 +16,7 @@ using VALRELIO.Studio.Metadata.Engine;
 
 using ICSharpCode.AvalonEdit;
 using ICSharpCode.AvalonEdit.Document;
-using ICSharpCode.AvalonEdit.Highlighting;
-using ICSharpCode.AvalonEdit.Rendering;
 using ICSharpCode.AvalonEdit.Editing;
-using ICSharpCode.AvalonEdit.CodeCompletion;
-using ICSharpCode.AvalonEdit.Highlighting.Xshd;
 using Microsoft.CSharp;
 
 namespace VALRELIO.Studio.Controls.Common.LocateMetadata

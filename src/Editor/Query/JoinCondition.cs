@@ -1,9 +1,7 @@
 using System.Windows;
 using VALRELIO.Runtime.Core;
-using VALRELIO.Runtime.Metadata.Model.Util;
 using VALRELIO.Runtime.Metadata;
 using VALRELIO.Runtime.Metadata.Model.Query;
-using VALRELIO.BI.QueryBuilder;
 using VALRELIO.Studio.Extensibility;
 using VALRELIO.Studio.Common;
 using VALRELIO.Runtime.Metadata.Model.Entity;

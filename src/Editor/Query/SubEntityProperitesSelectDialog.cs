@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Query;
-using VALRELIO.BI.QueryBuilder;
-using VALRELIO.Runtime.Metadata.Model.Util;
 using VALRELIO.Studio.Controls.Editor.Query.Properties;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;

@@ -9,7 +9,6 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Runtime.Metadata.Model.View;
 using VALRELIO.Studio.Common;
 using VALRELIO.Studio.Controls.Editor.Query.Commands;
 using VALRELIO.Studio.Metadata;

@@ -10,7 +10,6 @@ using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
-using VALRELIO.Runtime.Metadata.Model.View;
 
 namespace VALRELIO.Studio.Controls.Editor.Service
 {

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraEditors repository items (DevExpress.XtraEditors.Repository, .Controls,
-// .ViewInfo, .DXErrorProvider, DevExpress.XtraGrid.Repository): the cell editor settings that grid
+// .ViewInfo, DevExpress.XtraGrid.Repository): the cell editor settings that grid
 // and tree list columns use, written from this project's callers on plain WinForms.
 using System;
 using System.Collections;
@@ -64,12 +64,6 @@ namespace DevExpress.XtraEditors.ViewInfo
     public class ClosedEventArgs : EventArgs { }
 
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
-}
-
-namespace DevExpress.XtraEditors.DXErrorProvider
-{
-    /// <summary>The error provider of this namespace; it shows errors as the plain one does.</summary>
-    public class DXErrorProvider : ErrorProvider { }
 }
 
 namespace DevExpress.XtraGrid.Repository

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.TreeProvider;
