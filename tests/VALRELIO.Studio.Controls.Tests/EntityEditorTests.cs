@@ -1,0 +1,108 @@
+using System.IO;
+using System.Linq;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.DataDict;
+using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Runtime.Metadata.Model.Entity.Rules;
+using VALRELIO.Runtime.Metadata.Model.Enums;
+using VALRELIO.Runtime.Metadata.Model.Packages;
+using VALRELIO.Runtime.Metadata.Model.Resource;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Editor.DataDict;
+using VALRELIO.Studio.Controls.Editor.Entity;
+using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
+using VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors;
+using VALRELIO.Studio.Controls.Editor.Enumeration;
+using VALRELIO.Studio.Controls.Editor.Packages;
+using VALRELIO.Studio.Controls.Editor.Resource;
+using VALRELIO.Studio.Metadata.Engine;
+using Xunit;
+
+namespace VALRELIO.Studio.Controls.Tests
+{
+    public class EntityEditorTests
+    {
+        static StudioContext Context(params IRootMetadataObject[] objects)
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), "entityed" + IDUtils.GetShortUniqueID()));
+            foreach (var o in objects) engine.AddObject(o);
+            return new StudioContext(engine);
+        }
+
+        static PersistentEntityInfo Order()
+        {
+            return new PersistentEntityInfo { Name = "Order", Namespace = "Demo", SysVersion = "1.0" };
+        }
+
+        [Fact]
+        public void PropertiesTabAddsKeyPersistentAndPlainProperties()
+        {
+            var order = Order();
+            var ctrl = new EntityPropertiesCtrl { Context = Context(order) };
+            ctrl.ModelToEditor(order);
+            ctrl.ExecuteCommand(StudioCmdID.cmdidAddPrimaryKey);
+            ctrl.ExecuteCommand(StudioCmdID.cmdidAddPersistenceProperty);
+            ctrl.ExecuteCommand(StudioCmdID.cmdidAddUnPersistenceProperty);
+            Assert.Equal("Id", order.EntityKey.PropertyName);
+            var persistent = order.Properties.OfType<PersistentPropertyInfo>().Single(p => p.Name != "Id");
+            Assert.Equal("F_" + persistent.Name.ToUpperInvariant(), persistent.ColumnName);
+            Assert.Single(order.Properties, p => p.GetType() == typeof(PropertyInfo));
+            Assert.True(order["Id"].IsKey);
+        }
+
+        [Fact]
+        public void RuleSettingsAreCheckedAndFoundByProperty()
+        {
+            var order = Order();
+            order.Properties.Add(new PersistentPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) });
+            var rule = new RegexRuleInfo { Name = "Rule1", PropertyName = "Code", Pattern = "^[0-9]+$" };
+            order.Rules.Add(rule);
+            var ctrl = new RegexRuleCtrl { Context = Context(order) };
+            ctrl.ModelToEditor(rule);
+            Assert.True(ctrl.ValidateRequiredInfoBeforeSave());
+            rule.Pattern = "(";
+            ctrl.ModelToEditor(rule);
+            Assert.False(ctrl.ValidateRequiredInfoBeforeSave());
+            Assert.Same(rule, order.GetRuleInfoByPropertyName("Code").Single());
+            Assert.Equal(StudioCmdID.cmdidAddRegexRule.ToString(), EntityRuleHelper.GetRuleCmdId(rule));
+        }
+
+        [Fact]
+        public void EnumDictionaryAndResourceEditorsAddItems()
+        {
+            var colors = new EnumInfo { Name = "Color", Namespace = "Demo" };
+            colors.Items.Add(new EnumItemInfo { Name = "Red", Value = 3 });
+            var dict = new DataDictInfo { Name = "Sizes", Namespace = "Demo" };
+            var texts = new ResourceInfo { Name = "Texts", Namespace = "Demo" };
+            var ctx = Context(colors, dict, texts);
+
+            var enumCtrl = new EnumCtrl { Context = ctx };
+            enumCtrl.ModelToEditor(colors);
+            enumCtrl.ExecuteCommand(StudioCmdID.cmdidAddEnumItem);
+            Assert.Equal(4, colors.Items[1].Value);
+
+            var dictCtrl = new DataDictItemsCtrl { Context = ctx };
+            dictCtrl.ModelToEditor(dict);
+            dictCtrl.ExecuteCommand(StudioCmdID.cmdidAddDataDictItem);
+            Assert.StartsWith("Item", dict.Items.Single().Name);
+
+            var resCtrl = new ResourceCtrl { Context = ctx };
+            resCtrl.ModelToEditor(texts);
+            resCtrl.ExecuteCommand(StudioCmdID.cmdidAddResourceItem);
+            Assert.Single(texts.Items);
+        }
+
+        [Fact]
+        public void PackagesEditorDropsDuplicateAndMisnamedItems()
+        {
+            var packages = new PackagesInfo { Name = "Packages", Namespace = "Demo" };
+            packages.MultilangualFields.Add(new PackageItemInfo { Name = "Sales", FullName = "Demo.Sales" });
+            packages.MultilangualFields.Add(new PackageItemInfo { Name = "Sales", FullName = "Demo.Sales" });
+            packages.MultilangualFields.Add(new PackageItemInfo { Name = "X", FullName = "Demo.Y" });
+            var ctrl = new PackagesCtrl { Context = Context(packages) };
+            ctrl.ModelToEditor(packages);
+            Assert.Equal("Demo.Sales", packages.MultilangualFields.Single().FullName);
+        }
+    }
+}
