@@ -18,7 +18,9 @@ using VALRELIO.Studio.Controls.Common.LocateMetadata;
 using VALRELIO.Studio.Controls.Common.Service;
 using VALRELIO.Studio.Controls.Common.Tree;
 using VALRELIO.Studio.Controls.Common.Wizard;
+using VALRELIO.Studio.Controls.IStudio.Model;
 using VALRELIO.Studio.Controls.IStudio.Model.Impl;
+using VALRELIO.Studio.Controls.IStudio.Navigator;
 using VALRELIO.Studio.Controls.IStudio.Services;
 using VALRELIO.Studio.Controls.IStudio.Option;
 using VALRELIO.Studio.Controls.IStudio.Wizard.NewProject;
@@ -38,7 +40,9 @@ namespace VALRELIO.Studio.Controls.Tests
     {
         static T Get<T>(object o, string field)
         {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            Type t = o.GetType();
+            while (t.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance) == null) t = t.BaseType;
+            return (T)t.GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         static void Raise(Control c, string method, EventArgs e)
@@ -323,13 +327,16 @@ namespace VALRELIO.Studio.Controls.Tests
             var cmd = new LocateCommand();
             VSExtensionCmdCall.CommandRegister("MetadataLocateByNameCmd", cmd);
             var tb = new TextBox { Text = "Ns.Order" };
+            var context = new StudioContext(PackagedEngine());
+            new DescriptionCtrl { Context = context }.Controls.Add(tb);
             IMetadataLocate locate = new RightClickMenu();
             locate.SetLocateMetadataStyle(tb);
             tb.ContextMenuStrip.Items["tsmiLocateMetadata"].PerformClick();
-            Assert.Equal("Ns.Order", cmd.Arg);
+            Assert.Equal("Ns.Order", ((MetadataLocatedInfo)cmd.Arg).MetadataFullName);
+            Assert.Same(context, ((MetadataLocatedInfo)cmd.Arg).MetadataContext);
             cmd.Arg = null;
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { new KeyEventArgs(Keys.F12) });
-            Assert.Equal("Ns.Order", cmd.Arg);
+            Assert.Equal("Ns.Order", ((MetadataLocatedInfo)cmd.Arg).MetadataFullName);
             locate.RemoveLocateMetadataStyle(tb);
             Assert.False(tb.ContextMenuStrip.Items.ContainsKey("tsmiLocateMetadata"));
         }
@@ -431,6 +438,249 @@ namespace VALRELIO.Studio.Controls.Tests
             {
                 Assert.Equal("localhost", Get<TextBox>(dlg, "tbAddress").Text);
                 Assert.Equal("8080", Get<TextBox>(dlg, "tbPortNum").Text);
+            }
+        }
+
+        class LocateFile : IStudioMetadataSelectService
+        {
+            public IRootMetadataObject Located;
+            public void LocateGenerateFile(IRootMetadataObject obj) { Located = obj; }
+        }
+
+        // Job 1: the select dialog lists at most 200 rows, filters by wildcard and type box, and returns Result.
+        [Fact]
+        public void MetadataSelectDialogFiltersAndReturnsResult()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            for (int i = 0; i < 250; i++) engine.AddObject(new Table { Namespace = "Ns", Name = "T" + i });
+            engine.AddObject(new Entity { Namespace = "Ns", Name = "Order" });
+            using (var dlg = new MetadataSelectDialog(engine))
+            {
+                dlg.MetadataType = new[] { RootObjectType.Table, RootObjectType.Entity };
+                dlg.Show();
+                var lv = Get<ListView>(dlg, "lvObjects");
+                Assert.Equal(200, lv.Items.Count);
+                Assert.True(Get<Label>(dlg, "lblWarn").Visible);
+                MethodInfo tick = typeof(MetadataSelectDialog).GetMethod("_timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+                var boxes = Get<List<CheckBox>>(dlg, "metadataFilterCheckBox");
+                boxes.Single(b => RootObjectType.Entity.Equals(b.Tag)).Checked = true;
+                tick.Invoke(dlg, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Ns.Order", lv.Items.Cast<ListViewItem>().Single().Tag);
+                boxes.Single(b => RootObjectType.Entity.Equals(b.Tag)).Checked = false;
+                Get<TextBox>(dlg, "tbFilter").Text = "t24";
+                tick.Invoke(dlg, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "Ns.T24", "Ns.T240", "Ns.T241" }, lv.Items.Cast<ListViewItem>().Select(i => (string)i.Tag).Take(3));
+                lv.Items[0].Selected = true;
+                Get<Button>(dlg, "btnOK").PerformClick();
+                Assert.Equal("Ns.T24", dlg.Result);
+                var locate = new LocateFile();
+                StudioServiceManager.RegisterService<IStudioMetadataSelectService>(locate);
+                Get<ToolStripMenuItem>(dlg, "tsmLocateCodeFile").PerformClick();
+                Assert.Equal("Ns.T24", locate.Located.FullName);
+            }
+        }
+
+        // Editor framework: the multilingual box edits the current culture; the select editor
+        // writes the bound property until ClearBind.
+        [Fact]
+        public void MultiLanguageAndSelectEditorsWriteTheModel()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            engine.AddObject(new Table { Namespace = "Ns", Name = "T_ORDER" });
+            var ctx = new StudioContext(engine) { CurrentCulture = new CultureInfo("zh-CN") };
+            var entity = new Entity { Namespace = "Ns", Name = "Order" };
+            var me = new MultiLanguageEditorCtrl { Context = ctx, BindingField = (MultilingualField)entity.Alias };
+            Get<TextBox>(me, "tbValue").Text = "订单";
+            Assert.Equal("订单", entity.Alias.GetValue(ctx.CurrentCulture));
+            entity.Alias.SetValue(ctx.CurrentCulture, "订单表");
+            Assert.Equal("订单表", Get<TextBox>(me, "tbValue").Text);
+
+            var mse = new MetadataSelectEditor { Context = ctx, MetadataType = new[] { RootObjectType.Table } };
+            mse.ModelToEditor(entity);
+            mse.BindingField = "TableName";
+            mse.Text = "Ns.T_ORDER";
+            Assert.Equal("Ns.T_ORDER", entity.TableName);
+            Assert.Equal("T_ORDER", mse.SelectedmetadataObject.Name);
+            mse.ClearBind();
+            mse.Text = "X";
+            Assert.Equal("Ns.T_ORDER", entity.TableName);
+            mse.SetReadOnly(true);
+            Assert.True(Get<TextBox>(mse, "tbName").ReadOnly);
+        }
+
+        // Job 2: the business-metadata dialog shows the package tree and the chosen package's metadata.
+        [Fact]
+        public void BizMetadataSelectDialogListsPackageContent()
+        {
+            var engine = PackagedEngine();
+            using (var dlg = new BizMetadataSelectDialog())
+            {
+                var roots = BizMetadataHelper.CalcPackageWithTreeStruct(engine, null, new[] { RootObjectType.Enum });
+                typeof(BizMetadataSelectDialog).GetMethod("LoadData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { roots, "Ns.Sub.Color" });
+                dlg.Show();
+                Assert.Equal("Ns.Sub.Color", dlg.SelectedNode.FullName);
+                Assert.True(dlg.CanPreview(dlg.SelectedNode));
+                Assert.True(Get<Button>(dlg, "btnOK").Enabled);
+            }
+        }
+
+        // Job 6: the hover label appears on a text box naming existing metadata and is cleared off it.
+        [Fact]
+        public void SuspensionPaneShowsLocateLabel()
+        {
+            var engine = PackagedEngine();
+            var editor = new DescriptionCtrl { Context = new StudioContext(engine) };
+            var tb = new TextBox { Text = "Ns.Sub.Color" };
+            editor.Controls.Add(tb);
+            new SuspensionPane().SetLocateMetadataStyle(tb);
+            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { EventArgs.Empty });
+            Assert.Equal("元数据定位", tb.Controls["SuspensionLabel"].Text);
+            tb.Controls.Clear();
+            tb.Text = "Ns.Missing";
+            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { EventArgs.Empty });
+            Assert.Equal("找不到该元数据", tb.Controls["SuspensionLabel"].Text);
+        }
+
+        public class Arg { public DataType DataType { get; set; } }
+
+        // Job 8: the data type editor offers the scope's types; a class type gets a metadata
+        // selector, a runtime class a class list, and the bound argument follows the choice.
+        [Fact]
+        public void DataTypeEditorSwitchesKindControls()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            var editor = new DataTypeEditorCtrl { Context = new StudioContext(engine) };
+            editor.UseDataTypes = BasicDataTypeUtils.GetSupportDataTypes(BasicDataTypeScope.ServiceArgument);
+            var arg = new Arg { DataType = new DataType(BasicDataType.String) };
+            editor.Bind(arg, "DataType");
+            var combo = Get<ComboBox>(editor, "cmbBasicType");
+            Assert.Equal("String", combo.Text);
+            combo.SelectedItem = "Class";
+            Assert.Equal(BasicDataType.Class, arg.DataType.BasicType);
+            Assert.IsType<MetadataSelectEditor>(Get<Control>(editor, "_currentControl"));
+            combo.SelectedItem = "RuntimeClass";
+            var classes = (ComboBox)Get<Control>(editor, "_currentControl");
+            classes.Text = "VALRELIO.Runtime.Biz.Query.Criteria";
+            Assert.Equal("VALRELIO.Runtime.Biz.Query.Criteria", arg.DataType.FullTypeName);
+        }
+
+        class Sln : IStudioSlnContainerService
+        {
+            public NavigatorNodeBase Root { get; set; }
+            public NodeFilter Filter { get { return null; } }
+            public void Refresh() { }
+            public void RevertRuntimeLibraryPath() { }
+            public event EventHandler AfterRefresh;
+        }
+
+        // The navigator shows the host's node tree; nodes added later appear without a rebuild.
+        [Fact]
+        public void NavigatorShowsHostNodes()
+        {
+            var root = new DefaultNavigatorNode();
+            var package = new DefaultNavigatorNode { Name = "Ns", DisplayText = "订单" };
+            root.Nodes.Add(package);
+            StudioServiceManager.RegisterService<IStudioSlnContainerService>(new Sln { Root = root });
+            using (var form = new Form())
+            {
+                var navigator = new NavigatorCtrl { Dock = DockStyle.Fill };
+                form.Controls.Add(navigator);
+                form.Show();
+                navigator.InitModuleData();
+                var tree = Get<Aga.Controls.Tree.TreeViewAdv>(Get<ModuleCtrl>(navigator, "moduleCtrl1"), "treeViewAdv1");
+                Assert.NotNull(tree.FindNodeByTag(package));
+                var entity = new DefaultNavigatorNode { Name = "Order", NodeType = "Entity" };
+                package.Nodes.Add(entity);
+                package.Expand();
+                Assert.NotNull(tree.FindNodeByTag(entity));
+                Assert.Same(root.Model, entity.Model);
+            }
+        }
+
+        // Job 7: the new business data type dialog builds the type under the chosen namespace and
+        // registers that namespace in the local package list.
+        [Fact]
+        public void NewBizDataTypeDialogCreatesTypeAndPackage()
+        {
+            StudioServiceManager.RegisterService<IStudioQueryFullNameDialogService>(new NoNames());
+            var engine = PackagedEngine();
+            using (var dlg = new NewBizDataTypeDialog(new StudioContext(engine)) { InitNamespace = "Ns" })
+            {
+                dlg.Show();
+                Get<TextBox>(dlg, "tbNamespace").Text = "Types";
+                dlg.MetaDataName = "Phone";
+                Get<TextBox>(Get<MultiLanguageEditorCtrl>(dlg, "meTitle"), "tbValue").Text = "电话";
+                var type = dlg.Create();
+                Assert.Equal("Ns.Types.Phone", type.FullName);
+                Assert.Equal("电话", type.Alias.GetValue(StudioGlobalContext.CurrentCulture));
+                Get<Button>(dlg, "btnOK").PerformClick();
+            }
+            Assert.Contains(((IPackagesInfo)engine.GetObject("Ns.Packages")).MultilangualFields, p => p.FullName == "Ns.Types");
+        }
+
+        // Job 8: a grid container moves and deletes the focused row of its list through its commands.
+        [Fact]
+        public void GridContainerMovesAndDeletesRows()
+        {
+            var list = new System.ComponentModel.BindingList<Column> { new Column { Name = "A" }, new Column { Name = "B" }, new Column { Name = "C" } };
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            var grid = new DevExpress.XtraGrid.GridControl { MainView = view, Dock = DockStyle.Fill };
+            view.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "Name", Visible = true });
+            using (var form = new Form())
+            {
+                form.Controls.Add(grid);
+                grid.DataSource = list;
+                form.Show();
+                var container = new VALRELIO.Studio.Controls.Common.GridContainer.GridContainer<Column>(view, list);
+                view.FocusedRowHandle = 2;
+                container.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidMoveUp);
+                Assert.Equal(new[] { "A", "C", "B" }, list.Select(c => c.Name));
+                Assert.Equal(VALRELIO.Studio.Controls.Common.Commands.CommandState.Enabled,
+                    container.GetCommandState(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidDelete));
+                container.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidDelete);
+                Assert.Equal(2, list.Count);
+            }
+        }
+
+        // Job 3: typing into a grid's multilingual cell writes the current culture of the row's field.
+        [Fact]
+        public void MultiLanguageGridEditorWritesFocusedField()
+        {
+            var list = new System.ComponentModel.BindingList<Column> { new Column { Name = "A" }, new Column { Name = "B" } };
+            var view = new DevExpress.XtraGrid.Views.Grid.GridView();
+            var grid = new DevExpress.XtraGrid.GridControl { MainView = view, Dock = DockStyle.Fill };
+            view.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "Alias", Visible = true });
+            var zh = new CultureInfo("zh-CN");
+            var editor = new MultiLanguageGridEditor(view, false, zh, new List<CultureInfo> { zh });
+            view.Columns[0].ColumnEdit = editor;
+            using (var form = new Form())
+            {
+                form.Controls.Add(grid);
+                grid.DataSource = list;
+                form.Show();
+                view.FocusedRowHandle = 1;
+                var e = new DevExpress.XtraEditors.Controls.ConvertEditValueEventArgs(" 乙 ");
+                typeof(MultiLanguageGridEditor).GetMethod("MultiLanguageGridEditor_ParseEditValue", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { editor, e });
+                Assert.Equal("乙", list[1].Alias.GetValue(zh));
+                Assert.Same(list[1].Alias, e.Value);
+                Assert.Null(list[0].Alias.GetValue(zh));
+            }
+        }
+
+        // Job 7: the new project wizard's module page is its last page: Back, Finish and Cancel, no Next.
+        [Fact]
+        public void NewProjectWizardModulePageOffersFinish()
+        {
+            using (var wizard = new NewProjectWizard())
+            {
+                var page = new NewIStudioProjectModulePage();
+                wizard.Pages.Add(page);
+                wizard.Show();
+                Assert.Same(page, wizard.CurrentPage);
+                Assert.False(Get<Button>(wizard, "btnNext").Visible);
+                Assert.True(Get<Button>(wizard, "btnFinish").Enabled && Get<Button>(wizard, "btnBack").Visible);
+                Assert.Empty(page.SelectedNodes);
+                Assert.Equal("导入模块", page.Banner.Title);
             }
         }
     }
