@@ -10,7 +10,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         bool IsMultilingual { get; set; }
         /// <summary>是否为用户自定义(而非导入或生成)的属性</summary>
         bool IsUserDefine { get; set; }
-        IExtendDataList ExtData { get; }
         /// <summary>所属实体</summary>
         IEntityInfo Entity { get; }
         /// <summary>是否为所属实体的主键属性</summary>
@@ -36,12 +35,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         private bool _isNullable = true;
         private bool _isMultilingual;
         private bool _isUserDefine;
-        private readonly ExtendDataList _extData;
-
-        public PropertyInfo()
-        {
-            _extData = Adopt(new ExtendDataList(), "ExtData");
-        }
 
         public DataType DataType
         {
@@ -65,11 +58,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         {
             get { return _isUserDefine; }
             set { SetValue(ref _isUserDefine, value); }
-        }
-
-        public IExtendDataList ExtData
-        {
-            get { return _extData; }
         }
 
         public IEntityInfo Entity

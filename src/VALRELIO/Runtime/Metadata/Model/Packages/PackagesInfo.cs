@@ -6,7 +6,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Packages
     public interface IPackageItemInfo : IMetadataObject
     {
         string FullName { get; set; }
-        IExtendDataList ExtData { get; }
     }
 
     /// <summary>
@@ -20,22 +19,10 @@ namespace VALRELIO.Runtime.Metadata.Model.Packages
     public class PackageItemInfo : AbstractMetadataObject, IPackageItemInfo
     {
         private string _fullName;
-        private readonly ExtendDataList _extData;
-
-        public PackageItemInfo()
-        {
-            _extData = Adopt(new ExtendDataList(), "ExtData");
-        }
-
         public string FullName
         {
             get { return _fullName; }
             set { SetValue(ref _fullName, value); }
-        }
-
-        public IExtendDataList ExtData
-        {
-            get { return _extData; }
         }
     }
 
