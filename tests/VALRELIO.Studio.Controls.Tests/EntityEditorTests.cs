@@ -6,9 +6,11 @@ using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.Entity.Rules;
 using VALRELIO.Runtime.Metadata.Model.Enums;
 using VALRELIO.Runtime.Metadata.Model.Packages;
+using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Runtime.Metadata.Model.Resource;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Editor;
 using VALRELIO.Studio.Controls.Editor.DataDict;
 using VALRELIO.Studio.Controls.Editor.Entity;
 using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
@@ -103,6 +105,21 @@ namespace VALRELIO.Studio.Controls.Tests
             var ctrl = new PackagesCtrl { Context = Context(packages) };
             ctrl.ModelToEditor(packages);
             Assert.Equal("Demo.Sales", packages.MultilangualFields.Single().FullName);
+        }
+    
+        [Fact]
+        public void RenamingAnEntityPropertyRewritesTheQueryEntitiesUsingIt()
+        {
+            var order = Order();
+            order.Properties.Add(new PersistentPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) });
+            var query = new QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo", EntityName = "Demo.Order", EntityAlias = "o" };
+            var code = new QueryPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) };
+            code.Mappings.Add(new QueryPropertyMapping { RelatedEntityAlias = "o", PropertyName = "Code" });
+            query.Properties.Add(code);
+            var change = EntityChangedExt.Create(Context(order, query), order, query);
+            change.PropertyNameChanged(order["Code"], "Code", "OrderCode");
+            Assert.True(change.IsUpdate);
+            Assert.Equal("OrderCode", code.Mappings[0].PropertyName);
         }
     }
 }
