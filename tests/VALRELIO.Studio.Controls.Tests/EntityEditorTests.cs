@@ -121,5 +121,22 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(change.IsUpdate);
             Assert.Equal("OrderCode", code.Mappings[0].PropertyName);
         }
+    
+        [Fact]
+        public void EntityEditorLoadsItsPropertiesOperationsAndEventsTabsOnSelection()
+        {
+            var order = Order();
+            var ctrl = new EntityCtrl { Context = Context(order) };
+            ctrl.ModelToEditor(order);
+            var tabs = (System.Windows.Forms.TabControl)ctrl.Controls.Find("tcEntity", true).Single();
+            var form = new System.Windows.Forms.Form();
+            form.Controls.Add(ctrl);
+            form.Show();
+            foreach (int i in new[] { 1, 2, 3 })
+                tabs.SelectedIndex = i;
+            Assert.IsType<EntityPropertiesCtrl>(tabs.TabPages[1].Controls[0]);
+            Assert.IsType<VALRELIO.Studio.Controls.Editor.Service.OperationsCtrl>(tabs.TabPages[2].Controls[0]);
+            Assert.IsType<VALRELIO.Studio.Controls.Editor.Service.EventsCtrl>(tabs.TabPages[3].Controls[0]);
+        }
     }
 }
