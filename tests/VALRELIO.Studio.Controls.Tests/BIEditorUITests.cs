@@ -182,5 +182,32 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.True(File.Exists(Path.Combine(engine.Folder, "Demo.Packages.xml")));
             }
         }
+
+        [Fact]
+        public void ReferenceValueOfARegisterLevelAddedThroughTheDialog()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var dim = engine.GetObject<IDimInfo>("Demo.BI.OrderDateDim");
+            var week = (IDateLevelInfo)engine.GetObject<IDimInfo>("VALRELIO.Runtime.Metadata.DateDimRegisterLevelTemplate").LevelInfos["Day_Week"].DeepClone();
+            dim.LevelInfos.Add(week);
+            using (var form = new Form { Size = new Size(700, 400) })
+            {
+                var ctrl = Open<DateLevelReferencedValueCtrl>(new StudioContext(engine), week, form);
+                Answer<AddDateLevelRefferValueDialog>(d =>
+                {
+                    All(d).OfType<TextBox>().Single(t => t.Name == "tbName").Text = "Weekend";
+                    var days = All(d).OfType<CheckedListBox>().Single();
+                    days.SelectedIndex = 6;
+                    days.SetItemChecked(6, true);
+                    days.SelectedIndex = 0;
+                    days.SetItemChecked(0, true);
+                    All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                });
+                ((IStudioCommandTarget)ctrl).ExecuteCommand(StudioCmdID.cmdidAdd);
+                Assert.Equal("Weekend", week.ReferencedValue.Single().Name);
+                Assert.Equal(new[] { 0, 6 }, week.ReferencedValue[0].ValueCollection.Keys.OrderBy(k => k));
+                Assert.Equal("星期日", week.ReferencedValue[0].ValueCollection.Values[0].GetValue(System.Globalization.CultureInfo.CurrentCulture));
+            }
+        }
     }
 }
