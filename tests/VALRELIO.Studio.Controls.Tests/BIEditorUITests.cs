@@ -11,6 +11,11 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Editor.BI;
 using VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls;
+using VALRELIO.Runtime.Metadata.Model.Diagram;
+using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Studio.Controls.MetadataDiagram;
+using VALRELIO.Studio.Controls.MetadataDiagram.DiagramEditor.Diagram;
+using VALRELIO.Studio.Controls.MetadataDiagram.GUI;
 using VALRELIO.Studio.Controls.Editor.BI.Theme.Controls;
 using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Studio.Metadata.Engine;
@@ -207,6 +212,31 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("Weekend", week.ReferencedValue.Single().Name);
                 Assert.Equal(new[] { 0, 6 }, week.ReferencedValue[0].ValueCollection.Keys.OrderBy(k => k));
                 Assert.Equal("星期日", week.ReferencedValue[0].ValueCollection.Values[0].GetValue(System.Globalization.CultureInfo.CurrentCulture));
+            }
+        }
+
+        [Fact]
+        public void DiagramEditorShowsSampleDiagramAndStoresAddedAndMovedEntity()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var context = new StudioContext(engine);
+            var diagram = engine.GetObject<EntityDiagram>("Demo.BI.SalesDiagram");
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var ctrl = Open<MetaDataDiagramCtrl>(context, diagram, form);
+                Assert.Equal(2, ctrl.DiagramElementCount);
+                var product = new PersistentEntityInfo { Name = "Product", Namespace = "Demo.BI" };
+                engine.AddObject(product);
+                ctrl.InsertEnityDiagram("Demo.BI.Product");
+                var shape = ((Diagram)All(ctrl).OfType<Canvas>().Single().Document).FindShapeByName("Demo.BI.Product");
+                shape.Location = new Point(120, 300);
+                form.Controls.Clear();
+                engine.SaveObject(diagram);
+                var saved = new MetadataDesigntimeEngine(engine.Folder).GetObject<EntityDiagram>("Demo.BI.SalesDiagram");
+                Assert.Equal(new[] { "Demo.BI.SalesOrder", "Demo.BI.Customer", "Demo.BI.Product" }, saved.Shapes.Select(s => s.MetadataFullName));
+                Assert.Equal(300, saved.Shapes[2].Y);
+                Assert.Equal("Demo.BI.SalesOrder_Customer", saved.Lines.Single().RelationName);
+                Assert.True(saved.Lines.Single().BendPoints.Count >= 2);
             }
         }
     }
