@@ -138,5 +138,15 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.IsType<VALRELIO.Studio.Controls.Editor.Service.OperationsCtrl>(tabs.TabPages[2].Controls[0]);
             Assert.IsType<VALRELIO.Studio.Controls.Editor.Service.EventsCtrl>(tabs.TabPages[3].Controls[0]);
         }
+    
+        [Fact]
+        public void BizDataTypeEditorShowsItsBaseInfo()
+        {
+            var type = new VALRELIO.Runtime.Metadata.Model.BizForm.BizPropertyTemplateInfo { Name = "Amount", Namespace = "Demo", SysVersion = "1.0" };
+            var ctrl = new VALRELIO.Studio.Controls.Editor.BizForm.BizDataTypeEditor { Context = Context(type) };
+            ctrl.ModelToEditor(type);
+            Assert.Equal("Amount", ctrl.Controls.Find("tbName", true).Single().Text);
+            Assert.Equal("Demo", ctrl.Controls.Find("tbNameSpace", true).Single().Text);
+        }
     }
 }
