@@ -148,5 +148,17 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Amount", ctrl.Controls.Find("tbName", true).Single().Text);
             Assert.Equal("Demo", ctrl.Controls.Find("tbNameSpace", true).Single().Text);
         }
+    
+        [Fact]
+        public void RuleFactoryOpensTheRuleDialogToAddOrEdit()
+        {
+            var order = Order();
+            order.Properties.Add(new PersistentPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) });
+            var ctx = Context(order);
+            Assert.IsType<RegexRuleDialog>(RuleEditorFactory.CreateAddStateRuleEditor(new RegexRuleInfo(), order, ctx));
+            var rule = new RegexRuleInfo { Name = "Rule1", PropertyName = "Code", Pattern = "^a" };
+            order.Rules.Add(rule);
+            Assert.IsType<RegexRuleDialog>(RuleEditorFactory.CreateEditStateRuleEditor(rule, ctx));
+        }
     }
 }
