@@ -38,7 +38,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
 
             // Registers the shared editor with the cache under this panel on each model change,
             // before the new field is loaded into it.
-            _ViewsCtrlCache.AddBaseCtrl(baseCtrl, plCtrl);
+            _ViewsCtrlCache.AddBaseCtrl<BaseFieldPropertyCtrl>(baseCtrl, plCtrl);
 
             baseCtrl.ModelToEditor(formFieldInfo);
             baseCtrl.Dock = DockStyle.Top;

@@ -127,7 +127,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
             EditorObject = editorModel;
             bizPage = editorModel as BizPageInfo;
             _BizPageUtils.Context = this.Context;
-            _BizPageUtils.BizForm = bizPage.BizForm;
+            _BizPageUtils.BizForm = bizPage.BizForm as BizFormInfo;
             _BizPageUtils.BizPage = bizPage;
             this.defaultPage = bizPage.TargetPage.DeepClone() as PageInfo;
             bizPage.InitPageViews();

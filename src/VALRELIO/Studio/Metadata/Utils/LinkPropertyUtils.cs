@@ -29,7 +29,7 @@ namespace VALRELIO.Studio.Metadata.Utils
             return result;
         }
 
-        public static bool HasLinkPropertyToOverride(IPersistentEntityInfo entity)
+        public static bool HasLinkPropertyToOverride(this IPersistentEntityInfo entity)
         {
             return GetLinkPropertiesToOverride(entity).Count > 0;
         }
@@ -37,7 +37,7 @@ namespace VALRELIO.Studio.Metadata.Utils
         /// <summary>
         /// 为每个要覆盖的连接属性建一个非抽象的关系(本实体代替父实体一端)和同名连接属性, 关系加入引擎
         /// </summary>
-        public static ILinkPropertyInfo[] OverrideLinkProperties(IPersistentEntityInfo entity, IMetadataDesigntimeEngine engine)
+        public static ILinkPropertyInfo[] OverrideLinkProperties(this IPersistentEntityInfo entity, IMetadataDesigntimeEngine engine)
         {
             var result = new List<ILinkPropertyInfo>();
             foreach (ILinkPropertyInfo inherited in GetLinkPropertiesToOverride(entity))

@@ -9,6 +9,8 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
     {
         string Name { get; set; }
         string PropertyName { get; set; }
+        /// <summary>主键属性(含继承的), 从所属实体中按 PropertyName 取</summary>
+        IPropertyInfo KeyProperty { get; }
     }
 
     public class EntityKeyInfo : ValueChangeNotifier, IEntityKeyInfo
@@ -26,6 +28,15 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         {
             get { return _propertyName; }
             set { SetValue(ref _propertyName, value); }
+        }
+
+        public IPropertyInfo KeyProperty
+        {
+            get
+            {
+                var entity = this.GetParent<IEntityInfo>();
+                return entity == null ? null : entity[_propertyName];
+            }
         }
     }
 }

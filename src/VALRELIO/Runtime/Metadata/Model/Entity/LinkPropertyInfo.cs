@@ -9,7 +9,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         string ColumnName { get; set; }
         string RelationName { get; set; }
         /// <summary>关系, 从引擎中按 RelationName 取; 没有时抛出异常</summary>
-        IRelationInfo Relation { get; }
+        IRelationInfo Relation { get; set; }
         /// <summary>对端实体</summary>
         IPersistentEntityInfo OppositeEntity { get; }
         /// <summary>双向关系中对端实体的连接属性</summary>
@@ -18,12 +18,18 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         bool IsSource { get; }
         /// <summary>关系是否为组合</summary>
         bool IsCompose { get; }
+        /// <summary>覆盖父实体中的同名连接属性</summary>
+        bool IsOverride { get; }
+        bool IsInherited { get; }
+        /// <summary>本端看对端是否为多个(一对多的源端, 多对一的目标端)</summary>
+        bool IsCollection { get; }
     }
 
     public class LinkPropertyInfo : PropertyInfo, ILinkPropertyInfo
     {
         private string _columnName;
         private string _relationName;
+        private IRelationInfo _relation;
 
         public string ColumnName
         {
@@ -41,9 +47,15 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         {
             get
             {
+                if (_relation != null && _relation.FullName == _relationName) return _relation;
                 var root = this.GetParent<IRootMetadataObject>();
                 if (root == null || root.Engine == null || string.IsNullOrEmpty(_relationName)) return null;
                 return root.Engine.GetObject<IRelationInfo>(_relationName);
+            }
+            set
+            {
+                _relation = value;
+                RelationName = value == null ? null : value.FullName;
             }
         }
 
@@ -55,6 +67,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
                 if (root == null || root.Engine == null || DataType == null) return null;
                 return root.Engine.TryGetObject<IPersistentEntityInfo>(DataType.FullTypeName);
             }
+            set { DataType.FullTypeName = value == null ? null : value.FullName; }
         }
 
         public bool IsSource
@@ -73,6 +86,30 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
             {
                 var relation = Relation;
                 return relation != null && relation.IsCompose;
+            }
+        }
+
+        public bool IsOverride
+        {
+            get
+            {
+                var entity = Entity;
+                return entity != null && entity.ParentEntity != null && entity.ParentEntity[Name] is ILinkPropertyInfo;
+            }
+        }
+
+        public bool IsInherited
+        {
+            get { return IsOverride; }
+        }
+
+        public bool IsCollection
+        {
+            get
+            {
+                var relation = Relation;
+                if (relation == null) return false;
+                return relation.RelationType == RelationType.OneToMany ? IsSource : relation.RelationType == RelationType.ManyToOne && !IsSource;
             }
         }
 

@@ -58,6 +58,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
     public class DataTableInfo : AbstractRootMetadataObject, IDataTableInfo
     {
         private IIndexInfo _primaryKey;
+        private string _dbTableName;
 
         public DataTableInfo()
         {
@@ -79,6 +80,13 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         {
             get { return _primaryKey; }
             set { SetValue(ref _primaryKey, value); }
+        }
+
+        /// <summary>数据库中的表名</summary>
+        public string DbTableName
+        {
+            get { return _dbTableName; }
+            set { SetValue(ref _dbTableName, value); }
         }
     }
 }

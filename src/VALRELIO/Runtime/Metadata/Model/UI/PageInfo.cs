@@ -85,6 +85,19 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
             set { SetValue(ref _layout, value); }
         }
 
+        /// <summary>全名: 设置时拆成命名空间和名称</summary>
+        [XmlIgnore]
+        public new string FullName
+        {
+            get { return base.FullName; }
+            set
+            {
+                int i = value.LastIndexOf('.');
+                Namespace = i < 0 ? null : value.Substring(0, i);
+                Name = value.Substring(i + 1);
+            }
+        }
+
         public bool IsAbstracted
         {
             get { return _isAbstracted; }
