@@ -10,6 +10,8 @@ using DevExpress.XtraTreeList;
 using VALRELIO.Runtime.Metadata.Model.DataDict;
 using VALRELIO.Runtime.Metadata.Model.Packages;
 using VALRELIO.Runtime.Metadata.Model.Table;
+using VALRELIO.Runtime.Metadata.Model.UI;
+using Syncfusion.Windows.Forms.Grid;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.DataDict;
@@ -152,6 +154,36 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Same(deep, tree.FocusedNode);
                 ns.Expanded = false;
                 Assert.Equal(1, cells.RowCount);
+            }
+        }
+
+        // Syncfusion grid: the grid header editor lays out the header rows with their spans as covered
+        // ranges, merges a selection (undone and redone through the command stack) and saves the spans.
+        [Fact]
+        public void GridHeaderMergesCellsAndSavesSpans()
+        {
+            var grid = new GridViewInfo { Name = "grid" };
+            foreach (var n in new[] { "A", "B", "C" }) grid.Columns.Add(new GridColumnInfo { Name = n, Path = n });
+            Func<string, int, HeaderColumnInfo> cell = (t, span) => { var c = new HeaderColumnInfo { ColSpan = span }; c.Text.SetValue(StudioGlobalContext.CurrentCulture, t); return c; };
+            var top = new HeaderRowInfo { cell("AB", 2), cell("C", 1) };
+            var low = new HeaderRowInfo { cell("a", 1), cell("b", 1), cell("c", 1) };
+            grid.Header.Add(top);
+            grid.Header.Add(low);
+            using (var form = new Form())
+            {
+                var ctrl = Open<VALRELIO.Studio.Controls.Editor.Page.Grid.GridHeaderCtrl>(grid, form);
+                var sheet = Get<GridControl>(ctrl, "gridHeader");
+                Func<int, int, string> covered = (r, c) => { var g = sheet.Model.CoveredRanges.FindRange(r, c); return g.Top + "," + g.Left + "-" + g.Bottom + "," + g.Right; };
+                Assert.Equal("1,1-1,2", covered(1, 2));
+                Assert.Equal("C", sheet[1, 3].CellValue.ToString());
+                sheet.Selections.Add(GridRangeInfo.Cells(2, 2, 2, 3));
+                ctrl.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidSplitMergedCells);
+                Assert.Equal("2,2-2,3", covered(2, 3));
+                ctrl.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidUnDo);
+                Assert.False(sheet.Model.CoveredRanges.Ranges.AnyRangeContains(GridRangeInfo.Cell(2, 3)));
+                ctrl.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidReDo);
+                ctrl.ExecuteCommand(VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidSave);
+                Assert.Equal(new[] { "AB:2 C:1", "a:1 b:2" }, grid.Header.Select(r => string.Join(" ", r.Select(c => c.Text + ":" + c.ColSpan))));
             }
         }
 
