@@ -11,6 +11,11 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Common.Commands;
 using VALRELIO.Studio.Controls.Editor.BI;
 using VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls;
+using VALRELIO.Runtime.Metadata.Model.Diagram;
+using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Studio.Controls.MetadataDiagram;
+using VALRELIO.Studio.Controls.MetadataDiagram.DiagramEditor.Diagram;
+using VALRELIO.Studio.Controls.MetadataDiagram.GUI;
 using VALRELIO.Studio.Controls.Editor.BI.Theme.Controls;
 using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Studio.Metadata.Engine;
@@ -155,6 +160,83 @@ namespace VALRELIO.Studio.Controls.Tests
                 var saved = new MetadataDesigntimeEngine(engine.Folder).GetObject<IThemeInfo>("Demo.BI.SalesTheme").Groups["Group1"];
                 Assert.Equal("Customer", saved.Dims["CustomerDim"].MappingPropertyName);
                 Assert.Equal("Amount", saved.Measures.Single().PropertyName);
+            }
+        }
+
+        [Fact]
+        public void NewDateDimensionFromTheDialog()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var packages = new VALRELIO.Runtime.Metadata.Model.Packages.PackagesInfo { Name = "Packages", Namespace = "Demo" };
+            engine.AddObject(packages);
+            var context = new StudioContext(engine);
+            using (var dialog = new CreateDimDialog(context) { InitNamespace = "Demo" })
+            {
+                Answer<CreateDimDialog>(d =>
+                {
+                    var combo = All(d).OfType<ComboBox>().Single();
+                    combo.SelectedIndex = 1;
+                    All(d).OfType<TextBox>().Single(t => t.Name == "tbNamespace").Text = "BI";
+                    All(d).OfType<TextBox>().Single(t => t.Name == "tbName").Text = "ShipDateDim";
+                    All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.Equal(DimType.Date, dialog.DimInfo.DimType);
+                Assert.Equal(4, dialog.DimInfo.LevelInfos.Count);
+                Assert.Equal("Demo.BI", packages.MultilangualFields.Single().FullName);
+                Assert.True(File.Exists(Path.Combine(engine.Folder, "Demo.Packages.xml")));
+            }
+        }
+
+        [Fact]
+        public void ReferenceValueOfARegisterLevelAddedThroughTheDialog()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var dim = engine.GetObject<IDimInfo>("Demo.BI.OrderDateDim");
+            var week = (IDateLevelInfo)engine.GetObject<IDimInfo>("VALRELIO.Runtime.Metadata.DateDimRegisterLevelTemplate").LevelInfos["Day_Week"].DeepClone();
+            dim.LevelInfos.Add(week);
+            using (var form = new Form { Size = new Size(700, 400) })
+            {
+                var ctrl = Open<DateLevelReferencedValueCtrl>(new StudioContext(engine), week, form);
+                Answer<AddDateLevelRefferValueDialog>(d =>
+                {
+                    All(d).OfType<TextBox>().Single(t => t.Name == "tbName").Text = "Weekend";
+                    var days = All(d).OfType<CheckedListBox>().Single();
+                    days.SelectedIndex = 6;
+                    days.SetItemChecked(6, true);
+                    days.SelectedIndex = 0;
+                    days.SetItemChecked(0, true);
+                    All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                });
+                ((IStudioCommandTarget)ctrl).ExecuteCommand(StudioCmdID.cmdidAdd);
+                Assert.Equal("Weekend", week.ReferencedValue.Single().Name);
+                Assert.Equal(new[] { 0, 6 }, week.ReferencedValue[0].ValueCollection.Keys.OrderBy(k => k));
+                Assert.Equal("星期日", week.ReferencedValue[0].ValueCollection.Values[0].GetValue(System.Globalization.CultureInfo.CurrentCulture));
+            }
+        }
+
+        [Fact]
+        public void DiagramEditorShowsSampleDiagramAndStoresAddedAndMovedEntity()
+        {
+            var engine = BIEditorTests.SampleSolution();
+            var context = new StudioContext(engine);
+            var diagram = engine.GetObject<EntityDiagram>("Demo.BI.SalesDiagram");
+            using (var form = new Form { Size = new Size(900, 600) })
+            {
+                var ctrl = Open<MetaDataDiagramCtrl>(context, diagram, form);
+                Assert.Equal(2, ctrl.DiagramElementCount);
+                var product = new PersistentEntityInfo { Name = "Product", Namespace = "Demo.BI" };
+                engine.AddObject(product);
+                ctrl.InsertEnityDiagram("Demo.BI.Product");
+                var shape = ((Diagram)All(ctrl).OfType<Canvas>().Single().Document).FindShapeByName("Demo.BI.Product");
+                shape.Location = new Point(120, 300);
+                form.Controls.Clear();
+                engine.SaveObject(diagram);
+                var saved = new MetadataDesigntimeEngine(engine.Folder).GetObject<EntityDiagram>("Demo.BI.SalesDiagram");
+                Assert.Equal(new[] { "Demo.BI.SalesOrder", "Demo.BI.Customer", "Demo.BI.Product" }, saved.Shapes.Select(s => s.MetadataFullName));
+                Assert.Equal(300, saved.Shapes[2].Y);
+                Assert.Equal("Demo.BI.SalesOrder_Customer", saved.Lines.Single().RelationName);
+                Assert.True(saved.Lines.Single().BendPoints.Count >= 2);
             }
         }
     }

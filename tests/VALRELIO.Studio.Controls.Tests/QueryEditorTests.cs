@@ -11,6 +11,13 @@ using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Studio.Common;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Editor.NamedSql;
+using VALRELIO.Studio.Controls.Editor.Poco;
+using VALRELIO.Studio.Controls.Editor.Query;
+using VALRELIO.Studio.Controls.Editor.Service;
+using VALRELIO.Studio.Controls.Editor.Table;
 using VALRELIO.Studio.Metadata.Engine;
 using Xunit;
 
@@ -183,6 +190,196 @@ namespace VALRELIO.Studio.Controls.Tests
                 + "\r\nCREATE UNIQUE INDEX IX_ORDER_NO ON T_ORDER (F_NO ASC, F_TOTAL DESC);\r\n"
                 + "\r\nALTER TABLE T_ORDER ADD CONSTRAINT FK_ORDER_CUSTOMER FOREIGN KEY (F_CUSTOMER) REFERENCES T_CUSTOMER (F_ID);\r\n", all);
             Assert.DoesNotContain("INDEX", new GSqlCodeGenerator().Generate(table, GenerateGSqlFlag.CreateTable));
+        }
+    
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void ServiceEditorAddsOperationsEventsAndOperationEvents()
+        {
+            var engine = NewEngine();
+            var service = new ServiceInfo { Name = "OrderService", Namespace = "Demo" };
+            engine.AddObject(service);
+            using (var editor = new ServiceCtrl { Context = new StudioContext(engine) })
+            {
+                editor.ModelToEditor(service);
+                var events = Field<EventsCtrl>(editor, "eventsCtrl1");
+                events.ExecuteCommand(StudioCmdID.cmdidAddEventItem);
+                IEventInfo created = service.Events.Single();
+                created.Arguments.Add(new ArgumentInfo { Name = "orderId", DataType = new DataType(BasicDataType.Long) });
+
+                var operations = Field<OperationsCtrl>(editor, "operationsCtrl1");
+                operations.ExecuteCommand(StudioCmdID.cmdidAddOperationItem);
+                IOperationInfo operation = service.Operations.Single();
+                Assert.Equal(BasicDataType.Void, operation.ReturnType.BasicType);
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(operations, "treeView1");
+                tree.CurrentNode = tree.Nodes.Concat(tree.Nodes.SelectMany(n => n.Children)).First(n => n.TargetModel == operation);
+                operations.ExecuteCommand(StudioCmdID.cmdidAddOperationEventItem);
+                IOperationEventInfo raise = operation.OperationEvents.Single();
+                Assert.Equal(created.Name, raise.EventName);
+                Assert.Same(created, raise.Event);
+                Assert.True(raise.ArgumentMapping.HasExtendData("orderId"));
+            }
+        }
+
+        [Fact]
+        public void TableEditorAddsColumnsAndIndexColumnsAndProtectsKeyColumns()
+        {
+            var engine = NewEngine();
+            var table = new DataTableInfo { Name = "T_ORDER" };
+            table.Columns.Add(new DataColumnInfo { Name = "F_ID", BasicDataType = BasicDataType.Long, IsNullable = false });
+            table.PrimaryKey = new IndexInfo { Name = "PK_ORDER" };
+            table.PrimaryKey.Columns.Add(new SortedColumnInfo { ColumnName = "F_ID" });
+            engine.AddObject(table);
+            var context = new StudioContext(engine);
+            using (var columns = new ColumnsCtrl { Context = context })
+            {
+                columns.ModelToEditor(table);
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(columns, "tvColumns");
+                tree.SelectedNodes = new[] { tree.Nodes[0] };
+                Assert.Equal(CommandState.Disabled, columns.GetCommandState(StudioCmdID.cmdidDelete));
+                columns.ExecuteCommand(StudioCmdID.cmdidAddColumnItem);
+                var added = table.Columns[1];
+                Assert.Equal("F_COLUMN", added.Name);
+                Assert.Equal("UserDefine", added.ExtData.GetValue("Creator"));
+                tree.SelectedNodes = new[] { tree.Nodes[1] };
+                Assert.Equal(CommandState.Enabled, columns.GetCommandState(StudioCmdID.cmdidDelete));
+            }
+            using (var indexes = new IndexesCtrl { Context = context })
+            {
+                indexes.ModelToEditor(table);
+                indexes.ExecuteCommand(StudioCmdID.cmdidAddIndex);
+                IIndexInfo index = table.Indexes.Single();
+                var indexColumns = Field<IndexColumnsCtrl>(indexes, "indexColumnsCtrl1");
+                indexColumns.ExecuteCommand(StudioCmdID.cmdidAddIndexColumn);
+                indexColumns.ExecuteCommand(StudioCmdID.cmdidAddIndexColumn);
+                Assert.Equal(new[] { 0, 1 }, index.Columns.Select(c => c.OrderNo));
+                Assert.All(index.Columns, c => Assert.Equal("F_ID", c.ColumnName));
+            }
+        }
+
+        [Fact]
+        public void NewQueryDialogRefusesANameInUse()
+        {
+            var engine = SalesEngine();
+            engine.AddObject(new QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo" });
+            using (var dialog = new NewQueryEntityDialog(new StudioContext(engine)) { QueryEntity = new QueryEntityInfo { Namespace = "Demo" } })
+            {
+                Field<System.Windows.Forms.Control>(dialog, "metadataSelectEditor1").Text = "Demo.Order";
+                Assert.Equal("Order", Field<System.Windows.Forms.TextBox>(dialog, "tbEntityAlias").Text);
+                Field<System.Windows.Forms.TextBox>(dialog, "tbQueryName").Text = "OrderQuery";
+                Assert.Equal("查询实体已经存在.", Field<System.Windows.Forms.Label>(dialog, "lblErrorView").Text);
+                Assert.False(Field<System.Windows.Forms.Button>(dialog, "btnOK").Enabled);
+                Field<System.Windows.Forms.TextBox>(dialog, "tbQueryName").Text = "OrderList";
+                Assert.True(Field<System.Windows.Forms.Button>(dialog, "btnOK").Enabled);
+            }
+        }
+    
+        static object Call(System.Type type, string method, params object[] args)
+        {
+            return type.GetMethods(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(null, args);
+        }
+
+        [Fact]
+        public void QueryEditorImportsPropertiesAddsOwnOnesSortsAndResetsAggregators()
+        {
+            var engine = SalesEngine();
+            var query = new QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo", EntityName = "Demo.Order", EntityAlias = "O", IsSupportGroup = true };
+            var join = new JoinInfo { JoinAlias = "Cust", EntityName = "Demo.Customer", RelationPath = "Customer" };
+            query.Joins.Add(join);
+            engine.AddObject(query);
+            var util = typeof(QueryPropertiesCtrl).Assembly.GetType("VALRELIO.Studio.Controls.Editor.Query.QueryEntityUtil");
+            var name = (IQueryPropertyInfo)Call(util, "CreateQueryProperty", query, join.Entity["Name"], "C_Name", join);
+            query.Properties.Add(name);
+            Assert.Equal("Cust", name.Mappings[0].RelatedEntityAlias);
+            var total = (IQueryPropertyInfo)Call(util, "CreateQueryProperty", query, engine.GetObject<IEntityInfo>("Demo.Order")["Total"], "Total", null);
+            query.Properties.Add(total);
+            Assert.Equal("O", total.Mappings[0].RelatedEntityAlias);
+            var link = (IQueryPropertyInfo)Call(util, "CreateQueryProperty", engine.GetObject<IEntityInfo>("Demo.Order")["Customer"], "Customer");
+            Assert.Equal(BasicDataType.String, link.DataType.BasicType);
+
+            var context = new StudioContext(engine);
+            using (var properties = new QueryPropertiesCtrl { Context = context })
+            {
+                properties.ModelToEditor(query);
+                properties.ExecuteCommand(StudioCmdID.cmdidAddUnPersistenceProperty);
+                var own = query.Properties.Single(p => !(p is IQueryPropertyInfo));
+                Assert.Equal("Property", own.Name);
+                Assert.True(own.IsUserDefine);
+                total.Aggregator = Aggregator.Sum;
+                query.IsSupportGroup = false;
+                Assert.Equal(Aggregator.None, total.Aggregator);
+            }
+            using (var sorts = new QuerySortsCtrl { Context = context })
+            {
+                sorts.ModelToEditor(query);
+                sorts.ExecuteCommand(StudioCmdID.cmdidAddSort);
+                sorts.ExecuteCommand(StudioCmdID.cmdidAddSort);
+                Assert.Equal(2, query.Sorts.Count);
+                Assert.Equal("C_Name", query.Sorts[0].QueryPropertyName);
+                var first = query.Sorts[0];
+                var grid = Field<System.Windows.Forms.DataGridView>(sorts, "gvSorts");
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                sorts.ExecuteCommand(StudioCmdID.cmdidMoveDown);
+                Assert.Same(first, query.Sorts[1]);
+            }
+        }
+    
+        [Fact]
+        public void PocoEditorAddsPropertiesThatAreSaved()
+        {
+            var engine = NewEngine();
+            var poco = new EntityInfo { Name = "OrderDto", Namespace = "Demo" };
+            engine.AddObject(poco);
+            using (var editor = new PocoCtrl { Context = new StudioContext(engine) })
+            {
+                editor.ModelToEditor(poco);
+                var properties = Field<PocoPropertyEditorCtrl>(editor, "pocoPropertyEditorCtrl1");
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(properties, "tvProperties");
+                tree.CurrentNode = tree.Nodes[0];
+                properties.ExecuteCommand(StudioCmdID.cmdidAddProperty);
+                tree.CurrentNode = tree.Nodes[0];
+                properties.ExecuteCommand(StudioCmdID.cmdidAddProperty);
+            }
+            Assert.Equal(2, poco.Properties.Count);
+            Assert.Equal(2, poco.Properties.Select(p => p.Name).Distinct().Count());
+            engine.SaveObject(poco);
+            Assert.Equal(2, new MetadataDesigntimeEngine(engine.Folder).GetObject<IEntityInfo>("Demo.OrderDto").Properties.Count);
+        }
+    
+        [Fact]
+        public void NamedSqlEditorAddsResultMapsAndImportsParametersFromAnEntity()
+        {
+            var engine = SalesEngine();
+            var table = new DataTableInfo { Name = "T_ORDER" };
+            table.Columns.Add(new DataColumnInfo { Name = "F_ID", BasicDataType = BasicDataType.Long });
+            table.Columns.Add(new DataColumnInfo { Name = "F_TOTAL", BasicDataType = BasicDataType.Decimal });
+            engine.AddObject(table);
+            var sql = new NamedSqlInfo { Name = "OrderSql", Namespace = "Demo" };
+            var select = new SelectStatementInfo { Name = "SelectStatementInfo", ResultDataType = "Any" };
+            sql.Statements.Add(select);
+            engine.AddObject(sql);
+            var context = new StudioContext(engine);
+            using (var maps = new ResultMapCtrl { Context = context })
+            {
+                maps.ModelToEditor(sql);
+                maps.ExecuteCommand(StudioCmdID.cmdidAddResultMapItem);
+                Assert.Equal(BasicDataType.CLR_OBJECT, sql.ResultMaps["ResultMap"].ComplexDataType.BasicType);
+            }
+            using (var parameters = new SqlParamInfoCtrl { Context = context })
+            {
+                parameters.ModelToEditor(select);
+                var order = engine.GetObject<IPersistentEntityInfo>("Demo.Order");
+                parameters.GetType().GetMethod("ResetaPersistentEntityList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(parameters, new object[] { order });
+                Assert.Equal(new[] { "Id", "Total" }, select.Parameters.Select(p => p.Name));
+                Assert.All(select.Parameters, p => Assert.Equal(DirectionType.Input, ((SqlParamInfo)p).Direction));
+                var gsql = (string)parameters.GetType().GetMethod("InitGsql", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(parameters, new object[] { order });
+                Assert.Equal("SELECT\r\n \tF_ID\r\n\t,F_TOTAL\r\nFROM T_ORDER", gsql);
+            }
         }
     }
 }

@@ -9,7 +9,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         int Length { get; set; }
         int Scale { get; set; }
         bool IsNullable { get; set; }
-        IExtendDataList ExtData { get; }
     }
 
     /// <summary>
@@ -30,17 +29,6 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         private int _length;
         private int _scale;
         private bool _isNullable = true;
-        private readonly ExtendDataList _extData;
-
-        public DataColumnInfo()
-        {
-            _extData = Adopt(new ExtendDataList(), "ExtData");
-        }
-
-        public IExtendDataList ExtData
-        {
-            get { return _extData; }
-        }
 
         public BasicDataType BasicDataType
         {
@@ -70,6 +58,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
     public class DataTableInfo : AbstractRootMetadataObject, IDataTableInfo
     {
         private IIndexInfo _primaryKey;
+        private string _dbTableName;
 
         public DataTableInfo()
         {
@@ -91,6 +80,13 @@ namespace VALRELIO.Runtime.Metadata.Model.Table
         {
             get { return _primaryKey; }
             set { SetValue(ref _primaryKey, value); }
+        }
+
+        /// <summary>数据库中的表名</summary>
+        public string DbTableName
+        {
+            get { return _dbTableName; }
+            set { SetValue(ref _dbTableName, value); }
         }
     }
 }
