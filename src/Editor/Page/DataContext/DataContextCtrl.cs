@@ -35,7 +35,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.DataContext
             StudioCommandContainer Container = new StudioCommandContainer();
             Container.Target = this;
 
-            StudioCommand AddDataSourceCmd = new Editor.Page.DataContext.Commands.AddDataSourceCmd();
+            StudioCommandBase AddDataSourceCmd = new Editor.Page.DataContext.Commands.AddDataSourceCmd();
             Container.AddCommand(new Editor.Page.DataContext.Commands.ImportDataSourceCmd());
             Container.AddCommand(new Editor.Page.DataContext.Commands.AddCustomDataItemCmd());
             Container.AddCommand(new Editor.Page.DataContext.Commands.AddCustomSubDataItemCmd());
