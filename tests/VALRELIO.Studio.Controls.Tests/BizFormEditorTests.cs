@@ -252,5 +252,55 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Order", BizFormNameUtils.GetEntityName("OrderForm"));
             Assert.Equal("Form", BizFormNameUtils.GetEntityName("Form"));
         }
+
+        [Fact]
+        public void EditorOpensTheFormTreeAndShowsOneEditorPerKindOfNode()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var editor = new BizFormEditor { Context = new StudioContext(engine), Dock = System.Windows.Forms.DockStyle.Fill };
+            using (var host = new System.Windows.Forms.Form())
+            {
+                host.Controls.Add(editor);
+                host.Show();
+                editor.ModelToEditor(form);
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(editor, "tvMetadatas");
+                var right = Field<System.Windows.Forms.Panel>(editor, "pnlRight");
+                Assert.Equal(6, tree.Nodes.Length);
+                tree.CurrentNode = tree.Nodes[0];
+                Assert.IsType<BizFormInfoCtrl>(right.Controls[0]);
+                tree.CurrentNode = tree.Nodes[1].Children[0];
+                Assert.IsType<VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizEntityCtrl>(right.Controls[0]);
+                tree.CurrentNode = tree.Nodes[3];
+                Assert.IsType<BizActivityEditor>(right.Controls[0]);
+            }
+        }
+
+        [Fact]
+        public void LinkPropertiesKnowTheirKeyCollectionSideAndOverrides()
+        {
+            MetadataDesigntimeEngine engine;
+            NewForm(out engine);
+            var order = engine.GetObject<PersistentEntityInfo>("Demo.Order");
+            order.EntityKey = new EntityKeyInfo { Name = "PK", PropertyName = "Code" };
+            Assert.Same(order.Properties["Code"], order.EntityKey.KeyProperty);
+            var relation = new RelationInfo { Name = "R1", Namespace = "Demo", RelationType = RelationType.OneToMany, SourceEntityName = "Demo.Order", SourcePropertyName = "Lines", DestinationEntityName = "Demo.OrderLine" };
+            var lines = new LinkPropertyInfo { Name = "Lines", DataType = new DataType(BasicDataType.Object) };
+            order.Properties.Add(lines);
+            lines.Relation = relation;
+            lines.OppositeEntity = engine.GetObject<PersistentEntityInfo>("Demo.OrderLine");
+            Assert.Equal("Demo.R1", lines.RelationName);
+            Assert.Equal("Demo.OrderLine", lines.DataType.FullTypeName);
+            Assert.True(lines.IsCollection);
+            Assert.False(lines.IsOverride);
+            relation.RelationType = RelationType.ManyToOne;
+            Assert.False(lines.IsCollection);
+            var special = new PersistentEntityInfo { Name = "SpecialOrder", Namespace = "Demo", ParentEntityName = "Demo.Order" };
+            engine.AddObject(special);
+            var own = new LinkPropertyInfo { Name = "Lines", DataType = new DataType(BasicDataType.Object) };
+            special.Properties.Add(own);
+            Assert.True(own.IsOverride);
+            Assert.True(own.IsInherited);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System.Xml.Serialization;
+
 namespace VALRELIO.Runtime.Metadata.Model.Entity
 {
     /// <summary>
@@ -43,6 +45,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
             set { SetValue(ref _relationName, value); }
         }
 
+        [XmlIgnore]
         public IRelationInfo Relation
         {
             get
@@ -59,6 +62,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
             }
         }
 
+        [XmlIgnore]
         public IPersistentEntityInfo OppositeEntity
         {
             get
