@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-
 namespace VALRELIO.Runtime.Metadata.Model.Entity
 {
     /// <summary>
