@@ -302,5 +302,33 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(own.IsOverride);
             Assert.True(own.IsInherited);
         }
+
+        [Fact]
+        public void WizardMakesANewFormWithItsEntityTableAndPageFromATemplate()
+        {
+            MetadataDesigntimeEngine engine;
+            NewForm(out engine);
+            var order = engine.GetObject<PersistentEntityInfo>("Demo.Order");
+            order.ExtData.SetValue("IsMasterEntity", "true");
+            order.Alias.SetValue(MultilingualField.CurrentCulture, "订单");
+            engine.AddObject(new PageInfo { Name = "OrderPage", Namespace = "Demo" });
+            var template = new BizFormTemplateInfo { Name = "OrderTemplate", Namespace = "Demo", MasterEntityName = "Demo.Order" };
+            engine.AddObject(template);
+            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.Order", ObjectType = RootObjectType.Entity });
+            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.OrderPage", ObjectType = RootObjectType.Page });
+            var context = new VALRELIO.Studio.Controls.Editor.BizForm.NewWizard.NewBizFormContext(new StudioContext(engine))
+            {
+                BizForm = new BizFormInfo { Name = "Invoice", Namespace = "Sales" },
+                Template = template
+            };
+            context.BizForm.Alias.SetValue(System.Threading.Thread.CurrentThread.CurrentCulture, "发票");
+            context.MetadataList.AddRange(template.CreateMetadataList(engine, context.BizForm));
+            Assert.Equal(new[] { "Sales.Invoice", "Sales.T_INVOICE", "Sales.InvoicePage" }, context.MetadataList.Select(m => m.FullName).Take(3));
+            string error;
+            Assert.True(template.CreateBizForm(context, out error));
+            Assert.Equal("Sales.Invoice", context.BizForm.MasterEntityName);
+            Assert.Equal("Sales", engine.GetObject<PageInfo>("Sales.InvoicePage").Namespace);
+            Assert.Contains(context.BizForm.RefMetadataObjects, r => r.MetadataObjectName == "Sales.InvoicePage");
+        }
     }
 }
