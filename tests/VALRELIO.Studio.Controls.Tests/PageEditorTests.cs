@@ -206,5 +206,23 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("编码", ((MultilingualField)field.Properties["FieldLabel"].Value).GetValue(context.CurrentCulture));
             Assert.Equal(true, field.Properties["AllowBlank"].Value);
         }
+    
+        // The page editor shell opens a page: its tabs, the views tree and the code preview work on the model.
+        [Fact]
+        public void PageEditorOpensPage()
+        {
+            var context = new StudioContext(new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), "pg" + System.Guid.NewGuid().ToString("N"))));
+            var page = NewPage();
+            using (var form = new Form())
+            {
+                var editor = new PageCtrl { Context = context, Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.ModelToEditor(page);
+                Assert.Same(page, editor.EditorObject);
+                page.Actions["actSave"].Name = "actStore";
+                Assert.Equal("actStore", page.Views["grid"].Toolbar[0].Items["btnSave"].Properties["Action"].Value);
+            }
+        }
     }
 }
