@@ -1,0 +1,225 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.ComponentModel.Design;
+using System.Linq;
+using System.Windows.Forms;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.Packages;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Common.Utils;
+using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.IStudio.Actions;
+using VALRELIO.Studio.Controls.IStudio.Model;
+using VALRELIO.Studio.Controls.Editor.Query;
+using VALRELIO.Studio.Controls.IStudio.Navigator;
+using VALRELIO.Studio.Controls.IStudio.Option;
+using VALRELIO.Studio.Controls.IStudio.Wizard.NewSolution;
+using VALRELIO.Studio.Controls.ToolWindow;
+using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Editor.Utils;
+using VALRELIO.Studio.Extensibility.Service;
+
+namespace StudioHost
+{
+    /// <summary>
+    /// The shell's window: the navigator on the left, one tab per open editor on the right, and
+    /// menus for saving and for the windows and dialogs that only the shell opens.
+    /// </summary>
+    public class MainForm : Form, IStudioEditorService, INavigatorUIActionService
+    {
+        readonly HostSolution _sln;
+        readonly NavigatorCtrl _navigator = new NavigatorCtrl { Dock = DockStyle.Fill };
+        readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
+
+        public MainForm(HostSolution sln)
+        {
+            _sln = sln;
+            Text = "Studio - " + sln.Folder;
+            Width = 1200;
+            Height = 800;
+            StudioServiceManager.RegisterService<IStudioEditorService>(this);
+            StudioServiceManager.RegisterService<INavigatorUIActionService>(this);
+            VSExtensionCmdCall.CommandRegister("MetadataLocateByNameCmd", new HostCommand(arg => Locate(((MetadataLocatedInfo)arg).MetadataFullName)));
+            VSExtensionCmdCall.CommandRegister("NamedSqlTestByGsqlCmd", new HostCommand(arg => MessageBox.Show(this, arg as string, "GSQL")));
+
+            var split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
+            split.Panel1.Controls.Add(_navigator);
+            split.Panel2.Controls.Add(_tabs);
+            var menu = new MenuStrip();
+            var file = new ToolStripMenuItem("文件(&F)");
+            file.DropDownItems.Add(new ToolStripMenuItem("保存(&S)", null, (s, e) => Save()) { ShortcutKeys = Keys.Control | Keys.S });
+            file.DropDownItems.Add(new ToolStripMenuItem("刷新(&R)", null, (s, e) => { _sln.Refresh(); _navigator.InitModuleData(); }));
+            file.DropDownItems.Add(new ToolStripMenuItem("关闭编辑器(&C)", null, (s, e) => _tabs.TabPages.Remove(_tabs.SelectedTab)));
+            file.DropDownItems.Add(new ToolStripMenuItem("退出(&X)", null, (s, e) => Close()));
+            var create = new ToolStripMenuItem("新建(&N)");
+            create.DropDownItems.Add("解决方案...", null, (s, e) => NewSolution());
+            create.DropDownItems.Add("项目...", null, (s, e) => NewProject());
+            create.DropDownItems.Add("查询实体...", null, (s, e) => { var d = new NewQueryEntityDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.QueryEntity); });
+            create.DropDownItems.Add("业务数据类型...", null, (s, e) => { var d = new NewBizDataTypeDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.Create()); });
+            var tools = new ToolStripMenuItem("工具(&T)");
+            tools.DropDownItems.Add("验证错误窗口", null, (s, e) => ShowValidationWindow());
+            tools.DropDownItems.Add("查询全名...", null, (s, e) => { var d = new QueryFullNameDialog(_sln.Engine); if (d.ShowDialog(this) == DialogResult.OK) MessageBox.Show(this, d.FullName); });
+            tools.DropDownItems.Add("选项...", null, (s, e) => { var d = new MaintainOptionDialog(_sln.Folder, StudioGlobalContext.AppUrl.Adress + ":" + StudioGlobalContext.AppUrl.Port); if (d.ShowDialog(this) == DialogResult.OK) StudioGlobalContext.AppUrl = new AppUrlInfo(d.ApplicationUrl); });
+            menu.Items.AddRange(new ToolStripItem[] { file, create, tools });
+            Controls.Add(split);
+            Controls.Add(menu);
+            MainMenuStrip = menu;
+            Shown += (s, e) => split.SplitterDistance = 280;
+            _navigator.InitModuleData();
+        }
+
+        public TabControl Tabs { get { return _tabs; } }
+
+        public bool OpenEditor(INavigatorNode node)
+        {
+            var obj = _sln.GetObject(node);
+            if (obj == null) return false;
+            var open = _tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == obj);
+            if (open == null)
+            {
+                StudioModelEditorBaseCtrl editor;
+                try
+                {
+                    editor = EditorUtils.GetEditor(obj.ObjectType) as StudioModelEditorBaseCtrl;
+                }
+                catch (Exception ex)
+                {
+                    // Editors holding the WPF GSQL box cannot be made where WPF is missing (Mono).
+                    UIUtils.ShowError("无法打开编辑器: " + ex.Message);
+                    return false;
+                }
+                if (editor == null) return false;
+                editor.Context = _sln.Context;
+                editor.Dock = DockStyle.Fill;
+                open = new TabPage(node.DisplayText) { Tag = obj };
+                open.Controls.Add(editor);
+                _tabs.TabPages.Add(open);
+                editor.ModelToEditor(obj);
+                _sln.Track(obj);
+            }
+            _tabs.SelectedTab = open;
+            return true;
+        }
+
+        /// <summary>Moves the open editor's values into its object, then saves the dirty objects.</summary>
+        public void Save()
+        {
+            var editor = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Controls[0] as StudioModelEditorBaseCtrl;
+            if (editor != null) editor.EditorToModel();
+            int count = _sln.SaveDirtyObjects();
+            Text = "Studio - " + _sln.Folder + " (已保存 " + count + " 个对象)";
+        }
+
+        /// <summary>Adds a new object to the engine, saves it and shows it in the navigator.</summary>
+        public void AddObject(IRootMetadataObject obj)
+        {
+            _sln.Engine.AddObject(obj);
+            _sln.Engine.SaveObject(obj);
+            _sln.Refresh();
+            _navigator.InitModuleData();
+            Locate(obj.FullName);
+        }
+
+        void NewSolution()
+        {
+            var d = new NewTSlnDialog();
+            if (d.ShowDialog(this) != DialogResult.OK) return;
+            string folder = Path.Combine(d.SolutionDir, d.SolutionName);
+            Directory.CreateDirectory(folder);
+            Process.Start(Application.ExecutablePath, "\"" + folder + "\"");
+        }
+
+        /// <summary>The new project's code becomes a package of the first Packages object, named by its display name.</summary>
+        void NewProject()
+        {
+            var wizard = new HostProjectWizard();
+            if (wizard.ShowDialog(this) != DialogResult.OK || string.IsNullOrEmpty(wizard.ProjectInfo.Code)) return;
+            var packages = _sln.Engine.GetFullNames(RootObjectType.Packages).Select(_sln.Engine.GetObject<IPackagesInfo>).FirstOrDefault();
+            if (packages == null) return;
+            var item = new PackageItemInfo { Name = wizard.ProjectInfo.Code, FullName = wizard.ProjectInfo.Code };
+            item.Alias.SetValue(StudioGlobalContext.CurrentCulture, wizard.ProjectInfo.DisplayName);
+            packages.MultilangualFields.Add(item);
+            _sln.Engine.SaveObject(packages);
+        }
+
+        void ShowValidationWindow()
+        {
+            var window = new ValidationErrorWindow { Dock = DockStyle.Fill };
+            window.ValidationMessageDblClick += m => Locate(m.FullName);
+            var form = new Form { Text = "验证错误", Width = 700, Height = 300, Owner = this };
+            form.Controls.Add(window);
+            form.Show();
+            window.RefreshErrorStatus();
+        }
+
+        /// <summary>Selects the named object in the navigator and opens its editor.</summary>
+        public void Locate(string fullName)
+        {
+            var node = Find(_sln.Root, fullName);
+            if (node == null)
+            {
+                UIUtils.ShowError("找不到元数据: " + fullName);
+                return;
+            }
+            node.Model.SetSelectNode(node);
+            OpenEditor(node);
+        }
+
+        static INavigatorNode Find(INavigatorNode parent, string fullName)
+        {
+            foreach (INavigatorNode child in parent.Nodes)
+            {
+                var found = child.FullName == fullName && child.NodeTag != null ? child : Find(child, fullName);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>The navigator's context menu: open the selected object's editor, refresh the solution.</summary>
+        public IStudioUIAction[] BuildActions()
+        {
+            return new IStudioUIAction[]
+            {
+                new HostAction("Open", "打开(&O)", 0, sel => sel.OfType<INavigatorNode>().Any(n => _sln.GetObject(n) != null),
+                    sel => sel.OfType<INavigatorNode>().ToList().ForEach(n => OpenEditor(n))),
+                new HostAction("Refresh", "刷新(&R)", 1, sel => true, sel => { _sln.Refresh(); _navigator.InitModuleData(); })
+            };
+        }
+
+        class HostAction : IStudioUIAction
+        {
+            readonly Func<IList, bool> _enabled;
+            readonly Action<IList> _run;
+            IList _selection = new object[0];
+
+            public HostAction(string id, string text, int priority, Func<IList, bool> enabled, Action<IList> run)
+            {
+                Id = id; Text = text; Priority = priority; _enabled = enabled; _run = run;
+            }
+
+            public string Id { get; private set; }
+            public string Text { get; private set; }
+            public Image TargetImage { get { return null; } }
+            public Keys? ShortcutKey { get { return null; } }
+            public string Group { get { return "Solution"; } }
+            public int Priority { get; private set; }
+            public bool IsEnabled { get { return _enabled(_selection); } }
+            public bool IsVisible { get { return true; } }
+            public string ParentAction { get { return null; } }
+            public void Run() { _run(_selection); }
+            public void ChangeSelection(IStructSelection selection) { _selection = selection.SelectedObjects ?? new object[0]; }
+        }
+
+        /// <summary>A shell command that hands its argument on (MenuCommand.Invoke(arg) drops it).</summary>
+        class HostCommand : MenuCommand
+        {
+            readonly Action<object> _run;
+            public HostCommand(Action<object> run) : base(null, new CommandID(Guid.Empty, 0)) { _run = run; }
+            public override void Invoke() { _run(null); }
+            public override void Invoke(object arg) { _run(arg); }
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.IO;
+using System.Linq;
+using StudioHost;
+using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.Enums;
+using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Editor.Enumeration;
+using VALRELIO.Studio.Controls.IStudio.Model;
+using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Extensibility.Service;
+using Xunit;
+
+namespace VALRELIO.Studio.Controls.Tests
+{
+    public class StudioHostTests
+    {
+        static string CopySample()
+        {
+            string dir = Directory.GetCurrentDirectory();
+            while (!Directory.Exists(Path.Combine(dir, "example", "solution"))) dir = Path.GetDirectoryName(dir);
+            string source = Path.Combine(dir, "example", "solution"), target = Path.Combine(Path.GetTempPath(), "host" + IDUtils.GetShortUniqueID());
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(target, file.Substring(source.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            return target;
+        }
+
+        // The navigator's double-click goes to the host's editor service, which opens the object's
+        // editor; an edit saved with Ctrl+S reaches the object's file.
+        [Fact]
+        public void EditorServiceOpensTheEditorAndSaveWritesTheEdit()
+        {
+            string dir = CopySample();
+            using (var form = new MainForm(new HostSolution(dir)))
+            {
+                var service = StudioServiceManager.GetService<IStudioEditorService>();
+                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderState");
+                Assert.True(service.OpenEditor(node));
+                var editor = (EnumCtrl)form.Tabs.SelectedTab.Controls[0];
+                var state = (IEnumInfo)editor.EditorObject;
+                Assert.Equal(2, state.Items.Count);
+                state.Items.Add(new EnumItemInfo { Name = "Cancelled", Value = 2 });
+                form.Save();
+                Assert.Contains("Cancelled", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderState.xml")));
+            }
+        }
+    }
+}
