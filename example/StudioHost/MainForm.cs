@@ -6,13 +6,16 @@ using System.IO;
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
+using VALRELIO.Runtime.Metadata.CodeGen.Table;
 using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Runtime.Metadata.Model.Packages;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.IStudio.Actions;
 using VALRELIO.Studio.Controls.IStudio.Model;
+using VALRELIO.Studio.Controls.Editor.BI;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Controls.IStudio.Navigator;
 using VALRELIO.Studio.Controls.IStudio.Option;
@@ -58,9 +61,11 @@ namespace StudioHost
             create.DropDownItems.Add("解决方案...", null, (s, e) => NewSolution());
             create.DropDownItems.Add("项目...", null, (s, e) => NewProject());
             create.DropDownItems.Add("查询实体...", null, (s, e) => { var d = new NewQueryEntityDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.QueryEntity); });
+            create.DropDownItems.Add("维度...", null, (s, e) => { var d = new CreateDimDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.DimInfo); });
             create.DropDownItems.Add("业务数据类型...", null, (s, e) => { var d = new NewBizDataTypeDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.Create()); });
             var tools = new ToolStripMenuItem("工具(&T)");
             tools.DropDownItems.Add("验证错误窗口", null, (s, e) => ShowValidationWindow());
+            tools.DropDownItems.Add("生成GSQL...", null, (s, e) => GenerateGSql());
             tools.DropDownItems.Add("查询全名...", null, (s, e) => { var d = new QueryFullNameDialog(_sln.Engine); if (d.ShowDialog(this) == DialogResult.OK) MessageBox.Show(this, d.FullName); });
             tools.DropDownItems.Add("选项...", null, (s, e) => { var d = new MaintainOptionDialog(_sln.Folder, StudioGlobalContext.AppUrl.Adress + ":" + StudioGlobalContext.AppUrl.Port); if (d.ShowDialog(this) == DialogResult.OK) StudioGlobalContext.AppUrl = new AppUrlInfo(d.ApplicationUrl); });
             menu.Items.AddRange(new ToolStripItem[] { file, create, tools });
@@ -143,6 +148,19 @@ namespace StudioHost
             item.Alias.SetValue(StudioGlobalContext.CurrentCulture, wizard.ProjectInfo.DisplayName);
             packages.MultilangualFields.Add(item);
             _sln.Engine.SaveObject(packages);
+        }
+
+        /// <summary>The DDL of the chosen tables, shown in a window.</summary>
+        void GenerateGSql()
+        {
+            var d = new GenerateGSqlDialog();
+            d.InitTables(_sln.Engine.GetFullNames(RootObjectType.Table).Select(n => new TableItem(n, true)).ToArray());
+            if (d.ShowDialog(this) != DialogResult.OK) return;
+            var generator = new GSqlCodeGenerator();
+            string text = string.Join(Environment.NewLine, d.SelectedTables.Select(n => generator.Generate(_sln.Engine.GetObject<IDataTableInfo>(n), d.Flag)));
+            var form = new Form { Text = "GSQL", Width = 700, Height = 500, Owner = this };
+            form.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, Text = text });
+            form.Show();
         }
 
         void ShowValidationWindow()

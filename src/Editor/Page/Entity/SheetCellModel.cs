@@ -15,8 +15,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
 
         public IFormFieldInfo Field
         {
-            get { return field; }
-            set { field = value; }
+            get { return this.field; }
+            set { this.field = value; }
         }
 
         private bool isEmpty = false;
