@@ -330,5 +330,27 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Sales", engine.GetObject<PageInfo>("Sales.InvoicePage").Namespace);
             Assert.Contains(context.BizForm.RefMetadataObjects, r => r.MetadataObjectName == "Sales.InvoicePage");
         }
+
+        [Fact]
+        public void PreviewTurnsAGridViewIntoAGridOfItsVisibleColumns()
+        {
+            MetadataDesigntimeEngine engine;
+            NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            page.DataContext.Add(new DataItem { Name = "Lines", DataType = new DataType(BasicDataType.Object) { FullTypeName = "Demo.OrderLine" } });
+            var grid = new GridViewInfo { Name = "Lines", DataSource = "Lines" };
+            grid.Properties["Hidden"].Value = false;
+            var code = new GridColumnInfo { Name = "Code", Path = "Code", Width = 120 };
+            code.Alias.SetValue(System.Globalization.CultureInfo.CurrentCulture, "编码");
+            grid.Columns.Add(code);
+            grid.Columns.Add(new GridColumnInfo { Name = "Secret", Path = "Secret", Hidden = true });
+            page.Views.Add(grid);
+            engine.AddObject(page);
+            new VALRELIO.Studio.Controls.Editor.BizForm.Page.PageCovertor(new StudioContext(engine));
+            var control = (DevExpress.XtraGrid.GridControl)VALRELIO.Studio.Controls.Editor.BizForm.Page.ViewConvertor.ToControl(grid).Controls[0];
+            var column = ((DevExpress.XtraGrid.Views.Grid.GridView)control.MainView).Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single();
+            Assert.Equal("编码", column.Caption);
+            Assert.Equal(120, column.Width);
+        }
     }
 }
