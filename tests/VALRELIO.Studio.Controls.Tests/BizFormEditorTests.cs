@@ -352,5 +352,25 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("编码", column.Caption);
             Assert.Equal(120, column.Width);
         }
+
+        [Fact]
+        public void DeletingAComposedPageDropsItsReferenceAndMarksThePageDeleted()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            page.ExtData.SetValue("BizComponent", "Demo.OrderForm");
+            engine.AddObject(page);
+            var bizPage = new BizPageInfo(form, "Demo.OrderPage");
+            form.Pages.Add(bizPage);
+            form.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.OrderPage", ObjectType = RootObjectType.Page, IsComposite = true });
+            var context = new StudioContext(engine);
+            var remove = typeof(BizFormEditor).Assembly.GetType("VALRELIO.Studio.Controls.Editor.BizForm.BizFormCmdTarget").GetMethod("RemoveBizPage");
+            Assert.NotNull(remove.Invoke(null, new object[] { context, form, bizPage }));
+            Assert.Empty(form.Pages);
+            Assert.DoesNotContain(form.RefMetadataObjects, r => r.MetadataObjectName == "Demo.OrderPage");
+            Assert.Contains(context.DirtyObjects, d => d.Owner == form && d.State == DirtyState.Delete);
+            Assert.False(page.ExtData.HasExtendData("BizComponent", "Demo.OrderForm"));
+        }
     }
 }
