@@ -372,5 +372,28 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Contains(context.DirtyObjects, d => d.Owner == form && d.State == DirtyState.Delete);
             Assert.False(page.ExtData.HasExtendData("BizComponent", "Demo.OrderForm"));
         }
+
+        [Fact]
+        public void FieldDialogAddsADataTypeFieldToTheEntity()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var master = (BizEntityInfo)form.MasterEntity;
+            var asm = typeof(BizFormEditor).Assembly;
+            var editType = System.Enum.Parse(asm.GetType("VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.EditType"), "Add");
+            var context = System.Activator.CreateInstance(asm.GetType("VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditContext"), new StudioContext(engine), master, null, editType);
+            using (var dlg = new VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditDialog())
+            {
+                dlg.GetType().GetMethod("LoadEditContext", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dlg, new[] { context });
+                dlg.Show();
+                var wrapper = Field<object>(dlg, "_bizPropertyWrapper");
+                wrapper.GetType().GetProperty("Name").SetValue(wrapper, "Amount");
+                Field<System.Windows.Forms.Button>(dlg, "btnOK").PerformClick();
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, dlg.DialogResult);
+            }
+            var added = master.TargetEntity.Properties["Amount"];
+            Assert.Equal(BasicDataType.String, added.DataType.BasicType);
+            Assert.Equal(new[] { "Code", "Amount" }, master.Properties.Select(p => p.Name));
+        }
     }
 }
