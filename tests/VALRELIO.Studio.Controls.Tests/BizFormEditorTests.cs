@@ -395,5 +395,33 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(BasicDataType.String, added.DataType.BasicType);
             Assert.Equal(new[] { "Code", "Amount" }, master.Properties.Select(p => p.Name));
         }
+
+        [Fact]
+        public void PageDesignerShowsThePartEditorOfTheSelectedNode()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            var head = new GridViewInfo { Name = "Head" };
+            page.Views.Add(head);
+            engine.AddObject(page);
+            var bizPage = new BizPageInfo(form, "Demo.OrderPage");
+            form.Pages.Add(bizPage);
+            var editor = new BizFormPageEditor { Context = new StudioContext(engine), Dock = System.Windows.Forms.DockStyle.Fill };
+            using (var host = new System.Windows.Forms.Form())
+            {
+                host.Controls.Add(editor);
+                host.Show();
+                editor.ModelToEditor(bizPage);
+                var designer = Field<PageEdtorCtrl>(editor, "pageEdtorCtrl1");
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(designer, "tvNodes");
+                var panel = Field<System.Windows.Forms.Panel>(designer, "pnlPagePartEditor");
+                var node = tree.Nodes[0].Children.Single(n => n.TargetModel is GridViewInfo);
+                tree.CurrentNode = node;
+                Assert.IsType<GridViewEditorCtrl>(panel.Controls[0]);
+                tree.CurrentNode = tree.Nodes[0];
+                Assert.IsType<PagePartEditorCtrl>(panel.Controls[0]);
+            }
+        }
     }
 }
