@@ -330,5 +330,98 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Sales", engine.GetObject<PageInfo>("Sales.InvoicePage").Namespace);
             Assert.Contains(context.BizForm.RefMetadataObjects, r => r.MetadataObjectName == "Sales.InvoicePage");
         }
+
+        [Fact]
+        public void PreviewTurnsAGridViewIntoAGridOfItsVisibleColumns()
+        {
+            MetadataDesigntimeEngine engine;
+            NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            page.DataContext.Add(new DataItem { Name = "Lines", DataType = new DataType(BasicDataType.Object) { FullTypeName = "Demo.OrderLine" } });
+            var grid = new GridViewInfo { Name = "Lines", DataSource = "Lines" };
+            grid.Properties["Hidden"].Value = false;
+            var code = new GridColumnInfo { Name = "Code", Path = "Code", Width = 120 };
+            code.Alias.SetValue(System.Globalization.CultureInfo.CurrentCulture, "编码");
+            grid.Columns.Add(code);
+            grid.Columns.Add(new GridColumnInfo { Name = "Secret", Path = "Secret", Hidden = true });
+            page.Views.Add(grid);
+            engine.AddObject(page);
+            new VALRELIO.Studio.Controls.Editor.BizForm.Page.PageCovertor(new StudioContext(engine));
+            var control = (DevExpress.XtraGrid.GridControl)VALRELIO.Studio.Controls.Editor.BizForm.Page.ViewConvertor.ToControl(grid).Controls[0];
+            var column = ((DevExpress.XtraGrid.Views.Grid.GridView)control.MainView).Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Single();
+            Assert.Equal("编码", column.Caption);
+            Assert.Equal(120, column.Width);
+        }
+
+        [Fact]
+        public void DeletingAComposedPageDropsItsReferenceAndMarksThePageDeleted()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            page.ExtData.SetValue("BizComponent", "Demo.OrderForm");
+            engine.AddObject(page);
+            var bizPage = new BizPageInfo(form, "Demo.OrderPage");
+            form.Pages.Add(bizPage);
+            form.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.OrderPage", ObjectType = RootObjectType.Page, IsComposite = true });
+            var context = new StudioContext(engine);
+            var remove = typeof(BizFormEditor).Assembly.GetType("VALRELIO.Studio.Controls.Editor.BizForm.BizFormCmdTarget").GetMethod("RemoveBizPage");
+            Assert.NotNull(remove.Invoke(null, new object[] { context, form, bizPage }));
+            Assert.Empty(form.Pages);
+            Assert.DoesNotContain(form.RefMetadataObjects, r => r.MetadataObjectName == "Demo.OrderPage");
+            Assert.Contains(context.DirtyObjects, d => d.Owner == form && d.State == DirtyState.Delete);
+            Assert.False(page.ExtData.HasExtendData("BizComponent", "Demo.OrderForm"));
+        }
+
+        [Fact]
+        public void FieldDialogAddsADataTypeFieldToTheEntity()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var master = (BizEntityInfo)form.MasterEntity;
+            var asm = typeof(BizFormEditor).Assembly;
+            var editType = System.Enum.Parse(asm.GetType("VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.EditType"), "Add");
+            var context = System.Activator.CreateInstance(asm.GetType("VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditContext"), new StudioContext(engine), master, null, editType);
+            using (var dlg = new VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditDialog())
+            {
+                dlg.GetType().GetMethod("LoadEditContext", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dlg, new[] { context });
+                dlg.Show();
+                var wrapper = Field<object>(dlg, "_bizPropertyWrapper");
+                wrapper.GetType().GetProperty("Name").SetValue(wrapper, "Amount");
+                Field<System.Windows.Forms.Button>(dlg, "btnOK").PerformClick();
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, dlg.DialogResult);
+            }
+            var added = master.TargetEntity.Properties["Amount"];
+            Assert.Equal(BasicDataType.String, added.DataType.BasicType);
+            Assert.Equal(new[] { "Code", "Amount" }, master.Properties.Select(p => p.Name));
+        }
+
+        [Fact]
+        public void PageDesignerShowsThePartEditorOfTheSelectedNode()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            var head = new GridViewInfo { Name = "Head" };
+            page.Views.Add(head);
+            engine.AddObject(page);
+            var bizPage = new BizPageInfo(form, "Demo.OrderPage");
+            form.Pages.Add(bizPage);
+            var editor = new BizFormPageEditor { Context = new StudioContext(engine), Dock = System.Windows.Forms.DockStyle.Fill };
+            using (var host = new System.Windows.Forms.Form())
+            {
+                host.Controls.Add(editor);
+                host.Show();
+                editor.ModelToEditor(bizPage);
+                var designer = Field<PageEdtorCtrl>(editor, "pageEdtorCtrl1");
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(designer, "tvNodes");
+                var panel = Field<System.Windows.Forms.Panel>(designer, "pnlPagePartEditor");
+                var node = tree.Nodes[0].Children.Single(n => n.TargetModel is GridViewInfo);
+                tree.CurrentNode = node;
+                Assert.IsType<GridViewEditorCtrl>(panel.Controls[0]);
+                tree.CurrentNode = tree.Nodes[0];
+                Assert.IsType<PagePartEditorCtrl>(panel.Controls[0]);
+            }
+        }
     }
 }
