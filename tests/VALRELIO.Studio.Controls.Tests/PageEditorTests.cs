@@ -224,5 +224,21 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("actStore", page.Views["grid"].Toolbar[0].Items["btnSave"].Properties["Action"].Value);
             }
         }
+
+        // The XML-driven property grid loads CompProperties.xml from the output and edits a button's properties.
+        [Fact]
+        public void PropertyGridLoadsComponentConfig()
+        {
+            Editor.Page.PropertyGrid.DynamicPropertyManager.context = new StudioContext(null);
+            Editor.Page.PropertyGrid.DynamicPropertyManager.LoadPropertyConfig();
+            var button = new ToolbarItemInfo { Name = "btn", Type = ComponentType.Button };
+            Assert.Contains(Editor.Page.PropertyGrid.CompPropertyRegistry.PropertyRegisted[ComponentType.Button], p => p.Name == "Hidden" && false.Equals(p.DefaultValue));
+            var props = new Editor.Page.PropertyGrid.PropertyGridObject(button).GetProperties();
+            props["Disabled"].SetValue(button, true);
+            Assert.Equal(true, button.Properties["Disabled"].Value);
+            props["Disabled"].ResetValue(button);
+            Assert.Equal(false, button.Properties["Disabled"].Value);
+            Assert.Equal(typeof(MultilingualField), props["Text"].PropertyType);
+        }
     }
 }

@@ -59,11 +59,13 @@ namespace VALRELIO.Studio.Controls.Editor.Page.PropertyGrid
         /// </summary>
         public static PropertyDescriptorCollection GetProperties(this IBaseComponent component)
         {
-            int num = DynamicPropertyManager.ComponentDescrip.Values.Count(c => c.CompType == component.Type.ToString());
+            // 类型按枚举值比较: 有别名的类型(Button/ToolButton)ToString 得到的未必是配置中的名字
+            Func<ComponentDescriptor, bool> match = c => Enum.TryParse(c.CompType, out ComponentType t) && t == component.Type;
+            int num = DynamicPropertyManager.ComponentDescrip.Values.Count(match);
 
             if(num == 1)
             {
-                ComponentDescriptor comp = DynamicPropertyManager.ComponentDescrip.Values.Single(c => c.CompType == component.Type.ToString());
+                ComponentDescriptor comp = DynamicPropertyManager.ComponentDescrip.Values.Single(match);
                 PropertyDescriptorCollection props = DynamicPropertyManager.GetProperties(comp);
                 return props;
             }
