@@ -240,5 +240,25 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(false, button.Properties["Disabled"].Value);
             Assert.Equal(typeof(MultilingualField), props["Text"].PropertyType);
         }
+
+        // Opening an entity view builds its field tree over the binding control's 20-image list.
+        [Fact]
+        public void EntityViewOpensWithFieldTree()
+        {
+            var view = (EntityViewInfo)NewPage().Views["form"];
+            using (var form = new Form())
+            {
+                var editor = new Editor.Page.Entity.EntityViewCtrl { Context = new StudioContext(null), Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.ModelToEditor(view);
+                var binding = Find<Editor.Page.Entity.EntityBindingCtrl>(editor);
+                binding.ModelToEditor(view);
+                Assert.Same(view, binding.EditorObject);
+                var tree = Find<TreeView>(binding);
+                Assert.Equal(20, tree.ImageList.Images.Count);
+                Assert.Equal("Category", tree.Nodes[0].Text);
+            }
+        }
     }
 }
