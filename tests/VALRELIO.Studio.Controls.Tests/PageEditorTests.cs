@@ -260,5 +260,35 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("Category", tree.Nodes[0].Text);
             }
         }
+
+        // Under MONO_IOMAP=all the backslashed resource paths find the layout model and the layout dialog's templates.
+        [Fact]
+        public void LayoutTemplatesLoadFromResourceFolder()
+        {
+            string sys = Path.Combine(Path.GetTempPath(), "res" + System.Guid.NewGuid().ToString("N")), layout = Path.Combine(sys, "Templates", "Page", "Layout");
+            Directory.CreateDirectory(Path.Combine(layout, "ModelDefine"));
+            Directory.CreateDirectory(Path.Combine(layout, "VM"));
+            var model = new Editor.Page.PageLayout.LayoutModel { Name = "Two" };
+            model.Parts.Add(new Editor.Page.PageLayout.LayoutPart { Name = "left" });
+            new Editor.Page.LayoutSerial<Editor.Page.PageLayout.LayoutModel>().Serializer(model, Path.Combine(layout, "ModelDefine", "Two"));
+            var cate = new Editor.Page.PageLayout.LayoutCategory();
+            var sub = new Editor.Page.PageLayout.LayoutCategory { Name = "两栏" };
+            sub.TemplateList.Add(new Editor.Page.PageLayout.CategoryTemplate { Name = "Two", TemplateFile = "\\Two.vm", ImgFile = "\\Two.png" });
+            cate.CateList.Add(sub);
+            new Editor.Page.LayoutSerial<Editor.Page.PageLayout.LayoutCategory>().Serializer(cate, Path.Combine(layout, "template.xml"));
+            new System.Drawing.Bitmap(8, 8).Save(Path.Combine(layout, "VM", "Two.png"));
+            var context = new StudioContext(null) { SysResourcePath = sys };
+            var parts = new Editor.Page.WindowView.PageLayoutConfigCtrl { Context = context };
+            parts.ModelToEditor(new LayoutInfo { Template = "SYS:Two.vm" });
+            Assert.Equal(new[] { "left" }, Walk(parts).OfType<ListBox>().First(l => !(l is CheckedListBox)).Items.Cast<string>());
+            using (var dlg = new LayoutDialog(context))
+            {
+                dlg.Show();
+                Application.DoEvents();
+                var list = Find<ListView>(dlg);
+                Assert.Equal("Two", list.Items[0].Text);
+                Assert.True(list.LargeImageList.Images.ContainsKey("Two"));
+            }
+        }
     }
 }
