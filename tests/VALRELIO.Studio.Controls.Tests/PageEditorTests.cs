@@ -290,5 +290,47 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.True(list.LargeImageList.Images.ContainsKey("Two"));
             }
         }
+
+        // The layout grid imports an .xlsx through its file dialog (labels, a merged cell), merges two cells and saves the spans.
+        [Fact]
+        public void LayoutGridImportsExcelAndMerges()
+        {
+            string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".xlsx");
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sheet = book.CreateSheet("s");
+            sheet.CreateRow(0).CreateCell(0).SetCellValue("编码");
+            sheet.CreateRow(1).CreateCell(0).SetCellValue("备注");
+            sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(1, 1, 0, 1));
+            using (var fs = File.Create(file)) book.Write(fs);
+            var view = (EntityViewInfo)NewPage().Views["form"];
+            using (var form = new Form())
+            {
+                var ctrl = new Editor.Page.Entity.EnityFieldGridCtrl { Context = new StudioContext(null), Dock = DockStyle.Fill };
+                form.Controls.Add(ctrl);
+                form.Show();
+                ctrl.ModelToEditor(view);
+                var dialog = (FileDialog)typeof(Editor.Page.Entity.EnityFieldGridCtrl).GetField("openFileDialog1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ctrl);
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    System.Func<string, object> f = n => typeof(FileDialog).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dialog);
+                    if (!((Form)f("form")).Visible) return;
+                    timer.Stop();
+                    ((ComboBox)f("fileNameComboBox")).Text = file;
+                    ((Button)f("openSaveButton")).PerformClick();
+                };
+                timer.Start();
+                System.Action<string> click = n => Walk(ctrl).OfType<ToolStrip>().SelectMany(b => b.Items.OfType<ToolStripItem>()).First(b => b.Name == n).PerformClick();
+                click("tsbImportExcel");
+                var grid = Find<Syncfusion.Windows.Forms.Grid.GridControl>(ctrl);
+                grid.Model.Selections.Add(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(1, 1, 1, 2));
+                click("tsbMerge");
+                click("tsbSave");
+                var cate = view.Categories[0];
+                var labels = cate.Fields.Where(fd => fd.Type == ComponentType.LabelControl).ToDictionary(fd => ((MultilingualField)fd.Properties["Text"].Value).GetValue(StudioGlobalContext.CurrentCulture), fd => fd.ColSpan);
+                Assert.Equal(2, labels["编码"]);
+                Assert.Equal(2, labels["备注"]);
+            }
+        }
     }
 }

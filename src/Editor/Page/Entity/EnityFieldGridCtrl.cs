@@ -1194,6 +1194,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
             field.Type = ComponentType.LabelControl;
             field.Name = EditorUtils.GetUniqueName(this.currentCate.Fields.Where(x=>x.Type==ComponentType.LabelControl).ToArray(), "lbl_R" + row.ToString() + "C" + col.ToString() + "_");
             field.IsInGrid = true;
+            field.Properties["Text"].Value = new MultilingualField();
+            field.Properties["FieldLabel"].Value = new MultilingualField();
             this.currentCate.Fields.Add(field);
             return field;
         }
