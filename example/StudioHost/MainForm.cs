@@ -16,6 +16,7 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.IStudio.Actions;
 using VALRELIO.Studio.Controls.IStudio.Model;
 using VALRELIO.Studio.Controls.Editor.BI;
+using VALRELIO.Studio.Controls.Editor.BizForm.NewWizard;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Controls.IStudio.Navigator;
 using VALRELIO.Studio.Controls.IStudio.Option;
@@ -62,6 +63,7 @@ namespace StudioHost
             create.DropDownItems.Add("项目...", null, (s, e) => NewProject());
             create.DropDownItems.Add("查询实体...", null, (s, e) => { var d = new NewQueryEntityDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.QueryEntity); });
             create.DropDownItems.Add("维度...", null, (s, e) => { var d = new CreateDimDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.DimInfo); });
+            create.DropDownItems.Add("业务表单...", null, (s, e) => { var w = new HostBizFormWizard(_sln.Context); if (w.ShowDialog(this) == DialogResult.OK) AddBizForm(w.Context); });
             create.DropDownItems.Add("业务数据类型...", null, (s, e) => { var d = new NewBizDataTypeDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.Create()); });
             var tools = new ToolStripMenuItem("工具(&T)");
             tools.DropDownItems.Add("验证错误窗口", null, (s, e) => ShowValidationWindow());
@@ -126,6 +128,13 @@ namespace StudioHost
             _sln.Refresh();
             _navigator.InitModuleData();
             Locate(obj.FullName);
+        }
+
+        /// <summary>Saves the objects that the business form wizard made, then adds the form itself.</summary>
+        public void AddBizForm(NewBizFormContext context)
+        {
+            context.MetadatasToAdd.ForEach(_sln.Engine.SaveObject);
+            AddObject(context.BizForm);
         }
 
         void NewSolution()

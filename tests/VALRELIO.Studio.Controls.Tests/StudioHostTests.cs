@@ -48,5 +48,27 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Contains("Cancelled", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderState.xml")));
             }
         }
+
+        // The shell's business form wizard: its info step, the library's metadata page, then the form
+        // made from the sample's template is saved and opened in the editor.
+        [Fact]
+        public void BizFormWizardMakesAFormFromTheTemplateAndOpensIt()
+        {
+            string dir = CopySample();
+            using (var form = new MainForm(new HostSolution(dir)))
+            using (var wizard = new HostBizFormWizard(((HostSolution)StudioServiceManager.GetService<IStudioSlnContainerService>()).Context))
+            {
+                Assert.Equal("Demo.Sales.OrderTemplate", wizard.Template.SelectedItem);
+                wizard.FormName.Text = "InvoiceForm";
+                wizard.FormAlias.Text = "发票";
+                Assert.True(wizard.Next());
+                Assert.Contains(wizard.Context.MetadataList, m => m.FullName == "Demo.Sales.InvoicePage");
+                Assert.True(wizard.Next());
+                Assert.Equal("Demo.Sales.Invoice", wizard.Context.BizForm.MasterEntityName);
+                form.AddBizForm(wizard.Context);
+                Assert.True(File.Exists(Path.Combine(dir, "Demo.Sales.InvoiceForm.xml")));
+                Assert.Equal("Demo.Sales.InvoiceForm", ((IRootMetadataObject)form.Tabs.SelectedTab.Tag).FullName);
+            }
+        }
     }
 }
