@@ -33,13 +33,15 @@ namespace StudioHost
             Template.SelectedIndexChanged += (s, e) => { string t = (string)Template.SelectedItem; if (FormNamespace.Text == "") FormNamespace.Text = t.Substring(0, t.LastIndexOf('.')); };
             Template.Items.AddRange(studio.Engine.GetFullNames(RootObjectType.BizFormTemplate).ToArray());
             if (Template.Items.Count > 0) Template.SelectedIndex = 0;
-            var info = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(10) };
+            var info = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 5, Padding = new Padding(10) };
             foreach (var row in new[] { new { L = "名称", C = (Control)FormName }, new { L = "标题", C = (Control)FormAlias }, new { L = "命名空间", C = (Control)FormNamespace }, new { L = "模板", C = (Control)Template } })
             {
                 info.Controls.Add(new Label { Text = row.L, AutoSize = true, Anchor = AnchorStyles.Left });
                 row.C.Width = 300;
                 info.Controls.Add(row.C);
+                info.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             }
+            info.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
             _info = info;
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             var cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
@@ -100,11 +102,11 @@ namespace StudioHost
             _step = step;
             var page = step == 0 ? null : Pages[step - 1];
             _title.Text = page == null ? "  表单信息: 名称、标题、命名空间和模板" : "  " + page.GetPageName() + ": " + page.GetPageDescription();
+            if (page != null) page.PageLoad();
             _body.Controls.Clear();
             var control = page == null ? _info : page.GetPageControl();
             control.Dock = DockStyle.Fill;
             _body.Controls.Add(control);
-            if (page != null) page.PageLoad();
             _back.Enabled = step > 0;
             _next.Text = step == Pages.Length ? "完成" : "下一步";
         }
