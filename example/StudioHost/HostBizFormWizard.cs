@@ -65,11 +65,8 @@ namespace StudioHost
             string error = _step == 0 ? ValidateInfo() : Pages[_step - 1].Validate();
             if (string.IsNullOrEmpty(error) && _step > 0 && Context.MetadataList.Any(m => m.FullName == Context.BizForm.FullName))
                 error = string.Format("[{0}] 与表单同名", Context.BizForm.FullName);
-            if (string.IsNullOrEmpty(error) && _step == Pages.Length)
-            {
-                if (((BizFormTemplateInfo)Context.Template).CreateBizForm(Context, out error)) error = null;
-                else error = error ?? "创建业务表单失败";
-            }
+            if (string.IsNullOrEmpty(error) && _step == Pages.Length && !((BizFormTemplateInfo)Context.Template).CreateBizForm(Context, out error) && string.IsNullOrEmpty(error))
+                error = "创建业务表单失败";
             if (!string.IsNullOrEmpty(error))
             {
                 UIUtils.ShowError(error);
