@@ -37,7 +37,7 @@ namespace StudioHost
             StudioGlobalContext.CurrentCulture = StudioGlobalContext.SupportCultures[0];
             Engine = new MetadataDesigntimeEngine(folder);
             Context = new StudioContext(Engine) { SysResourcePath = Path.Combine(folder, "Resources", "Sys"), UserResourcePath = Path.Combine(folder, "Resources", "User") };
-            StudioGlobalContext.ResourcePaths.AddRange(Context.ResourcePaths);
+            RevertRuntimeLibraryPath();
             StudioServiceManager.RegisterService<IStudioSlnContainerService>(this);
             StudioServiceManager.RegisterService<INavigatorActionStatusService>(this);
             StudioServiceManager.RegisterService<IStudioMetadataSelectService>(this);
@@ -53,7 +53,7 @@ namespace StudioHost
         public MetadataDesigntimeEngine Engine { get; private set; }
         public StudioContext Context { get; private set; }
         public NavigatorNodeBase Root { get; private set; }
-        public NodeFilter Filter { get { return null; } }
+        public NodeFilter Filter { get; set; }
         public event EventHandler AfterRefresh;
 
         public IRootMetadataObject GetObject(INavigatorNode node)
@@ -94,8 +94,11 @@ namespace StudioHost
             AfterRefresh?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>Puts the runtime library (resource) paths back to this solution's.</summary>
         public void RevertRuntimeLibraryPath()
         {
+            StudioGlobalContext.ResourcePaths.Clear();
+            StudioGlobalContext.ResourcePaths.AddRange(Context.ResourcePaths);
         }
 
         private void BuildRoot()
@@ -154,7 +157,10 @@ namespace StudioHost
 
         public void CurrentProjectAddAssemblyReference(IRootMetadataObject rootMetadataObject, StudioContext currentProjectContext)
         {
-            // One solution folder is one project here: every object is already reachable.
+            // The application's objects and the project's share one engine here; an object from
+            // elsewhere is added to the project's engine so that it can be referred to.
+            if (!currentProjectContext.Engine.HasObject(rootMetadataObject.FullName))
+                currentProjectContext.Engine.AddObject(rootMetadataObject);
         }
 
         /// <summary>
