@@ -81,6 +81,7 @@ namespace VALRELIO.Studio.Controls.Common
             // is set.
             _lblInitNamespace.Width = 0;
             this.meTitle.Context = this._context;
+            this.bizDatypeTemp.Context = this._context;
             this.meTitle.BindingField = new VALRELIO.Runtime.Metadata.Model.MultilingualField();
             this.pnlClient.Controls.Add(_lblInitNamespace);
 

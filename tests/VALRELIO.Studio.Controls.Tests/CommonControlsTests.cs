@@ -618,6 +618,15 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Contains(((IPackagesInfo)engine.GetObject("Ns.Packages")).MultilangualFields, p => p.FullName == "Ns.Types");
         }
 
+        // Job 2: the template selector of the dialog gets its context (its select button reads it).
+        [Fact]
+        public void NewBizDataTypeDialogGivesTemplateSelectorContext()
+        {
+            var context = new StudioContext(PackagedEngine());
+            using (var dlg = new NewBizDataTypeDialog(context))
+                Assert.Same(context, Get<VALRELIO.Studio.Controls.Editor.BizForm.MetadataSelect.BizMetadataSelectCtrl>(dlg, "bizDatypeTemp").Context);
+        }
+
         // Job 8: a grid container moves and deletes the focused row of its list through its commands.
         [Fact]
         public void GridContainerMovesAndDeletesRows()
