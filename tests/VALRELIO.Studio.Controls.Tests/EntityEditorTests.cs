@@ -160,5 +160,20 @@ namespace VALRELIO.Studio.Controls.Tests
             order.Rules.Add(rule);
             Assert.IsType<RegexRuleDialog>(RuleEditorFactory.CreateEditStateRuleEditor(rule, ctx));
         }
+        
+        [Fact]
+        public void RuleDialogCanAddTriggerEventsAndNamesTheNewRule()
+        {
+            var order = Order();
+            order.Properties.Add(new PersistentPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) });
+            using (var dialog = new StringLengthRuleDialog(order, Context(order), "Code"))
+            {
+                var toolbar = (System.Windows.Forms.ToolStrip)dialog.Controls.Find("toolStrip_EventActions", true).Single();
+                Assert.True(toolbar.Enabled && toolbar.Items.Count > 0);
+                var rule = new StringLengthRuleInfo();
+                dialog.Controls.OfType<RuleBaseSettingsCtrl>().Single().SetRuleInfo(rule);
+                Assert.StartsWith("Rule", rule.Name);
+            }
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors
     public abstract class SpecificRuleDialog : RuleEditorBaseForm
     {
         private readonly RuleBaseSettingsCtrl _baseSettings = new RuleBaseSettingsCtrl { Dock = DockStyle.Top, Height = 122 };
-        private readonly TriggerEventsCtrl _triggerEvents = new TriggerEventsCtrl { Dock = DockStyle.Top, Height = 150 };
+        private readonly TriggerEventsCtrl _triggerEvents = new TriggerEventsCtrl { Dock = DockStyle.Top, Height = 150, ToolBarEnable = true, ToolBarVisible = true };
         private readonly StudioModelEditorBaseCtrl _specific;
 
         protected SpecificRuleDialog(IPersistentEntityInfo entity, StudioContext context, StudioModelEditorBaseCtrl specific, StudioCmdID cmdId, string propertyName, string title)

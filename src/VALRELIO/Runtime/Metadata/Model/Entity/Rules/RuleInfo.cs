@@ -190,6 +190,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity.Rules
 
         protected RuleInfo()
         {
+            Name = string.Empty;
             Events = new NoKeyNotifierList<string>(this, "Events");
         }
 
