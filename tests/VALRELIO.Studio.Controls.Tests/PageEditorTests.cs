@@ -332,5 +332,20 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal(2, labels["备注"]);
             }
         }
+
+        [Fact]
+        public void ImportDataSourceDialogListsTheChosenEntitysFields()
+        {
+            var context = new StudioContext(new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), "pg" + System.Guid.NewGuid().ToString("N"))));
+            var order = new VALRELIO.Runtime.Metadata.Model.Entity.PersistentEntityInfo { Name = "Order", Namespace = "Demo", SysVersion = "1.0" };
+            order.Properties.Add(new VALRELIO.Runtime.Metadata.Model.Entity.PersistentPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) });
+            context.Engine.AddObject(order);
+            using (var dialog = new Editor.Page.DataContext.DataEntitySelectDialog(context, null, true))
+            {
+                dialog.TypeFullName = "Demo.Order";
+                var tree = (TreeView)dialog.Controls.Find("tvDataItem", true).Single();
+                Assert.Equal("Code", tree.Nodes[0].Nodes[0].Text);
+            }
+        }
     }
 }

@@ -46,7 +46,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.DataContext
             cmbEntity.SelectedIndexChanged += (s, e) =>
             {
                 var entity = context.Engine.TryGetObject<IEntityInfo>((string)cmbEntity.SelectedItem);
-                if (entity != null) treeCtrl.InitTree(entity, isNew ? EditState.Add : EditState.Update, dataItem);
+                if (entity != null && dataItem == null) treeCtrl.InitTree(entity, EditState.Add);
+                else if (entity != null) treeCtrl.InitTree(entity, isNew ? EditState.Add : EditState.Update, dataItem);
             };
             btnOk.Click += (s, e) => SelectedDataItem = treeCtrl.GetSelectedDataItem();
         }
