@@ -123,5 +123,17 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(again.GetObject<IPackagesInfo>("Demo.Packages").MultilangualFields[0].ExtData.HasExtendData("ShowInModuleTree", "true"));
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void LinkWithoutDataTypeFindsItsOppositeEntityThroughTheRelation()
+        {
+            var engine = new MetadataDesigntimeEngine(NewDir());
+            var order = Entity("Order");
+            order.Properties.Add(new LinkPropertyInfo { Name = "Customer", RelationName = "Demo.R_C" });
+            foreach (IRootMetadataObject o in new IRootMetadataObject[] { order, Entity("Customer"),
+                new RelationInfo { Name = "R_C", Namespace = "Demo", RelationType = RelationType.ManyToOne, SourceEntityName = "Demo.Order", SourcePropertyName = "Customer", DestinationEntityName = "Demo.Customer" } })
+                engine.AddObject(o);
+            Assert.Equal("Demo.Customer", ((ILinkPropertyInfo)order["Customer"]).OppositeEntity.FullName);
+        }
     }
 }

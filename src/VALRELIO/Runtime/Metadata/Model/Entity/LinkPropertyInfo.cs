@@ -67,8 +67,10 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
             get
             {
                 var root = this.GetParent<IRootMetadataObject>();
-                if (root == null || root.Engine == null || DataType == null) return null;
-                return root.Engine.TryGetObject<IPersistentEntityInfo>(DataType.FullTypeName);
+                if (root == null || root.Engine == null) return null;
+                var relation = DataType == null ? Relation : null;
+                string name = DataType != null ? DataType.FullTypeName : relation == null ? null : IsSource ? relation.DestinationEntityName : relation.SourceEntityName;
+                return name == null ? null : root.Engine.TryGetObject<IPersistentEntityInfo>(name);
             }
             set { DataType.FullTypeName = value == null ? null : value.FullName; }
         }
