@@ -347,5 +347,12 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("Code", tree.Nodes[0].Nodes[0].Text);
             }
         }
+
+        [Fact]
+        public void GridColumnOfALongFieldIsATextColumn()
+        {
+            var column = PageUIUtils.CreateGridColumn(new DataFieldInfo { Name = "Id", DataType = new DataType(BasicDataType.Long) });
+            Assert.Equal(GridColumnType.TextColumn, column.ColumnType);
+        }
     }
 }
