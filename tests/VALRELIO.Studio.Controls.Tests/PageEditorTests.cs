@@ -349,10 +349,11 @@ namespace VALRELIO.Studio.Controls.Tests
         }
 
         [Fact]
-        public void GridColumnOfALongFieldIsATextColumn()
+        public void GridColumnOfALongOrUntypedFieldIsATextColumn()
         {
             var column = PageUIUtils.CreateGridColumn(new DataFieldInfo { Name = "Id", DataType = new DataType(BasicDataType.Long) });
             Assert.Equal(GridColumnType.TextColumn, column.ColumnType);
+            Assert.Equal(GridColumnType.TextColumn, PageUIUtils.CreateGridColumn(new DataFieldInfo { Name = "Customer" }).ColumnType);
         }
     }
 }

@@ -63,8 +63,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
         column.ColumnType = GridColumnType.I18n;
       }
       else {
-        // The first entry of the type's mapped column types is the default choice; unmapped types get a text column.
-        column.ColumnType = ViewBindingHelper.FieldTypeToColumnType.TryGetValue(item.DataType.BasicType, out var types) ? types[0] : GridColumnType.TextColumn;
+        // The first entry of the type's mapped column types is the default choice; unmapped or missing types get a text column.
+        column.ColumnType = item.DataType != null && ViewBindingHelper.FieldTypeToColumnType.TryGetValue(item.DataType.BasicType, out var types) ? types[0] : GridColumnType.TextColumn;
       }
 
       if (column.ColumnType == GridColumnType.DictColumn) {
