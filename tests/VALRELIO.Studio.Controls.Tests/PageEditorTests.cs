@@ -354,6 +354,7 @@ namespace VALRELIO.Studio.Controls.Tests
             var column = PageUIUtils.CreateGridColumn(new DataFieldInfo { Name = "Id", DataType = new DataType(BasicDataType.Long) });
             Assert.Equal(GridColumnType.TextColumn, column.ColumnType);
             Assert.Equal(GridColumnType.TextColumn, PageUIUtils.CreateGridColumn(new DataFieldInfo { Name = "Customer" }).ColumnType);
+            Assert.Equal(ComponentType.TextField, PageUIUtils.CreateFormField(new DataFieldInfo { Name = "Code", DataType = new DataType(BasicDataType.Long) }, false).Type);
         }
     }
 }

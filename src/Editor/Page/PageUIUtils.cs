@@ -102,7 +102,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
         field.Type = ComponentType.MLStringBox;
       }
       else {
-        field.Type = ViewBindingHelper.ContextFieldDIC[item.DataType.BasicType][0];
+        field.Type = ViewBindingHelper.ContextFieldDIC.TryGetValue(item.DataType.BasicType, out var types) ? types[0] : ComponentType.TextField;
       }
 
       if (field.Type == ComponentType.EnumBox) {
