@@ -63,8 +63,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
         column.ColumnType = GridColumnType.I18n;
       }
       else {
-        // The first entry of the type's mapped column types is the default choice.
-        column.ColumnType = ViewBindingHelper.FieldTypeToColumnType[item.DataType.BasicType][0];
+        // The first entry of the type's mapped column types is the default choice; unmapped or missing types get a text column.
+        column.ColumnType = item.DataType != null && ViewBindingHelper.FieldTypeToColumnType.TryGetValue(item.DataType.BasicType, out var types) ? types[0] : GridColumnType.TextColumn;
       }
 
       if (column.ColumnType == GridColumnType.DictColumn) {
@@ -102,7 +102,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
         field.Type = ComponentType.MLStringBox;
       }
       else {
-        field.Type = ViewBindingHelper.ContextFieldDIC[item.DataType.BasicType][0];
+        field.Type = ViewBindingHelper.ContextFieldDIC.TryGetValue(item.DataType.BasicType, out var types) ? types[0] : ComponentType.TextField;
       }
 
       if (field.Type == ComponentType.EnumBox) {
