@@ -254,6 +254,16 @@ namespace VALRELIO.Studio.Controls.Tests
         }
 
         [Fact]
+        public void SampleOrdersLinkPropertyNamesItsOppositeEntitySoTheFormsDiagramCanDrawIt()
+        {
+            string dir = Directory.GetCurrentDirectory();
+            while (!Directory.Exists(Path.Combine(dir, "example", "solution"))) dir = Path.GetDirectoryName(dir);
+            var engine = new MetadataDesigntimeEngine(Path.Combine(dir, "example", "solution"));
+            var link = engine.GetObject<IPersistentEntityInfo>("Demo.Sales.Order").Properties.OfType<ILinkPropertyInfo>().Single();
+            Assert.Equal("Demo.Sales.Customer", link.OppositeEntity.FullName);
+        }
+
+        [Fact]
         public void EditorOpensTheFormTreeAndShowsOneEditorPerKindOfNode()
         {
             MetadataDesigntimeEngine engine;
