@@ -254,13 +254,15 @@ namespace VALRELIO.Studio.Controls.Tests
         }
 
         [Fact]
-        public void SampleOrdersLinkPropertyNamesItsOppositeEntitySoTheFormsDiagramCanDrawIt()
+        public void SampleOrderLinkAndOrderPageGridNameTheirEntitySoTheDiagramAndFieldImportWork()
         {
             string dir = Directory.GetCurrentDirectory();
             while (!Directory.Exists(Path.Combine(dir, "example", "solution"))) dir = Path.GetDirectoryName(dir);
             var engine = new MetadataDesigntimeEngine(Path.Combine(dir, "example", "solution"));
             var link = engine.GetObject<IPersistentEntityInfo>("Demo.Sales.Order").Properties.OfType<ILinkPropertyInfo>().Single();
             Assert.Equal("Demo.Sales.Customer", link.OppositeEntity.FullName);
+            var grid = engine.GetObject<IPageInfo>("Demo.Sales.OrderPage").Views.OfType<DataSouceBindingView>().Single();
+            Assert.Equal("Demo.Sales.Order", grid.DataSourceObject.DataType.FullTypeName);
         }
 
         [Fact]
