@@ -20,14 +20,12 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     {
         private DataType _dataType;
         private bool _isInherited;
-        private readonly ExtendDataList _extData;
         private readonly MetadataList<IDataFieldInfo> _fields;
         private readonly MetadataList<IDataItem> _items;
 
         public DataItem()
         {
             _dataType = Adopt(new DataType(), "DataType");
-            _extData = Adopt(new ExtendDataList(), "ExtData");
             _fields = new MetadataList<IDataFieldInfo>(this, "Fields");
             _items = new MetadataList<IDataItem>(this, "Items");
         }
@@ -42,11 +40,6 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         {
             get { return _isInherited; }
             set { SetValue(ref _isInherited, value); }
-        }
-
-        public IExtendDataList ExtData
-        {
-            get { return _extData; }
         }
 
         public MetadataList<IDataFieldInfo> Fields

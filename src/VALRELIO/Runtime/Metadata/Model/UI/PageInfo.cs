@@ -368,13 +368,11 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         private bool _hidden;
         private bool _isImported;
         private bool _isInherited;
-        private readonly ExtendDataList _extData;
 
         public ActionInfo()
         {
             _text = Adopt(new MultilingualField(), "Text");
             _tooltip = Adopt(new MultilingualField(), "Tooltip");
-            _extData = Adopt(new ExtendDataList(), "ExtData");
         }
 
         public IMultilingualField Text
@@ -419,6 +417,5 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
             set { SetValue(ref _isInherited, value); }
         }
 
-        public IExtendDataList ExtData { get { return _extData; } }
     }
 }
