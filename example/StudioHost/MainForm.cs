@@ -87,17 +87,7 @@ namespace StudioHost
             var open = _tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == obj);
             if (open == null)
             {
-                StudioModelEditorBaseCtrl editor;
-                try
-                {
-                    editor = EditorUtils.GetEditor(obj.ObjectType) as StudioModelEditorBaseCtrl;
-                }
-                catch (Exception ex)
-                {
-                    // Editors holding the WPF GSQL box cannot be made where WPF is missing (Mono).
-                    UIUtils.ShowError("无法打开编辑器: " + ex.Message);
-                    return false;
-                }
+                var editor = EditorUtils.GetEditor(obj.ObjectType) as StudioModelEditorBaseCtrl;
                 if (editor == null) return false;
                 editor.Context = _sln.Context;
                 editor.Dock = DockStyle.Fill;

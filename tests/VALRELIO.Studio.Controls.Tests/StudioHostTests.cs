@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using StudioHost;
@@ -5,9 +6,12 @@ using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Enums;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.Editor.Enumeration;
+using VALRELIO.Studio.Controls.Editor.Query;
+using VALRELIO.Studio.Controls.GSQL;
 using VALRELIO.Studio.Controls.IStudio.Model;
 using VALRELIO.Studio.Controls.IStudio.Services;
 using VALRELIO.Studio.Extensibility.Service;
+using System.Windows.Forms;
 using Xunit;
 
 namespace VALRELIO.Studio.Controls.Tests
@@ -69,6 +73,28 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.True(File.Exists(Path.Combine(dir, "Demo.Sales.InvoiceForm.xml")));
                 Assert.Equal("Demo.Sales.InvoiceForm", ((IRootMetadataObject)form.Tabs.SelectedTab.Tag).FullName);
             }
+        }
+
+        // The query editor holds the GSQL box (WPF in an ElementHost): it opens from the navigator and its GSQL
+        // tab shows the query entity's SELECT text.
+        [Fact]
+        public void QueryEditorOpensWithItsGSql()
+        {
+            using (var form = new MainForm(new HostSolution(CopySample())))
+            {
+                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderQuery");
+                form.Show();
+                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+                var gsql = AllControls(form.Tabs.SelectedTab).OfType<QueryGSqlCtrl>().Single();
+                ((TabControl)gsql.Parent.Parent).SelectedTab = (TabPage)gsql.Parent;
+                Assert.StartsWith("SELECT", AllControls(gsql).OfType<GSQLEditorCtrl>().Single().SqlText);
+            }
+        }
+
+        static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
         }
     }
 }

@@ -1,0 +1,24 @@
+// Stand-in for WPF's WindowsFormsIntegration, written from this project's callers (GSQLEditorCtrl): the host
+// shows its child element's WinForms control.
+namespace System.Windows.Forms.Integration
+{
+    public class ElementHost : Control
+    {
+        private UIElement _child;
+
+        public UIElement Child
+        {
+            get { return _child; }
+            set
+            {
+                Controls.Clear();
+                _child = value;
+                if (value != null && value.HostedControl != null)
+                {
+                    value.HostedControl.Dock = DockStyle.Fill;
+                    Controls.Add(value.HostedControl);
+                }
+            }
+        }
+    }
+}
