@@ -1,6 +1,6 @@
 // Stand-in for ICSharpCode.AvalonEdit (TextEditor, TextArea, TextDocument, DocumentLine), written from this
-// project's callers. It is WPF, which does not run under Mono: it is built so that the code using it
-// compiles, and is a plain WPF text box offering the editor members the callers use.
+// project's callers: a plain WPF text box (under Mono, the stubs/Wpf stand-in's) offering the editor members the
+// callers use.
 using System;
 using System.Linq;
 using System.Windows.Controls;
