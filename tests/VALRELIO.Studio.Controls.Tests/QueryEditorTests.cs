@@ -18,6 +18,9 @@ using VALRELIO.Studio.Controls.Editor.Poco;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Controls.Editor.Service;
 using VALRELIO.Studio.Controls.Editor.Table;
+using VALRELIO.Studio.Controls.IStudio.Model;
+using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Extensibility.Service;
 using VALRELIO.Studio.Metadata.Engine;
 using Xunit;
 
@@ -379,6 +382,170 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.All(select.Parameters, p => Assert.Equal(DirectionType.Input, ((SqlParamInfo)p).Direction));
                 var gsql = (string)parameters.GetType().GetMethod("InitGsql", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(parameters, new object[] { order });
                 Assert.Equal("SELECT\r\n \tF_ID\r\n\t,F_TOTAL\r\nFROM T_ORDER", gsql);
+            }
+        }
+    
+
+        // Runs the action on the dialog of type T once it shows, while the code under test waits in ShowDialog.
+        static void OnDialog<T>(System.Action<T> act) where T : System.Windows.Forms.Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Dispose();
+                act(dialog);
+            };
+            timer.Start();
+        }
+
+        // Enters a join condition in the dialog's grid, in its new row.
+        static void AddJoinCondition(SubEntityEditDialog dialog, string left, string right)
+        {
+            var grid = Field<System.Windows.Forms.DataGridView>(dialog, "gvConditions");
+            grid.CurrentCell = grid[0, grid.NewRowIndex];
+            int row = grid.CurrentCell.RowIndex;
+            grid[0, row].Value = left;
+            grid[1, row].Value = "=";
+            grid[2, row].Value = right;
+        }
+
+        // From the host: a join on a condition is added and edited again (its alias rename reaches the
+        // mappings), properties are imported from it, filters and a sort are added; the GSQL selects
+        // over the tables and Save writes it all to the query's file.
+        [Fact]
+        public void QueryEditorFromTheHostEditsAndSavesTheQuery()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                form.Show();
+                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderQuery");
+                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+                var editor = (QueryCtrl)form.Tabs.SelectedTab.Controls[0];
+                var query = (IQueryEntityInfo)editor.EditorObject;
+
+                var joins = Field<SubEntityViewCtrl>(editor, "subEntityViewCtrl1");
+                var joinTree = Field<System.Windows.Forms.TreeView>(joins, "treeView1");
+                joinTree.SelectedNode = joinTree.Nodes[0];
+                OnDialog<SubEntityEditDialog>(d =>
+                {
+                    Field<System.Windows.Forms.ComboBox>(d, "cmbEntity").Text = "Demo.Sales.Customer";
+                    Field<System.Windows.Forms.TextBox>(d, "tbAlias").Text = "c2";
+                    Field<System.Windows.Forms.ComboBox>(d, "cmbJoinType").SelectedItem = "父实体中所有行";
+                    AddJoinCondition(d, "Customer", "Id");
+                    Field<System.Windows.Forms.Button>(d, "btnOK").PerformClick();
+                });
+                joins.ExecuteCommand(StudioCmdID.cmdidAddJoin);
+                IJoinInfo join = query.Joins[1];
+                Assert.Equal("c2", join.JoinAlias);
+
+                var properties = Field<QueryPropertiesCtrl>(editor, "queryPropertiesCtrl1");
+                OnDialog<SubEntityProperitesSelectDialog>(d =>
+                {
+                    var left = Field<DevExpress.XtraTreeList.TreeList>(d, "treeListLeft").Nodes[0];
+                    var picked = new[] { left.Nodes.First(n => (string)n.GetValue(0) == "Amount"), left.Nodes.First(n => (string)n.GetValue(0) == "c2").Nodes.First(n => (string)n.GetValue(0) == "Name") };
+                    d.GetType().GetMethod("MoveLeftToRight", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(d, new object[] { picked, true });
+                    d.GetType().GetMethod("CheckRightProperties", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(d, null);
+                    Field<System.Windows.Forms.Button>(d, "btnOK").PerformClick();
+                });
+                properties.ExecuteCommand(StudioCmdID.cmdidImportProperty);
+                var name = (IQueryPropertyInfo)query.Properties["c_Name"];
+                Assert.Equal("c2", name.Mappings[0].RelatedEntityAlias);
+
+                joinTree.SelectedNode = joinTree.Nodes[0].Nodes[1];
+                int conditionRows = -1;
+                OnDialog<SubEntityEditDialog>(d =>
+                {
+                    conditionRows = Field<System.Windows.Forms.DataGridView>(d, "gvConditions").Rows.Cast<System.Windows.Forms.DataGridViewRow>().Count(r => !r.IsNewRow);
+                    Field<System.Windows.Forms.TextBox>(d, "tbAlias").Text = "cu";
+                    Field<System.Windows.Forms.Button>(d, "btnOK").PerformClick();
+                });
+                joins.ExecuteCommand(StudioCmdID.cmdidEditJoin);
+                Assert.Equal(1, conditionRows);
+                Assert.Equal("cu", name.Mappings[0].RelatedEntityAlias);
+
+                var filters = Field<QueryFilterCtrl>(editor, "queryFilterCtrl1");
+                var list = Field<System.Windows.Forms.ListView>(filters, "listView1");
+                bool overlaps = true;
+                OnDialog<FilterPropertySelectDialog>(d =>
+                {
+                    overlaps = Field<System.Windows.Forms.Control>(d, "rbFixed").Right > Field<System.Windows.Forms.Control>(d, "tbValue").Left;
+                    Field<System.Windows.Forms.ComboBox>(d, "cmbProperty").Text = "c_Name";
+                    Field<System.Windows.Forms.ComboBox>(d, "cmbOperator").Text = "like";
+                    Field<System.Windows.Forms.RadioButton>(d, "rbFixed").Checked = true;
+                    Field<System.Windows.Forms.TextBox>(d, "tbValue").Text = "A%";
+                    Field<System.Windows.Forms.Button>(d, "btnOK").PerformClick();
+                });
+                filters.ExecuteCommand(StudioCmdID.cmdidAddFilter);
+                Assert.False(overlaps);
+                list.SelectedItems.Clear();
+                OnDialog<FilterPropertySelectDialog>(d =>
+                {
+                    Field<System.Windows.Forms.ComboBox>(d, "cmbProperty").Text = "Amount";
+                    Field<System.Windows.Forms.ComboBox>(d, "cmbOperator").Text = ">=";
+                    Field<System.Windows.Forms.TextBox>(d, "tbParam").Text = "minAmount";
+                    Field<System.Windows.Forms.Button>(d, "btnOK").PerformClick();
+                });
+                filters.ExecuteCommand(StudioCmdID.cmdidAddFilter);
+                // a row added above others renumbers them: the filter expression refers to these numbers
+                Assert.Equal(new[] { "(#0)minAmount", "(#1)c_Name" }, list.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text.Split(' ')[0]));
+                Field<System.Windows.Forms.TabControl>(editor, "tcEntity").SelectedTab = Field<System.Windows.Forms.TabPage>(editor, "tpEntityCondition");
+                var expression = Field<System.Windows.Forms.TextBox>(filters, "tbExpress");
+                expression.Text = "#0 or #1";
+                expression.DataBindings[0].WriteValue(); // as leaving the box does
+                var sorts = Field<QuerySortsCtrl>(editor, "querySortsCtrl1");
+                sorts.ExecuteCommand(StudioCmdID.cmdidAddSort);
+
+                var gsql = Field<QueryGSqlCtrl>(editor, "queryGSqlCtrl1");
+                ((System.Windows.Forms.TabControl)gsql.Parent.Parent).SelectedTab = (System.Windows.Forms.TabPage)gsql.Parent;
+                string text = Field<VALRELIO.Studio.Controls.GSQL.GSQLEditorCtrl>(gsql, "gsqlEditorCtrl").SqlText;
+                Assert.Contains("FROM T_ORDER o\r\n\tINNER JOIN T_CUSTOMER c ON o.F_CUSTOMER = c.F_ID\r\n\tLEFT JOIN T_CUSTOMER cu ON o.F_CUSTOMER = cu.F_ID", text);
+                Assert.Contains("WHERE (o.F_AMOUNT >= :minAmount) or (cu.F_NAME like 'A%')", text);
+
+                form.Save();
+            }
+            string file = File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderQuery.xml"));
+            foreach (string part in new[] { "<JoinAlias>cu</JoinAlias>", "<RightProperty>Id</RightProperty>", "<RelatedEntityAlias>cu</RelatedEntityAlias>",
+                "<CompareValue>A%</CompareValue>", "<Name>minAmount</Name>", "<FilterExpression>#0 or #1</FilterExpression>", "<QueryPropertyName>Code</QueryPropertyName>" })
+                Assert.Contains(part, file);
+        }
+
+        // Switching the property editors from one property to another must leave the former one alone.
+        [Fact]
+        public void QueryPropertyEditorsWriteIntoTheSelectedPropertyOnly()
+        {
+            var engine = SalesEngine();
+            var query = OrderQuery();
+            engine.AddObject(query);
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var properties = new QueryPropertiesCtrl { Context = new StudioContext(engine), Dock = System.Windows.Forms.DockStyle.Fill };
+                form.Controls.Add(properties);
+                form.Show();
+                properties.ModelToEditor(query);
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(properties, "tvProperties");
+                tree.CurrentNode = tree.Nodes[0];
+                tree.CurrentNode = tree.Nodes[1];
+                Assert.Equal(new[] { "Total", "CustomerName" }, query.Properties.Select(p => p.Name));
+
+                properties.ExecuteCommand(StudioCmdID.cmdidAddUnPersistenceProperty);
+                properties.ExecuteCommand(StudioCmdID.cmdidAddUnPersistenceProperty);
+                tree.CurrentNode = tree.Nodes[2];
+                tree.CurrentNode = tree.Nodes[3];
+                var own = Field<VALRELIO.Studio.Controls.Editor.Entity.NonPersistentPropertyCtrl>(properties, "_propertyCtrl");
+                Field<System.Windows.Forms.TextBox>(own, "tbName").Text = "Note";
+                Field<System.Windows.Forms.CheckBox>(own, "cbMultiLanguage").Checked = true;
+                using (var closer = new System.Windows.Forms.Timer { Interval = 50 }) // closes the box that refuses a name in use
+                {
+                    closer.Tick += (s, e) => { foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToArray()) box.Close(); };
+                    closer.Start();
+                    form.ValidateChildren();
+                }
+                Assert.Equal(new[] { "Property", "Note" }, query.Properties.Skip(2).Select(p => p.Name));
+                Assert.False(query.Properties[2].IsMultilingual);
             }
         }
     }

@@ -18,7 +18,7 @@ namespace VALRELIO.Studio.Controls.Tests
 {
     public class StudioHostTests
     {
-        static string CopySample()
+        internal static string CopySample()
         {
             string dir = Directory.GetCurrentDirectory();
             while (!Directory.Exists(Path.Combine(dir, "example", "solution"))) dir = Path.GetDirectoryName(dir);

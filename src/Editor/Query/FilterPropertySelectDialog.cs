@@ -122,7 +122,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             // 
             // rbParam
             // 
-            this.rbParam.AutoSize = true;
+            this.rbParam.Size = new System.Drawing.Size(72, 17);
             this.rbParam.Checked = true;
             this.rbParam.Location = new System.Drawing.Point(12, 74);
             this.rbParam.Name = "rbParam";
@@ -138,7 +138,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             // 
             // rbFixed
             // 
-            this.rbFixed.AutoSize = true;
+            this.rbFixed.Size = new System.Drawing.Size(72, 17);
             this.rbFixed.Location = new System.Drawing.Point(12, 104);
             this.rbFixed.Name = "rbFixed";
             this.rbFixed.TabIndex = 4;

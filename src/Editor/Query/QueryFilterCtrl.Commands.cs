@@ -132,6 +132,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             if (filter != null)
             {
                 ListViewUtils.AddNewRow(queryEntity.Filters.ToArray(), listView1, filter, "param", null, ResetViewItem);
+                this.ResetListViewItem();
                 UIToModel();
             }
         }
@@ -194,6 +195,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             {
                 IQueryEntityInfo ipInfo = (IQueryEntityInfo)this.EditorObject;
                 ListViewUtils.AddRows(ipInfo.Filters.ToArray(), listView1, objs, "param", null, ResetViewItem);
+                this.ResetListViewItem();
                 UIToModel();
             }
         }

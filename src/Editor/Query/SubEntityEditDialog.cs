@@ -52,9 +52,11 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             cmbJoinType.SelectedItem = JoinTypeConstant.GetDisplayName(_joinInfo.JoinType);
             cmbEntity.Text = _joinInfo.EntityName ?? string.Empty;
             tbAlias.Text = _joinInfo.JoinAlias ?? string.Empty;
+            gvConditions.DataSource = null; // filled unbound: Mono's grid fails on rows added to its bound list before it shows
             _conditions.Clear();
             foreach (IJoinConditionInfo condition in _joinInfo.JoinConditions)
                 _conditions.Add(new JoinCondition { LeftProperty = condition.LeftProperty, Operator = condition.Operator, RightProperty = condition.RightProperty });
+            gvConditions.DataSource = _conditions;
             ResetRightProperties();
         }
 

@@ -115,7 +115,7 @@ namespace VALRELIO.Studio.Common
         private static string TableOf(IEntityInfo entity)
         {
             IPersistentEntityInfo persistent = entity as IPersistentEntityInfo;
-            return persistent != null && !string.IsNullOrEmpty(persistent.TableName) ? persistent.TableName : EntityToTableBuilder.EntityNameToTableName(entity.Name);
+            return persistent != null && !string.IsNullOrEmpty(persistent.TableName) ? persistent.TableName.Split('.').Last() : EntityToTableBuilder.EntityNameToTableName(entity.Name);
         }
 
         private IQueryPropertyInfo QueryProperty(string name)
