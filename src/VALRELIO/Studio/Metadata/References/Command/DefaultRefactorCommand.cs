@@ -8,7 +8,7 @@ namespace VALRELIO.Studio.Metadata.References.Command
 {
     /// <summary>
     /// 按名称重构：修改元数据本身的值，并把引用它的元数据中的旧名称改为新名称。
-    /// 根元数据改名时替换引用它的全名；成员改名时，在引用了该根元数据的对象之下替换成员名，
+    /// 根元数据改名时替换引用它的全名；成员改名时，在该根元数据自身和引用了它的对象之下替换成员名，
     /// 以及“全名.成员名”形式的引用。修改通过属性的 setter 进行，被修改的根元数据通过引擎保存。
     /// </summary>
     public class DefaultRefactorCommand : IRefactorCommand
@@ -57,7 +57,7 @@ namespace VALRELIO.Studio.Metadata.References.Command
 
                 foreach (IRootMetadataObject root in roots)
                 {
-                    if (root == target) continue;
+                    if (root == target && rootRenamed) continue;
                     List<MetadataValue> values = ReferenceManager.GetValues(root);
                     MetadataValue[] holders = rootRenamed ? new MetadataValue[0]
                         : values.Where(v => ReferenceManager.IsReference(v.Value, d.FullName)).ToArray();
@@ -66,7 +66,7 @@ namespace VALRELIO.Studio.Metadata.References.Command
                         if (ReferenceManager.IsReference(v.Value, oldRef))
                             changes.Add(new Change { Target = v, NewValue = newRef + v.Value.Substring(oldRef.Length) });
                         else if (!rootRenamed && v.Value == oldName && v.Property.Name != "Name"
-                                 && holders.Any(h => v.Path.Contains(h.Owner)))
+                                 && (root == target ? v.ObjectPath != d.ModelPath : holders.Any(h => v.Path.Contains(h.Owner))))
                             changes.Add(new Change { Target = v, NewValue = newName });
                     }
                 }
