@@ -83,5 +83,30 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("ByCode", sql.Statements[0].Name);
             }
         }
+
+        static void Validate(Control control)
+        {
+            typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { new System.ComponentModel.CancelEventArgs() });
+        }
+
+        // The data type chosen in the column editor's list reaches the column when the list is left.
+        [Fact]
+        public void ColumnDataTypeChosenInTheListReachesTheColumn()
+        {
+            var column = new DataColumnInfo { Name = "F_REMARK" };
+            new DataTableInfo { Name = "T_ORDER" }.Columns.Add(column);
+            using (var form = new Form())
+            using (var editor = new NorColumnCtrl { Context = new StudioContext(NewEngine()) })
+            {
+                form.Controls.Add(editor);
+                form.Show();
+                editor.ModelToEditor(column);
+                var list = Field<ComboBox>(editor, "cmbDataType");
+                list.SelectedItem = BasicDataType.String;
+                Validate(list);
+                Assert.Equal(BasicDataType.String, column.BasicDataType);
+            }
+        }
     }
 }

@@ -53,7 +53,8 @@ namespace VALRELIO.Studio.Controls.Editor.Table
             UIUtils.StopBindings(control);
             control.DataBindings.Clear();
             RegistMapping(MetadataPath.Combine(_column.ObjectPath, member), control);
-            control.DataBindings.Add(controlProperty, _column, member).DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
+            // 列表没有 SelectedItemChanged 事件, 离开时写回
+            control.DataBindings.Add(controlProperty, _column, member).DataSourceUpdateMode = control is ComboBox ? DataSourceUpdateMode.OnValidation : DataSourceUpdateMode.OnPropertyChanged;
         }
 
         protected override void OnMetadataPropertyChanging(object sender, PropertyChangingArgs e)
