@@ -108,5 +108,27 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal(BasicDataType.String, column.BasicDataType);
             }
         }
+
+        // An index column moved up in the index columns grid comes first in the index, numbered again.
+        [Fact]
+        public void IndexColumnMovedUpComesFirstInTheIndex()
+        {
+            var table = new DataTableInfo { Name = "T_ORDER" };
+            table.Columns.Add(new DataColumnInfo { Name = "F_ID", BasicDataType = BasicDataType.Long });
+            var index = new IndexInfo { Name = "IX_ORDER" };
+            table.Indexes.Add(index);
+            using (var editor = new IndexColumnsCtrl { Context = new StudioContext(NewEngine()) })
+            {
+                editor.ModelToEditor(index);
+                editor.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddIndexColumn);
+                editor.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddIndexColumn);
+                var moved = index.Columns[1];
+                moved.ColumnName = "F_CODE";
+                Field<DevExpress.XtraGrid.Views.Grid.GridView>(editor, "gvColumns").SelectRow(1);
+                editor.ExecuteCommand(Common.Commands.StudioCmdID.cmdidMoveUp);
+                Assert.Equal(new[] { "F_CODE", "F_ID" }, index.Columns.Select(c => c.ColumnName));
+                Assert.Equal(new[] { 0, 1 }, index.Columns.Select(c => c.OrderNo));
+            }
+        }
     }
 }

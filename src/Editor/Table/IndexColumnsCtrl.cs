@@ -274,7 +274,7 @@ namespace VALRELIO.Studio.Controls.Editor.Table
             switch (e.ActionType)
             {
                 case ActionType.Add:
-                    indexInfo.Columns.Add((ISortedColumnInfo)e.NewValue);
+                    indexInfo.Columns.Insert(e.Index, (ISortedColumnInfo)e.NewValue);
                     this.ResetOrderNo();
                     break;
                 case ActionType.Remove:
