@@ -2,9 +2,12 @@ using System.IO;
 using System.Linq;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.NamedSql;
+using VALRELIO.Runtime.Metadata.Model.Event;
+using VALRELIO.Runtime.Metadata.Model.Service;
 using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Controls.Editor.NamedSql;
+using VALRELIO.Studio.Controls.Editor.Service;
 using VALRELIO.Studio.Controls.Editor.Table;
 using VALRELIO.Studio.Metadata.Engine;
 using VALRELIO.Studio.Metadata.References;
@@ -128,6 +131,22 @@ namespace VALRELIO.Studio.Controls.Tests
                 editor.ExecuteCommand(Common.Commands.StudioCmdID.cmdidMoveUp);
                 Assert.Equal(new[] { "F_CODE", "F_ID" }, index.Columns.Select(c => c.ColumnName));
                 Assert.Equal(new[] { 0, 1 }, index.Columns.Select(c => c.OrderNo));
+            }
+        }
+
+        // An argument added to an event is named from the base name, like the operation's arguments.
+        [Fact]
+        public void EventArgumentAddedIsNamedFromTheBaseName()
+        {
+            var service = new ServiceInfo { Name = "OrderService", Namespace = "Demo" };
+            var submitted = new EventInfo { Name = "Submitted" };
+            service.Events.Add(submitted);
+            using (var editor = new EventCtrl { Context = new StudioContext(NewEngine()) })
+            {
+                editor.ModelToEditor(submitted);
+                editor.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddArgumentItem);
+                editor.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddArgumentItem);
+                Assert.Equal(new[] { "Arg1", "Arg2" }, submitted.Arguments.Select(a => a.Name));
             }
         }
     }

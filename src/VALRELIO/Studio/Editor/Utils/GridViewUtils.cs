@@ -161,7 +161,7 @@ namespace VALRELIO.Studio.Editor.Utils
             Array.ForEach(existList, item => existNames.Add(getName(item)));
             // An empty name is replaced by baseName; names always get a numeric suffix via
             // GetUniqueStr.
-            setName(data, EditorUtils.GetUniqueStr(existNames.ToArray(), getName(data) == "" ? baseName : getName(data)));
+            setName(data, EditorUtils.GetUniqueStr(existNames.ToArray(), string.IsNullOrEmpty(getName(data)) ? baseName : getName(data)));
 
             if (index == -1)
             {
