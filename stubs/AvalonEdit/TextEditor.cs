@@ -22,9 +22,10 @@ namespace ICSharpCode.AvalonEdit
 
         public TextArea TextArea { get; private set; }
 
+        /// <summary>The caret stands after the selection, where a search for the next match goes on.</summary>
         public int CaretOffset
         {
-            get { return CaretIndex; }
+            get { return SelectionStart + SelectionLength; }
             set { CaretIndex = value; }
         }
 

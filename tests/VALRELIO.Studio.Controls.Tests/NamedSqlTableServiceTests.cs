@@ -13,6 +13,17 @@ using VALRELIO.Studio.Metadata.Engine;
 using VALRELIO.Studio.Metadata.References;
 using VALRELIO.Studio.Metadata.References.Command;
 using System.Windows.Forms;
+using StudioHost;
+using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Studio.Common;
+using VALRELIO.Studio.Common.Utils;
+using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Common.Commands;
+using VALRELIO.Studio.Controls.Common.Tree;
+using VALRELIO.Studio.Controls.GSQL;
+using VALRELIO.Studio.Controls.IStudio.Model;
+using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Extensibility.Service;
 using Xunit;
 
 namespace VALRELIO.Studio.Controls.Tests
@@ -48,7 +59,7 @@ namespace VALRELIO.Studio.Controls.Tests
     
         static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
         }
 
         // Under Mono a cleared data binding stays alive: showing the next column or statement must not write into the one shown before.
@@ -147,6 +158,188 @@ namespace VALRELIO.Studio.Controls.Tests
                 editor.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddArgumentItem);
                 editor.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddArgumentItem);
                 Assert.Equal(new[] { "Arg1", "Arg2" }, submitted.Arguments.Select(a => a.Name));
+            }
+        }
+
+        static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        static object Prop(object owner, string name)
+        {
+            return owner.GetType().GetProperty(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner, null);
+        }
+
+        /// <summary>A copy of the sample solution; the host's main form over it, shown.</summary>
+        static MainForm Host(out string dir)
+        {
+            string source = Directory.GetCurrentDirectory();
+            while (!Directory.Exists(Path.Combine(source, "example", "solution"))) source = Path.GetDirectoryName(source);
+            source = Path.Combine(source, "example", "solution");
+            dir = Path.Combine(Path.GetTempPath(), "nts" + IDUtils.GetShortUniqueID());
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(dir, file.Substring(source.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            var form = new MainForm(new HostSolution(dir));
+            form.Show();
+            return form;
+        }
+
+        /// <summary>Opens the object's editor through the host's editor service, as the navigator does.</summary>
+        static StudioModelEditorBaseCtrl Open(MainForm form, string fullName)
+        {
+            var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+            INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == fullName);
+            Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+            return (StudioModelEditorBaseCtrl)form.Tabs.SelectedTab.Controls[0];
+        }
+
+        static void Show(Control page)
+        {
+            ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+        }
+
+        class Capture : System.ComponentModel.Design.MenuCommand
+        {
+            public object Arg;
+            public Capture() : base(null, new System.ComponentModel.Design.CommandID(System.Guid.Empty, 0)) { }
+            public override void Invoke(object arg) { Arg = arg; }
+        }
+
+        // Job 1: from the host, a named SQL gets a statement with parameters imported from an entity, its GSQL
+        // template and a result map; Test hands the GSQL to the host's command; the saved file shows them.
+        [Fact]
+        public void NamedSqlEditorFromTheHostSavesAStatementWithImportedParametersAndAResultMap()
+        {
+            string dir;
+            using (var form = Host(out dir))
+            {
+                var editor = (NamedSqlCtrl)Open(form, "Demo.Sales.OrderSql");
+                var sql = (INamedSqlInfo)editor.EditorObject;
+                var statements = Field<StatementCtrl>(editor, "statementCtrl1");
+                Show(statements.Parent);
+                statements.ExecuteCommand(StudioCmdID.cmdidAddSelectItem);
+                var select = (SelectStatementInfo)sql.Statements["SelectStatementInfo"];
+                var info = Field<StatementInfoCtrl>(statements, "statementInfoCtrl");
+                var parameters = Field<SqlParamInfoCtrl>(info, "sqlParamInfoCtrl");
+                var order = ((HostSolution)StudioServiceManager.GetService<IStudioSlnContainerService>()).Engine.GetObject<IEntityInfo>("Demo.Sales.Order");
+                Call(parameters, "ResetaListValues", order);
+                Field<System.Delegate>(parameters, "gsqlChanged").DynamicInvoke(Call(parameters, "InitGsql", order));
+                Assert.Equal(new[] { "Id", "Code", "Amount" }, select.Parameters.Select(p => p.Name));
+
+                var maps = Field<ResultMapCtrl>(editor, "resultMapCtrl1");
+                maps.ExecuteCommand(StudioCmdID.cmdidAddResultMapItem);
+                select.ResultMap = sql.ResultMaps.Single().Name;
+                var test = new Capture();
+                VSExtensionCmdCall.CommandRegister("NamedSqlTestByGsqlCmd", test);
+                Field<ToolStripButton>(info, "tsbTest").PerformClick();
+                Assert.StartsWith("SELECT\r\n \tF_ID", (string)test.Arg);
+
+                form.Save();
+                string file = File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderSql.xml"));
+                Assert.Contains("<Name>Amount</Name>", file);
+                Assert.Contains("FROM T_ORDER</GSql>", file);
+                Assert.Contains("<ResultMap>ResultMap</ResultMap>", file);
+                Assert.Contains("WHERE F_CODE = :code</GSql>", file);
+            }
+        }
+
+        // Job 2: from the host, the table's key column cannot be deleted, a new column is the user's, an index gets
+        // a column, the GSQL tab shows the DDL with its toggles; the saved file shows them.
+        [Fact]
+        public void TableEditorFromTheHostSavesAColumnAndAnIndexAndShowsTheDdl()
+        {
+            string dir;
+            using (var form = Host(out dir))
+            {
+                var editor = (TableCtrl)Open(form, "Demo.Sales.T_ORDER");
+                var columns = Field<ColumnsCtrl>(editor, "columnsCtrl1");
+                var tree = Field<TreeViewCtrl>(columns, "tvColumns");
+                tree.CurrentNode = tree.Nodes[0];
+                tree.SelectedNodes = new[] { tree.Nodes[0] };
+                Assert.Equal(CommandState.Disabled, columns.GetCommandState(StudioCmdID.cmdidDelete));
+                columns.ExecuteCommand(StudioCmdID.cmdidAddColumnItem);
+                var indexes = Field<IndexesCtrl>(editor, "indexesCtrl1");
+                indexes.ExecuteCommand(StudioCmdID.cmdidAddIndex);
+                Field<IndexColumnsCtrl>(indexes, "indexColumnsCtrl1").ExecuteCommand(StudioCmdID.cmdidAddIndexColumn);
+
+                var gsql = Field<GSqlCtrl>(editor, "gsqlCtrl1");
+                Show(gsql.Parent);
+                var box = Field<GSQLEditorCtrl>(gsql, "gsqlEditorCtrl1");
+                Assert.Contains("\t,F_COLUMN", box.SqlText);
+                Assert.Contains("ADD CONSTRAINT PK_ORDER PRIMARY KEY (F_ID);", box.SqlText);
+                Assert.Contains("CREATE INDEX IX_INDEX ON T_ORDER (F_ID ASC);", box.SqlText);
+                Field<ToolStripButton>(gsql, "tsbIndex").PerformClick();
+                Assert.DoesNotContain("CREATE INDEX", box.SqlText);
+
+                form.Save();
+                string file = File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.T_ORDER.xml"));
+                Assert.Contains("<Value>UserDefine</Value>", file);
+                Assert.Contains("<Name>IX_INDEX</Name>", file);
+            }
+        }
+
+        // Job 3: from the host, a service gets an event with an argument and an operation with an argument that
+        // raises the event (mapped argument); the event cannot be deleted then; the saved file shows them.
+        [Fact]
+        public void ServiceEditorFromTheHostSavesAnOperationRaisingAnEvent()
+        {
+            string dir;
+            using (var form = Host(out dir))
+            {
+                var editor = (ServiceCtrl)Open(form, "Demo.Sales.OrderService");
+                var service = (IServiceInfo)editor.EditorObject;
+                var events = Field<EventsCtrl>(editor, "eventsCtrl1");
+                Show(events.Parent);
+                events.ExecuteCommand(StudioCmdID.cmdidAddEventItem);
+                var created = service.Events.Single();
+                ((EventCtrl)Prop(events, "EventCtrl")).ExecuteCommand(StudioCmdID.cmdidAddArgumentItem);
+
+                var operations = Field<OperationsCtrl>(editor, "operationsCtrl1");
+                Show(operations.Parent);
+                operations.ExecuteCommand(StudioCmdID.cmdidAddOperationItem);
+                var cancel = service.Operations[1];
+                Field<ArgumentsCtrl>(Prop(operations, "OperationCtrl"), "argumentsCtrl1").ExecuteCommand(StudioCmdID.cmdidAddArgumentItem);
+                Assert.Equal("Arg1", cancel.Arguments.Single().Name);
+                operations.ExecuteCommand(StudioCmdID.cmdidAddOperationEventItem);
+                var raise = cancel.OperationEvents.Single();
+                Assert.Equal(created.Name, raise.EventName);
+                raise.ArgumentMapping.SetValue("Arg1", "Arg1");
+                Assert.True((bool)Call(events, "ExistEventOperation", created));
+
+                form.Save();
+                string file = File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderService.xml"));
+                Assert.Contains("<EventName>" + created.Name + "</EventName>", file);
+                Assert.Contains("<Key>Arg1</Key>", file);
+                Assert.Equal(3, file.Split(new[] { "<Name>Arg1</Name>" }, System.StringSplitOptions.None).Length);
+            }
+        }
+
+        // Job 4: the GSQL box over the WPF stand-in: text, read-only, and search selecting the next match.
+        [Fact]
+        public void GSqlEditorSearchSelectsTheNextMatch()
+        {
+            using (var form = new Form())
+            {
+                var box = new GSQLEditorCtrl { Dock = DockStyle.Fill };
+                form.Controls.Add(box);
+                form.Show();
+                box.SqlText = "SELECT F_ID FROM T_ORDER WHERE F_ID = :id";
+                box.ReadOnly = true;
+                Assert.True(box.ReadOnly);
+                box.Search("F_ID");
+                Assert.Equal("F_ID", box.SelectedSqlText);
+                object editor = Field<object>(Field<object>(box, "avalonWrapper1"), "textEditor");
+                System.Func<int> start = () => (int)editor.GetType().GetProperty("SelectionStart").GetValue(editor, null);
+                Assert.Equal(7, start());
+                box.Search("F_ID");
+                Assert.Equal(31, start());
+                box.Search("SELECT");
+                Assert.Equal(0, start());
             }
         }
     }
