@@ -232,7 +232,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Editor.Page.PropertyGrid.DynamicPropertyManager.context = new StudioContext(null);
             Editor.Page.PropertyGrid.DynamicPropertyManager.LoadPropertyConfig();
             var button = new ToolbarItemInfo { Name = "btn", Type = ComponentType.Button };
-            Assert.Contains(Editor.Page.PropertyGrid.CompPropertyRegistry.PropertyRegisted[ComponentType.Button], p => p.Name == "Hidden" && false.Equals(p.DefaultValue));
+            Assert.Contains(CompPropertyRegistry.PropertyRegisted[ComponentType.Button], p => p.Name == "Hidden" && false.Equals(p.DefaultValue));
             var props = new Editor.Page.PropertyGrid.PropertyGridObject(button).GetProperties();
             props["Disabled"].SetValue(button, true);
             Assert.Equal(true, button.Properties["Disabled"].Value);
@@ -355,6 +355,31 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(GridColumnType.TextColumn, column.ColumnType);
             Assert.Equal(GridColumnType.TextColumn, PageUIUtils.CreateGridColumn(new DataFieldInfo { Name = "Customer" }).ColumnType);
             Assert.Equal(ComponentType.TextField, PageUIUtils.CreateFormField(new DataFieldInfo { Name = "Code", DataType = new DataType(BasicDataType.Long) }, false).Type);
+        }
+    
+
+        // A new toolbar button takes its configured defaults, so binding it to an action copies the action's text and tooltip.
+        [Fact]
+        public void NewButtonBoundToActionTakesItsTexts()
+        {
+            var context = new StudioContext(null) { CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("zh-CN") };
+            Editor.Page.PropertyGrid.DynamicPropertyManager.context = context;
+            Editor.Page.PropertyGrid.DynamicPropertyManager.LoadPropertyConfig();
+            var page = NewPage();
+            page.Actions["actSave"].Tooltip.SetValue(context.CurrentCulture, "保存订单");
+            var button = new ToolbarItemInfo { Name = "btnNew", Type = ComponentType.ToolButton };
+            page.Views["grid"].Toolbar[0].Items.Add(button);
+            using (var form = new Form())
+            {
+                var editor = new ButtonPropertyCtrl { Context = context };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.ModelToEditor(button);
+                Find<ComboBox>(editor).SelectedValue = "actSave";
+                Assert.Equal("actSave", button.Properties["Action"].Value);
+                Assert.Equal("保存订单", ((MultilingualField)button.Properties["Tooltip"].Value).GetValue(context.CurrentCulture));
+                Assert.Equal(false, button.Properties["Hidden"].Value);
+            }
         }
     }
 }

@@ -58,6 +58,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
                 pageInfo.MetadataPropertyChanged -= PageCtrl_MetadataPropertyChanged;
                 pageInfo.MetadataPropertyChanged += PageCtrl_MetadataPropertyChanged;
                 PropertyGrid.DynamicPropertyManager.context = this.Context;
+                PropertyGrid.DynamicPropertyManager.LoadPropertyConfig();
                 base.ModelToUI(editorModel);
             }
             // These registrations run even in design mode, unlike the model load above.

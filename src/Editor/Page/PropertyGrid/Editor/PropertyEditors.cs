@@ -48,6 +48,20 @@ namespace VALRELIO.Studio.Controls.Editor.Page.PropertyGrid.Editor
     /// </summary>
     public class MultiFieldConverter : TypeConverter
     {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        // 配置中的默认值: 给定语言的文字(空时为空字段)
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+        {
+            if (!(value is string)) return base.ConvertFrom(context, culture, value);
+            var field = new MultilingualField();
+            if ((string)value != "") field.SetValue(culture ?? MultilingualField.CurrentCulture, (string)value);
+            return field;
+        }
+
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
             if (destinationType == typeof(string) && value is MultilingualField)

@@ -49,7 +49,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     }
 
     /// <summary>
-    /// 组件属性集合: 按名称取属性时, 没有的属性随即加入(值为空)
+    /// 组件属性集合: 按名称取属性时, 没有的属性随即加入(值为所属组件类型配置的默认值)
     /// </summary>
     public class ComponentPropertyList : MetadataList<IComponentPropertyInfo>
     {
@@ -59,7 +59,8 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
             {
                 int index = IndexOfKey(name);
                 if (index >= 0) return this[index];
-                var property = new ComponentPropertyInfo { Name = name };
+                var owner = Owner as IBaseComponent;
+                var property = new ComponentPropertyInfo { Name = name, Value = owner == null ? null : CompPropertyRegistry.NewValue(owner.Type, name) };
                 Add(property);
                 return property;
             }
