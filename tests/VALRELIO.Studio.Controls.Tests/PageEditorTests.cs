@@ -381,5 +381,38 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal(false, button.Properties["Hidden"].Value);
             }
         }
+    
+
+        // The grid column editor binds the column's read-only flag and render handler.
+        [Fact]
+        public void GridColumnEditorBindsReadOnly()
+        {
+            var column = (GridColumnInfo)((GridViewInfo)NewPage().Views["grid"]).Columns[0];
+            using (var form = new Form())
+            {
+                var editor = new Editor.Page.Grid.GridColumnCtrl { Context = new StudioContext(null) };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.ModelToEditor(column);
+                ((CheckBox)editor.Controls.Find("chkReadonly", true).Single()).Checked = true;
+                Assert.True(column.ReadOnly);
+            }
+        }
+
+        // A new entity view's category opens in the layout grid with columns to place fields in.
+        [Fact]
+        public void NewCategoryLayoutGridHasColumns()
+        {
+            var view = new EntityViewInfo { Name = "form", DataSource = "order" };
+            view.Categories.Add(PageUIUtils.CreateEntityCategoryInfo());
+            using (var form = new Form())
+            {
+                var ctrl = new Editor.Page.Entity.EnityFieldGridCtrl { Context = new StudioContext(null), Dock = DockStyle.Fill };
+                form.Controls.Add(ctrl);
+                form.Show();
+                ctrl.ModelToEditor(view);
+                Assert.Equal(3, Find<Syncfusion.Windows.Forms.Grid.GridControl>(ctrl).ColCount);
+            }
+        }
     }
 }

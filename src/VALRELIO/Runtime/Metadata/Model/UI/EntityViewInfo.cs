@@ -89,13 +89,13 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     }
 
     /// <summary>
-    /// 分组的表格布局: 列数, 行数, 各列宽(如 "[120,200]"), 标签宽
+    /// 分组的表格布局: 列数, 行数, 各列宽(如 "[120,200]"), 标签宽; 新分组有三列(布局表格的列数和列宽)
     /// </summary>
     public class EntityLayoutInfo : Listener.ValueChangeNotifier
     {
-        private int _colCount;
+        private int _colCount = 3;
         private int _rowCount;
-        private string _colWidths = "[]";
+        private string _colWidths = "[100,100,100]";
         private int _labelWidth;
         private LayoutStyle _layoutStyle;
 

@@ -98,8 +98,10 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         private AlignType _align;
         private bool _locked;
         private bool _hidden;
+        private bool _readOnly;
         private int _order;
         private FunctionInfo _renderer;
+        private string _renderHandler;
         private IBaseField _editor;
 
         public GridColumnType ColumnType
@@ -132,6 +134,12 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
             set { SetValue(ref _hidden, value); }
         }
 
+        public bool ReadOnly
+        {
+            get { return _readOnly; }
+            set { SetValue(ref _readOnly, value); }
+        }
+
         public int Order
         {
             get { return _order; }
@@ -142,6 +150,15 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         {
             get { return _renderer; }
             set { SetValue(ref _renderer, value); }
+        }
+
+        /// <summary>
+        /// 渲染函数名
+        /// </summary>
+        public string RenderHandler
+        {
+            get { return _renderHandler; }
+            set { SetValue(ref _renderHandler, value); }
         }
 
         public IBaseField Editor
