@@ -341,6 +341,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Sales.Invoice", context.BizForm.MasterEntityName);
             Assert.Equal("Sales", engine.GetObject<PageInfo>("Sales.InvoicePage").Namespace);
             Assert.Contains(context.BizForm.RefMetadataObjects, r => r.MetadataObjectName == "Sales.InvoicePage");
+            Assert.Equal("Sales.InvoicePage", context.BizForm.Pages.OfType<BizPageInfo>().Single().TargetPageName);
         }
 
         [Fact]
@@ -434,6 +435,84 @@ namespace VALRELIO.Studio.Controls.Tests
                 tree.CurrentNode = tree.Nodes[0];
                 Assert.IsType<PagePartEditorCtrl>(panel.Controls[0]);
             }
+        }
+        [Fact]
+        public void NewDetailEntityGetsItsTableWhichIsSavedWithTheForm()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var context = new StudioContext(engine);
+            var entity = VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.NewDetailEntityDialog.CreateDetailEntity(context, form, (BizEntityInfo)form.MasterEntity, new MultilingualField(), "Shipment", null);
+            var table = engine.GetObject<VALRELIO.Runtime.Metadata.Model.Table.DataTableInfo>(entity.TableName);
+            Assert.Equal("Demo.T_SHIPMENT", table.FullName);
+            Assert.Contains(context.DirtyObjects, d => d.Owner == form && d.Object == table && d.State == DirtyState.Insert);
+            Assert.Contains(form.RefMetadataObjects, r => r.MetadataObjectName == table.FullName && r.IsComposite);
+        }
+
+        [Fact]
+        public void FieldAddedFromTheFieldsGridShowsOnce()
+        {
+            MetadataDesigntimeEngine engine;
+            var form = NewForm(out engine);
+            var master = (BizEntityInfo)form.MasterEntity;
+            var ctrl = new VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizEntityPropertiesCtrl { Context = new StudioContext(engine) };
+            ctrl.ModelToEditor(master);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dlg = System.Windows.Forms.Application.OpenForms.OfType<VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditDialog>().FirstOrDefault();
+                if (dlg == null) return;
+                timer.Stop();
+                var wrapper = Field<object>(dlg, "_bizPropertyWrapper");
+                wrapper.GetType().GetProperty("Name").SetValue(wrapper, "Amount");
+                Field<System.Windows.Forms.Button>(dlg, "btnOK").PerformClick();
+            };
+            timer.Start();
+            var target = Field<object>(ctrl, "_cmdTarget");
+            target.GetType().GetMethod("ExecuteCommand").Invoke(target, new object[] { VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidAddBizProperty });
+            Assert.Equal(new[] { "Code", "Amount" }, Field<IEnumerable<BizPropertyInfo>>(ctrl, "_properties").Select(p => p.Name));
+            Assert.Equal(2, master.Properties.Count);
+        }
+
+        [Fact]
+        public void PreviewShowsAViewThatHasNoHiddenProperty()
+        {
+            MetadataDesigntimeEngine engine;
+            NewForm(out engine);
+            var grid = new GridViewInfo { Name = "Lines" };
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            page.Views.Add(grid);
+            engine.AddObject(page);
+            new VALRELIO.Studio.Controls.Editor.BizForm.Page.PageCovertor(new StudioContext(engine));
+            var control = VALRELIO.Studio.Controls.Editor.BizForm.Page.ViewConvertor.ToControl(grid);
+            Assert.True(control.Visible);
+            Assert.IsType<DevExpress.XtraGrid.GridControl>(control.Controls[0]);
+        }
+
+        [Fact]
+        public void ColumnEditorWritesTheColumnsReadOnlyAndRenderHandler()
+        {
+            MetadataDesigntimeEngine engine;
+            NewForm(out engine);
+            var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            page.DataContext.Add(new DataItem { Name = "Lines", DataType = new DataType(BasicDataType.Object) { FullTypeName = "Demo.OrderLine" } });
+            var grid = new GridViewInfo { Name = "Lines", DataSource = "Lines" };
+            var column = new GridColumnInfo { Name = "Code", Path = "Code" };
+            grid.Columns.Add(column);
+            page.Views.Add(grid);
+            engine.AddObject(page);
+            var editor = new GridViewFieldEditorCtrl { Context = new StudioContext(engine) };
+            using (var host = new System.Windows.Forms.Form())
+            {
+                host.Controls.Add(editor);
+                host.Show();
+                editor.ModelToEditor(column);
+                var columnCtrl = Field<object>(editor, "gridColumnCtrl");
+                Field<System.Windows.Forms.CheckBox>(columnCtrl, "chkReadonly").Checked = true;
+                Field<System.Windows.Forms.TextBox>(columnCtrl, "tbRenderHandler").Text = "Code_Renderer";
+            }
+            Assert.True(column.ReadOnly);
+            Assert.Equal("Code_Renderer", column.RenderHandler);
         }
     }
 }

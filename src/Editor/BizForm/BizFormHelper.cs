@@ -792,6 +792,8 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                 MetadataObjectName = info.FullName,
                 ObjectType = info.ObjectType,
             });
+            if (info.ObjectType == RootObjectType.Page)
+                context.BizForm.Pages.Add(new BizPageInfo(context.BizForm, info.FullName));
         }
         private static void AddMetadata(NewBizFormContext context, IRootMetadataObject obj)
         {

@@ -246,6 +246,10 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
             context.Engine.AddObject(entity);
             context.DirtyObjects.Add(bizForm, entity, DirtyState.Insert);
             CreateDetailRelation(context, bizForm, parentBizEntity.TargetEntity, entity);
+            // 由实体(含到主实体的关联列)生成其表, 与向导生成表单的表相同
+            IRootMetadataObject table = ModelConverterFactory.GetConverter(RootObjectType.Entity, RootObjectType.Table).Convert(context.Engine, new IRootMetadataObject[] { entity }, new[] { entity.TableName })[0];
+            context.Engine.AddObject(table);
+            context.DirtyObjects.Add(bizForm, table, DirtyState.Insert);
 
             parentBizEntity.DetailEntities.Add(new BizEntityInfo(bizForm, entity.FullName));
             // AddToBizformRefMetadata returns null when the reference already exists, so

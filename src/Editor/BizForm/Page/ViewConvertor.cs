@@ -66,9 +66,9 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
 
             convertor = viewConvertors[view.Type];
             Control returnControl = null;
-            // Every view must carry a boolean "Hidden" property. A hidden view still takes up a
-            // slot, as an invisible panel.
-            if ((bool)view.Properties["Hidden"].Value)
+            // A view whose "Hidden" property is true still takes up a slot, as an invisible
+            // panel; a missing or empty one is shown.
+            if (Equals(view.Properties["Hidden"].Value, true))
             {
                 returnControl = new Panel();
                 returnControl.Visible = false;

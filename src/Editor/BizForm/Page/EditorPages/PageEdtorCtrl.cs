@@ -167,9 +167,8 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
                 form.Text = bizPage.Alias.GetValue(System.Globalization.CultureInfo.CurrentCulture);
 
 
-                // The AllowOutput property is cast straight to bool. A missing property or a null
-                // value throws, and the catch below reports it in a message box.
-                if ((bool)bizPage.TargetPage.Properties["AllowOutput"].Value) {
+                // A missing or empty AllowOutput property opens the preview maximized.
+                if (Equals(bizPage.TargetPage.Properties["AllowOutput"].Value, true)) {
                     // Adds 10 pixels to each side of the page size. For example, an 800x600 page
                     // opens in an 810x610 client area and cannot be maximized.
                     form.ClientSize = new Size(bizPage.PageWidth + 10, bizPage.PageHeight + 10);

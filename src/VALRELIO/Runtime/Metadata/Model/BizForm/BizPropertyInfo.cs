@@ -71,6 +71,11 @@ namespace VALRELIO.Runtime.Metadata.Model.BizForm
 
         public IPropertyInfo TargetProperty { get { return _targetProperty; } }
 
+        /// <summary>同一属性的两个业务字段是同一字段</summary>
+        public override bool Equals(object obj) { var other = obj as BizPropertyInfo; return other != null && other._targetProperty == _targetProperty; }
+
+        public override int GetHashCode() { return _targetProperty == null ? 0 : _targetProperty.GetHashCode(); }
+
         public string Name
         {
             get { return _targetProperty.Name; }

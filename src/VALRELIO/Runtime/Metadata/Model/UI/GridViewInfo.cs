@@ -101,6 +101,8 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         private int _order;
         private FunctionInfo _renderer;
         private IBaseField _editor;
+        private bool _readOnly;
+        private string _renderHandler;
 
         public GridColumnType ColumnType
         {
@@ -148,6 +150,21 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         {
             get { return _editor; }
             set { SetValue(ref _editor, value); }
+        }
+
+        public bool ReadOnly
+        {
+            get { return _readOnly; }
+            set { SetValue(ref _readOnly, value); }
+        }
+
+        /// <summary>
+        /// 列的渲染处理函数名
+        /// </summary>
+        public string RenderHandler
+        {
+            get { return _renderHandler; }
+            set { SetValue(ref _renderHandler, value); }
         }
     }
 
