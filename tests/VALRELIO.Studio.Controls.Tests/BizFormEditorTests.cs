@@ -475,18 +475,23 @@ namespace VALRELIO.Studio.Controls.Tests
         }
 
         [Fact]
-        public void PreviewShowsAViewThatHasNoHiddenProperty()
+        public void PreviewShowsAViewWithoutHiddenPropertyAndAnImportedActionWithoutIcon()
         {
             MetadataDesigntimeEngine engine;
-            NewForm(out engine);
+            var form = NewForm(out engine);
             var grid = new GridViewInfo { Name = "Lines" };
             var page = new PageInfo { Name = "OrderPage", Namespace = "Demo" };
             page.Views.Add(grid);
             engine.AddObject(page);
+            var category = VALRELIO.Studio.Controls.Editor.Page.PageUIUtils.CreateToolbarCategoryInfo(grid.Name, grid.Toolbar.ToArray());
+            grid.Toolbar.Add(category);
+            var utils = new VALRELIO.Studio.Controls.Editor.BizForm.Page.BizPageUtils { Context = new StudioContext(engine), BizForm = form, BizPage = new BizPageInfo(form, "Demo.OrderPage") };
+            utils.ImportActions(new List<ActionInfo> { new ActionInfo { Name = "Save" } }, new List<string>(), category.Items);
             new VALRELIO.Studio.Controls.Editor.BizForm.Page.PageCovertor(new StudioContext(engine));
             var control = VALRELIO.Studio.Controls.Editor.BizForm.Page.ViewConvertor.ToControl(grid);
             Assert.True(control.Visible);
             Assert.IsType<DevExpress.XtraGrid.GridControl>(control.Controls[0]);
+            Assert.Single(control.Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items);
         }
 
         [Fact]

@@ -90,7 +90,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                     var itemCtr = ToolStripConvertor.ToToolStripItem(item);
                     if (item.Properties.ContainsKey("Icon"))
                     {
-                        var imagetext = item.Properties["Icon"].Value.ToString();
+                        var imagetext = item.Properties["Icon"].Value as string;
                         if (!string.IsNullOrWhiteSpace(imagetext))
                         {
                             // An icon that fails to load leaves the item without an image instead

@@ -98,11 +98,11 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         private AlignType _align;
         private bool _locked;
         private bool _hidden;
+        private bool _readOnly;
         private int _order;
         private FunctionInfo _renderer;
-        private IBaseField _editor;
-        private bool _readOnly;
         private string _renderHandler;
+        private IBaseField _editor;
 
         public GridColumnType ColumnType
         {
@@ -134,6 +134,12 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
             set { SetValue(ref _hidden, value); }
         }
 
+        public bool ReadOnly
+        {
+            get { return _readOnly; }
+            set { SetValue(ref _readOnly, value); }
+        }
+
         public int Order
         {
             get { return _order; }
@@ -146,25 +152,19 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
             set { SetValue(ref _renderer, value); }
         }
 
-        public IBaseField Editor
-        {
-            get { return _editor; }
-            set { SetValue(ref _editor, value); }
-        }
-
-        public bool ReadOnly
-        {
-            get { return _readOnly; }
-            set { SetValue(ref _readOnly, value); }
-        }
-
         /// <summary>
-        /// 列的渲染处理函数名
+        /// 渲染函数名
         /// </summary>
         public string RenderHandler
         {
             get { return _renderHandler; }
             set { SetValue(ref _renderHandler, value); }
+        }
+
+        public IBaseField Editor
+        {
+            get { return _editor; }
+            set { SetValue(ref _editor, value); }
         }
     }
 
