@@ -519,5 +519,16 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(column.ReadOnly);
             Assert.Equal("Code_Renderer", column.RenderHandler);
         }
+        [Fact]
+        public void PreviewOfTheSampleOrderPageLaysItsGridIntoTheLayoutsPart()
+        {
+            string dir = Directory.GetCurrentDirectory();
+            while (!Directory.Exists(Path.Combine(dir, "example", "solution"))) dir = Path.GetDirectoryName(dir);
+            var engine = new MetadataDesigntimeEngine(Path.Combine(dir, "example", "solution"));
+            var context = new StudioContext(engine) { SysResourcePath = Path.Combine(dir, "example", "solution", "Resources", "Sys") };
+            var preview = new VALRELIO.Studio.Controls.Editor.BizForm.Page.PageCovertor(context).ToUserCtrl(engine.GetObject<IPageInfo>("Demo.Sales.OrderPage"));
+            var part = preview.Controls.Find("part_main", true).Single();
+            Assert.IsType<DevExpress.XtraGrid.GridControl>(part.Controls[0].Controls[0]);
+        }
     }
 }
