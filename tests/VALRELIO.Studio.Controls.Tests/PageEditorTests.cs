@@ -414,5 +414,23 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal(3, Find<Syncfusion.Windows.Forms.Grid.GridControl>(ctrl).ColCount);
             }
         }
+    
+
+        // A component added to an entity category without a data path (a display field) opens in the field editor.
+        [Fact]
+        public void UnboundFieldOpensInFieldEditor()
+        {
+            var page = NewPage();
+            var field = new FormFieldInfo { Name = "total", Type = ComponentType.DisplayField };
+            ((EntityViewInfo)page.Views["form"]).Categories[0].Fields.Add(field);
+            using (var form = new Form())
+            {
+                var editor = new BaseFieldPropertyCtrl { Context = new StudioContext(null) };
+                form.Controls.Add(editor);
+                form.Show();
+                typeof(BaseFieldPropertyCtrl).GetMethod("ModelToUI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editor, new object[] { field });
+                Assert.Equal("total", editor.Controls.Find("tbName", true).Single().Text);
+            }
+        }
     }
 }

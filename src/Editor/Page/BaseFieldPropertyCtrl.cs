@@ -60,7 +60,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
 
             propertyPath = MetadataPath.Combine(formfield.ObjectPath, "Path");
             RegistMapping(propertyPath, new Control[] { cmbDataBinding });
-            cmbDataBinding.SelectedValue = formfield.Path;
+            cmbDataBinding.SelectedValue = formfield.Path ?? "";
 
             // The type list depends on the selected binding, so it must be rebuilt after
             // cmbDataBinding is set and before the stored type is selected.
