@@ -445,6 +445,7 @@ namespace VALRELIO.Studio.Controls.Tests
             var entity = VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.NewDetailEntityDialog.CreateDetailEntity(context, form, (BizEntityInfo)form.MasterEntity, new MultilingualField(), "Shipment", null);
             var table = engine.GetObject<VALRELIO.Runtime.Metadata.Model.Table.DataTableInfo>(entity.TableName);
             Assert.Equal("Demo.T_SHIPMENT", table.FullName);
+            Assert.Equal(new[] { "F_ORDER" }, table.Columns.Select(c => c.Name));
             Assert.Contains(context.DirtyObjects, d => d.Owner == form && d.Object == table && d.State == DirtyState.Insert);
             Assert.Contains(form.RefMetadataObjects, r => r.MetadataObjectName == table.FullName && r.IsComposite);
         }

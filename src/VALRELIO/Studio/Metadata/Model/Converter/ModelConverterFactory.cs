@@ -55,6 +55,12 @@ namespace VALRELIO.Studio.Metadata.Model.Converter
                         IsNullable = property.IsNullable && !property.IsKey
                     });
                 }
+                // 指向单个对端实体的连接属性是外键列, 类型同对端实体的键
+                foreach (ILinkPropertyInfo link in entity.GetAllProperties().OfType<ILinkPropertyInfo>().Where(l => !l.IsCollection))
+                {
+                    var oppositeKey = link.OppositeEntity == null || link.OppositeEntity.EntityKey == null ? null : link.OppositeEntity.EntityKey.KeyProperty;
+                    table.Columns.Add(new DataColumnInfo { Name = string.IsNullOrEmpty(link.ColumnName) ? EntityToTableBuilder.PropertyNameToColumnName(link.Name) : link.ColumnName, BasicDataType = oppositeKey == null ? BasicDataType.Int64Type : oppositeKey.DataType.BasicType, IsNullable = link.IsNullable });
+                }
                 var key = properties.FirstOrDefault(p => p.IsKey);
                 if (key != null)
                 {
