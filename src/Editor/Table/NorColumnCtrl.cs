@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Table;
+using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Editor.Utils;
 
@@ -49,9 +50,11 @@ namespace VALRELIO.Studio.Controls.Editor.Table
 
         private void Bind(Control control, string controlProperty, string member)
         {
+            UIUtils.StopBindings(control);
             control.DataBindings.Clear();
             RegistMapping(MetadataPath.Combine(_column.ObjectPath, member), control);
-            control.DataBindings.Add(controlProperty, _column, member).DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
+            // 列表没有 SelectedItemChanged 事件, 离开时写回
+            control.DataBindings.Add(controlProperty, _column, member).DataSourceUpdateMode = control is ComboBox ? DataSourceUpdateMode.OnValidation : DataSourceUpdateMode.OnPropertyChanged;
         }
 
         protected override void OnMetadataPropertyChanging(object sender, PropertyChangingArgs e)
