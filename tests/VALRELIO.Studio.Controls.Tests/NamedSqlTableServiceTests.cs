@@ -342,5 +342,27 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal(0, start());
             }
         }
+
+        // A command on the statements commits the focused result type list; with no item chosen (the sample's
+        // ByCode names an entity there) it writes an empty value instead of failing (Mono writes DBNull).
+        [Fact]
+        public void CommandWithAnUnchosenResultTypeListDoesNotFail()
+        {
+            var sql = new NamedSqlInfo { Name = "OrderSql", Namespace = "Demo" };
+            var byCode = new SelectStatementInfo { Name = "ByCode", ResultDataType = "Demo.Sales.Order" };
+            sql.Statements.Add(byCode);
+            using (var form = new Form())
+            using (var statement = new StatementInfoCtrl { Context = new StudioContext(NewEngine()), Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(statement);
+                form.Show();
+                statement.ModelToEditor(byCode);
+                var list = Field<ComboBox>(statement, "cbResultDataType");
+                list.Focus();
+                Assert.True(list.Focused);
+                UIUtils.EndCurrentEdit(form);
+                Assert.Null(byCode.ResultDataType);
+            }
+        }
     }
 }

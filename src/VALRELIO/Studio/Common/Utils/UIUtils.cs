@@ -48,7 +48,11 @@ namespace VALRELIO.Studio.Common.Utils
                 foreach (Binding binding in control.DataBindings)
                 {
                     if (binding.IsBinding && binding.DataSourceUpdateMode != DataSourceUpdateMode.Never)
+                    {
+                        // 没选中项的列表写回 null (Mono 默认写 DBNull, 引用类型的属性不收)
+                        if (binding.DataSourceNullValue == System.DBNull.Value) binding.DataSourceNullValue = null;
                         binding.WriteValue();
+                    }
                 }
             }
             DataGridView grid = control as DataGridView;
