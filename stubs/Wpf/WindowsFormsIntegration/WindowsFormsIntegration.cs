@@ -1,8 +1,8 @@
 // Stand-in for WPF's WindowsFormsIntegration, written from this project's callers (GSQLEditorCtrl): the host
-// shows its child element's WinForms control.
+// shows its child element's WinForms control (a panel: Mono lays a docked child out in full only in one).
 namespace System.Windows.Forms.Integration
 {
-    public class ElementHost : Control
+    public class ElementHost : Panel
     {
         private UIElement _child;
 
