@@ -491,6 +491,7 @@ namespace VALRELIO.Studio.Controls.Tests
             new VALRELIO.Studio.Controls.Editor.BizForm.Page.PageCovertor(new StudioContext(engine));
             var control = VALRELIO.Studio.Controls.Editor.BizForm.Page.ViewConvertor.ToControl(grid);
             Assert.True(control.Visible);
+            Assert.False(grid.Properties.Contains("Hidden"));
             Assert.IsType<DevExpress.XtraGrid.GridControl>(control.Controls[0]);
             Assert.Single(control.Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items);
         }

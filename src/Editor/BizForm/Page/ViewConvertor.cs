@@ -67,8 +67,8 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
             convertor = viewConvertors[view.Type];
             Control returnControl = null;
             // A view whose "Hidden" property is true still takes up a slot, as an invisible
-            // panel; a missing or empty one is shown.
-            if (Equals(view.Properties["Hidden"].Value, true))
+            // panel; a missing or empty one is shown (and is not added by reading it).
+            if (view.Properties.Contains("Hidden") && Equals(view.Properties["Hidden"].Value, true))
             {
                 returnControl = new Panel();
                 returnControl.Visible = false;

@@ -168,7 +168,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
 
 
                 // A missing or empty AllowOutput property opens the preview maximized.
-                if (Equals(bizPage.TargetPage.Properties["AllowOutput"].Value, true)) {
+                if (bizPage.TargetPage.Properties.Contains("AllowOutput") && Equals(bizPage.TargetPage.Properties["AllowOutput"].Value, true)) {
                     // Adds 10 pixels to each side of the page size. For example, an 800x600 page
                     // opens in an 810x610 client area and cannot be maximized.
                     form.ClientSize = new Size(bizPage.PageWidth + 10, bizPage.PageHeight + 10);
