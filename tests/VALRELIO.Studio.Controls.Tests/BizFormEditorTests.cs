@@ -211,6 +211,9 @@ namespace VALRELIO.Studio.Controls.Tests
             var provider = (VALRELIO.Studio.Controls.Common.Tree.AbstractTreeProvider)System.Activator.CreateInstance(typeof(BizPageLayout).Assembly.GetType("VALRELIO.Studio.Controls.Editor.BizForm.Page.PageNodesProvider"), bizPage);
             provider.Context = new StudioContext(engine);
             Assert.Same(head, provider.GetChildren(bizPage)[0]);
+            head.Properties["Hidden"].Value = null;
+            string[] refs;
+            Assert.Equal("表格[Head]", provider.GetLabel(head, out refs));
 
             var selector = new PageStateSelectCtrl { Context = new StudioContext(engine) };
             selector.ModelToEditor(head);

@@ -85,9 +85,8 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                 else
                     refProperties = new string[] { "Alias" };
                 var name = GetAliasName(compInfo.Alias, compInfo.Name);
-                // Expects the Hidden property value to be a boxed bool; any other value type
-                // throws InvalidCastException.
-                if (compInfo.Properties.ContainsKey("Hidden") && (bool)compInfo.Properties["Hidden"].Value)
+                // A Hidden entry that a checkbox binding added without a value counts as shown.
+                if (compInfo.Properties.ContainsKey("Hidden") && Equals(compInfo.Properties["Hidden"].Value, true))
                 {
                     return string.Format("卡片[{0}](已隐藏)", name);
                 }
@@ -116,7 +115,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                     refProperties = new string[] { "Alias" };
 
                 var name = GetAliasName(compInfo.Alias, compInfo.Name);
-                if (compInfo.Properties.ContainsKey("Hidden") && (bool)compInfo.Properties["Hidden"].Value)
+                if (compInfo.Properties.ContainsKey("Hidden") && Equals(compInfo.Properties["Hidden"].Value, true))
                 {
                     return string.Format("表格[{0}](已隐藏)", name);
                 }
@@ -134,7 +133,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                     refProperties = new string[] { "Alias" };
 
                 var name = GetAliasName(compInfo.Alias, compInfo.Name);
-                if (compInfo.Properties.ContainsKey("Hidden") && (bool)compInfo.Properties["Hidden"].Value)
+                if (compInfo.Properties.ContainsKey("Hidden") && Equals(compInfo.Properties["Hidden"].Value, true))
                 {
                     return string.Format("页签[{0}](已隐藏)", name);
                 }
@@ -167,7 +166,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                     refProperties = new string[] { "Alias" };
 
                 var name = GetAliasName(compInfo.Alias, compInfo.Name);
-                if (compInfo.Properties.ContainsKey("Hidden") && (bool)compInfo.Properties["Hidden"].Value)
+                if (compInfo.Properties.ContainsKey("Hidden") && Equals(compInfo.Properties["Hidden"].Value, true))
                 {
                     return string.Format("工具栏[{0}](已隐藏)", name);
                 }
@@ -212,7 +211,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                     // Replaces the earlier array so that the hidden path, the text path and Name
                     // are all watched.
                     refProperties = new string[] { proKey, textProKey, "Name" };
-                    if ((bool)compInfo.Properties["Hidden"].Value)
+                    if (Equals(compInfo.Properties["Hidden"].Value, true))
                     {
                         return string.Format("{0}(已隐藏)", label);
                     }
