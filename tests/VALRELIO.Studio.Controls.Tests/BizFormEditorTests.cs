@@ -211,6 +211,9 @@ namespace VALRELIO.Studio.Controls.Tests
             var provider = (VALRELIO.Studio.Controls.Common.Tree.AbstractTreeProvider)System.Activator.CreateInstance(typeof(BizPageLayout).Assembly.GetType("VALRELIO.Studio.Controls.Editor.BizForm.Page.PageNodesProvider"), bizPage);
             provider.Context = new StudioContext(engine);
             Assert.Same(head, provider.GetChildren(bizPage)[0]);
+            head.Properties["Hidden"].Value = null;
+            string[] refs;
+            Assert.Equal("表格[Head]", provider.GetLabel(head, out refs));
 
             var selector = new PageStateSelectCtrl { Context = new StudioContext(engine) };
             selector.ModelToEditor(head);
@@ -491,6 +494,7 @@ namespace VALRELIO.Studio.Controls.Tests
             new VALRELIO.Studio.Controls.Editor.BizForm.Page.PageCovertor(new StudioContext(engine));
             var control = VALRELIO.Studio.Controls.Editor.BizForm.Page.ViewConvertor.ToControl(grid);
             Assert.True(control.Visible);
+            Assert.False(grid.Properties.Contains("Hidden"));
             Assert.IsType<DevExpress.XtraGrid.GridControl>(control.Controls[0]);
             Assert.Single(control.Controls.OfType<System.Windows.Forms.ToolStrip>().Single().Items);
         }
