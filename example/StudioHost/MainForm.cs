@@ -64,6 +64,7 @@ namespace StudioHost
             create.DropDownItems.Add("查询实体...", null, (s, e) => { var d = new NewQueryEntityDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.QueryEntity); });
             create.DropDownItems.Add("维度...", null, (s, e) => { var d = new CreateDimDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.DimInfo); });
             create.DropDownItems.Add("业务表单...", null, (s, e) => { var w = new HostBizFormWizard(_sln.Context); if (w.ShowDialog(this) == DialogResult.OK) AddBizForm(w.Context); });
+            create.DropDownItems.Add("页面...", null, (s, e) => NewPage());
             create.DropDownItems.Add("业务数据类型...", null, (s, e) => { var d = new NewBizDataTypeDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.Create()); });
             var tools = new ToolStripMenuItem("工具(&T)");
             tools.DropDownItems.Add("验证错误窗口", null, (s, e) => ShowValidationWindow());
@@ -135,6 +136,15 @@ namespace StudioHost
         {
             context.MetadatasToAdd.ForEach(_sln.Engine.SaveObject);
             AddObject(context.BizForm);
+        }
+
+        /// <summary>New page (blank from a layout template, or inheriting an abstract page) in the namespace of the open editor's object.</summary>
+        void NewPage()
+        {
+            var obj = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Tag as IRootMetadataObject;
+            if (obj == null) { MessageBox.Show(this, "请先打开一个对象, 新页面建在它的命名空间中。"); return; }
+            var d = new VALRELIO.Studio.Controls.Editor.Page.NewPageDialog(_sln.Context, obj.Namespace);
+            if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.PageInfo);
         }
 
         void NewSolution()
