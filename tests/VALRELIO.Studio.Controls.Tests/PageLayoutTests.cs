@@ -36,5 +36,26 @@ namespace VALRELIO.Studio.Controls.Tests
             var rows = (TableLayoutPanel)westPanel.Controls[0];
             Assert.Equal(new[] { 30f, 20f }, rows.RowStyles.Cast<RowStyle>().Select(r => r.Height));
         }
+    
+
+        // The new-page dialog makes a blank page from the shipped plain layout template: its parts and a default read-only state.
+        [Fact]
+        public void NewPageFromLayoutTemplate()
+        {
+            var context = new VALRELIO.Studio.Common.Context.StudioContext(new VALRELIO.Studio.Metadata.Engine.MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), "np" + System.Guid.NewGuid().ToString("N"))));
+            using (var dialog = new NewPageDialog(context, "Demo.Sales"))
+            {
+                dialog.Show();
+                var list = (ListBox)dialog.Controls.Find("pageLayoutCtrl1", true).Single().Controls[0];
+                list.SelectedItem = "SYS:Default.vm";
+                ((TextBox)dialog.Controls.Find("tBoxPageName", true).Single()).Text = "ShipPage";
+                ((Button)dialog.Controls.Find("btnOK", true).Single()).PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal("Demo.Sales.ShipPage", dialog.PageInfo.FullName);
+                Assert.Equal("SYS:Default.vm", dialog.PageInfo.Layout.Template);
+                Assert.Equal(new[] { "main" }, dialog.PageInfo.Layout.Parts.Select(p => p.Name));
+                Assert.True(dialog.PageInfo.States.Single().PageReadOnly);
+            }
+        }
     }
 }
