@@ -154,6 +154,13 @@ namespace VALRELIO.Studio.Controls.Tests
             foreach (Control c in parent.Controls) { yield return c; foreach (var d in Walk(c)) yield return d; }
         }
 
+        // Loads an editor without the base class's error box, so a binding fault fails the test instead of waiting on a dialog.
+        static void ModelToUI(Common.StudioModelEditorBaseCtrl editor, object model)
+        {
+            try { typeof(Common.StudioModelEditorBaseCtrl).GetMethod("ModelToUI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editor, new[] { model }); }
+            catch (System.Reflection.TargetInvocationException e) { throw e.InnerException; }
+        }
+
         static void Click(Button button)
         {
             typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { System.EventArgs.Empty });
@@ -393,7 +400,7 @@ namespace VALRELIO.Studio.Controls.Tests
                 var editor = new Editor.Page.Grid.GridColumnCtrl { Context = new StudioContext(null) };
                 form.Controls.Add(editor);
                 form.Show();
-                editor.ModelToEditor(column);
+                ModelToUI(editor, column);
                 ((CheckBox)editor.Controls.Find("chkReadonly", true).Single()).Checked = true;
                 Assert.True(column.ReadOnly);
             }
@@ -428,8 +435,29 @@ namespace VALRELIO.Studio.Controls.Tests
                 var editor = new BaseFieldPropertyCtrl { Context = new StudioContext(null) };
                 form.Controls.Add(editor);
                 form.Show();
-                typeof(BaseFieldPropertyCtrl).GetMethod("ModelToUI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editor, new object[] { field });
+                ModelToUI(editor, field);
                 Assert.Equal("total", editor.Controls.Find("tbName", true).Single().Text);
+            }
+        }
+    
+
+        // A tab of a tab view opens in its property editor, which binds the tab's hidden and disabled flags.
+        [Fact]
+        public void TabEditorBindsDisabled()
+        {
+            var page = NewPage();
+            var tabView = new Runtime.Metadata.Model.UI.TabView.TabViewInfo { Name = "tabs" };
+            var tab = new Runtime.Metadata.Model.UI.TabView.TabInfo { Name = "tab1" };
+            tabView.Tabs.Add(tab);
+            page.Views.Add(tabView);
+            using (var form = new Form())
+            {
+                var editor = new Editor.Page.Tab.TabPropertyCtrl { Context = new StudioContext(null) };
+                form.Controls.Add(editor);
+                form.Show();
+                ModelToUI(editor, tab);
+                ((CheckBox)editor.Controls.Find("cbDisabled", true).Single()).Checked = true;
+                Assert.True(tab.Disabled);
             }
         }
     }

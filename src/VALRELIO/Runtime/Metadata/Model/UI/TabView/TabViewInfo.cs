@@ -44,6 +44,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI.TabView
     {
         private string _viewRef;
         private bool _hidden;
+        private bool _disabled;
 
         public string ViewRef
         {
@@ -55,6 +56,12 @@ namespace VALRELIO.Runtime.Metadata.Model.UI.TabView
         {
             get { return _hidden; }
             set { SetValue(ref _hidden, value); }
+        }
+
+        public bool Disabled
+        {
+            get { return _disabled; }
+            set { SetValue(ref _disabled, value); }
         }
     }
 }
