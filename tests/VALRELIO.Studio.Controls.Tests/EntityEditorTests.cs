@@ -175,5 +175,38 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.StartsWith("Rule", rule.Name);
             }
         }
+        
+        // Renaming in the property editor (preview accepted) rewrites the query entity even though
+        // the column-name sync raises a ColumnName change first.
+        [Fact]
+        public void PropertyEditorRenameRefactorsTheQueryEntity()
+        {
+            var order = Order();
+            var prop = new PersistentPropertyInfo { Name = "Code", ColumnName = "F_CODE", DataType = new DataType(BasicDataType.String) };
+            order.Properties.Add(prop);
+            var query = new QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo", EntityName = "Demo.Order", EntityAlias = "o" };
+            var code = new QueryPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) };
+            code.Mappings.Add(new QueryPropertyMapping { RelatedEntityAlias = "o", PropertyName = "Code" });
+            query.Properties.Add(code);
+            var ctrl = new PersistentPropertyCtrl { Context = Context(order, query) };
+            var form = new System.Windows.Forms.Form();
+            form.Controls.Add(ctrl);
+            form.Show();
+            ctrl.ModelToEditor(prop);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var f = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(x => x.Text == "重构预览");
+                if (f != null && f.Visible) f.DialogResult = System.Windows.Forms.DialogResult.Yes;
+            };
+            timer.Start();
+            var tbName = ctrl.Controls.Find("tbName", true).Single();
+            tbName.Text = "OrderCode";
+            tbName.DataBindings[0].WriteValue();
+            timer.Stop();
+            Assert.Equal("F_ORDER_CODE", prop.ColumnName);
+            Assert.Equal("OrderCode", code.Mappings[0].PropertyName);
+            form.Close();
+        }
     }
 }

@@ -734,11 +734,11 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
         && sender is IPersistentPropertyInfo
         && _needRefactor)
             {
-                // The flag is cleared before the property name is checked. Any changed event that
-                // follows the prompt uses up the pending refactor.
-                _needRefactor = false;
+                // Only the Name change uses up the pending refactor: the column-name sync above
+                // raises a nested ColumnName change first.
                 if (string.Equals(e.PropertyName, "Name", StringComparison.OrdinalIgnoreCase))
                 {
+                    _needRefactor = false;
                     RefactorExuteHandler.AttachRefactor(tbName, _refactorCommand, e.OldValue, e.NewValue);
                 }
                 else if (string.Equals(e.PropertyName, "ColumnName", StringComparison.OrdinalIgnoreCase))
