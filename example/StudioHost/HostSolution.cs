@@ -65,14 +65,14 @@ namespace StudioHost
         /// Writes the objects changed in the open editors and those the editors marked dirty; a
         /// dirty entry names the changed object, or only its owner when the owner itself changed.
         /// </summary>
-        public int SaveDirtyObjects()
+        public List<IRootMetadataObject> SaveDirtyObjects()
         {
             var targets = _changed.Concat(Context.DirtyObjects.Where(d => d.State != DirtyState.Deleted)
                 .Select(d => d.Object as IRootMetadataObject ?? d.Owner as IRootMetadataObject)).Where(o => o != null).Distinct().ToList();
             targets.ForEach(Engine.SaveObject);
             Context.DirtyObjects.Clear();
             _changed.Clear();
-            return targets.Count;
+            return targets;
         }
 
         /// <summary>Marks the object changed whenever it or one of its parts changes.</summary>

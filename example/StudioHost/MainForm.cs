@@ -22,6 +22,7 @@ using VALRELIO.Studio.Controls.IStudio.Navigator;
 using VALRELIO.Studio.Controls.IStudio.Option;
 using VALRELIO.Studio.Controls.IStudio.Wizard.NewSolution;
 using VALRELIO.Studio.Controls.ToolWindow;
+using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Controls.IStudio.Services;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Extensibility.Service;
@@ -111,13 +112,25 @@ namespace StudioHost
             return true;
         }
 
-        /// <summary>Moves the open editor's values into its object, then saves the dirty objects.</summary>
+        /// <summary>Moves the open editor's values into its object, saves the dirty objects and validates them.</summary>
         public void Save()
         {
             var editor = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Controls[0] as StudioModelEditorBaseCtrl;
             if (editor != null) editor.EditorToModel();
-            int count = _sln.SaveDirtyObjects();
-            Text = "Studio - " + _sln.Folder + " (已保存 " + count + " 个对象)";
+            var saved = _sln.SaveDirtyObjects();
+            Text = "Studio - " + _sln.Folder + " (已保存 " + saved.Count + " 个对象)";
+            foreach (var obj in saved)
+            {
+                ValidateUtils.Clear(StudioGlobalContext.MessageContainer, _sln.Engine, obj.FullName);
+                ValidateUtils.Validate(StudioGlobalContext.MessageContainer, EditorOf(obj.FullName), obj);
+            }
+            if (StudioGlobalContext.MessageContainer.Count > 0) ShowValidationWindow();
+        }
+
+        StudioModelEditorBaseCtrl EditorOf(string fullName)
+        {
+            var page = _tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => ((IRootMetadataObject)p.Tag).FullName == fullName);
+            return page == null ? null : page.Controls[0] as StudioModelEditorBaseCtrl;
         }
 
         /// <summary>Adds a new object to the engine, saves it and shows it in the navigator.</summary>
@@ -172,13 +185,22 @@ namespace StudioHost
             form.Show();
         }
 
+        Form _validationForm;
+
+        /// <summary>The validation messages; a double-click opens the object and points at the faulty value.</summary>
         void ShowValidationWindow()
         {
+            if (_validationForm != null && !_validationForm.IsDisposed) { _validationForm.Activate(); return; }
             var window = new ValidationErrorWindow { Dock = DockStyle.Fill };
-            window.ValidationMessageDblClick += m => Locate(m.FullName);
-            var form = new Form { Text = "验证错误", Width = 700, Height = 300, Owner = this };
-            form.Controls.Add(window);
-            form.Show();
+            window.ValidationMessageDblClick += m =>
+            {
+                Locate(m.FullName);
+                var editor = EditorOf(m.FullName);
+                if (editor != null) editor.SetValidationResult(ValidateUtils.GetResults(StudioGlobalContext.MessageContainer, m.Engine, m.FullName), m.ValidationResult);
+            };
+            _validationForm = new Form { Text = "验证错误", Width = 700, Height = 300, Owner = this };
+            _validationForm.Controls.Add(window);
+            _validationForm.Show();
             window.RefreshErrorStatus();
         }
 

@@ -692,5 +692,27 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("导入模块", page.Banner.Title);
             }
         }
+
+        // Job 4: validating a root object fills the container from the model's attributes (the host
+        // does it on save); clearing and revalidating the mended object empties it.
+        [Fact]
+        public void ValidationFillsContainerFromModelAttributes()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            var order = new VALRELIO.Runtime.Metadata.Model.Entity.PersistentEntityInfo { Name = "Order", Namespace = "Ns" };
+            var code = new VALRELIO.Runtime.Metadata.Model.Entity.PersistentPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) };
+            order.Properties.Add(code);
+            engine.AddObject(order);
+            var box = new MessageContainer();
+            Assert.False(ValidateUtils.Validate(box, null, order));
+            var m = box.Single();
+            Assert.Equal(Level.Error, m.Level);
+            Assert.Equal("Ns.Order", m.FullName);
+            Assert.Equal("/Properties[\"Code\"]/ColumnName", m.MetadataPath);
+            code.ColumnName = "F_CODE";
+            ValidateUtils.Clear(box, engine, "Ns.Order");
+            Assert.True(ValidateUtils.Validate(box, null, order));
+            Assert.Empty(box);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace VALRELIO.Runtime.Metadata.Model.Entity
 {
     /// <summary>
@@ -84,6 +86,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         private bool _createIndex;
         private string _defaultValue;
 
+        [Required(ErrorMessage = "列名不能为空")]
         public string ColumnName
         {
             get { return _columnName; }
