@@ -1,6 +1,6 @@
 // Stand-in for ICSharpCode.AvalonEdit (TextEditor, TextArea, TextDocument, DocumentLine), written from this
-// project's callers. It is WPF, which does not run under Mono: it is built so that the code using it
-// compiles, and is a plain WPF text box offering the editor members the callers use.
+// project's callers: a plain WPF text box (under Mono, the stubs/Wpf stand-in's) offering the editor members the
+// callers use.
 using System;
 using System.Linq;
 using System.Windows.Controls;
@@ -22,9 +22,10 @@ namespace ICSharpCode.AvalonEdit
 
         public TextArea TextArea { get; private set; }
 
+        /// <summary>The caret stands after the selection, where a search for the next match goes on.</summary>
         public int CaretOffset
         {
-            get { return CaretIndex; }
+            get { return SelectionStart + SelectionLength; }
             set { CaretIndex = value; }
         }
 
