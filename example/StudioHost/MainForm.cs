@@ -22,6 +22,7 @@ using VALRELIO.Studio.Controls.IStudio.Navigator;
 using VALRELIO.Studio.Controls.IStudio.Option;
 using VALRELIO.Studio.Controls.IStudio.Wizard.NewSolution;
 using VALRELIO.Studio.Controls.ToolWindow;
+using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Controls.IStudio.Services;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Extensibility.Service;
@@ -64,6 +65,7 @@ namespace StudioHost
             create.DropDownItems.Add("查询实体...", null, (s, e) => { var d = new NewQueryEntityDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.QueryEntity); });
             create.DropDownItems.Add("维度...", null, (s, e) => { var d = new CreateDimDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.DimInfo); });
             create.DropDownItems.Add("业务表单...", null, (s, e) => { var w = new HostBizFormWizard(_sln.Context); if (w.ShowDialog(this) == DialogResult.OK) AddBizForm(w.Context); });
+            create.DropDownItems.Add("页面...", null, (s, e) => NewPage());
             create.DropDownItems.Add("业务数据类型...", null, (s, e) => { var d = new NewBizDataTypeDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.Create()); });
             var tools = new ToolStripMenuItem("工具(&T)");
             tools.DropDownItems.Add("验证错误窗口", null, (s, e) => ShowValidationWindow());
@@ -101,13 +103,25 @@ namespace StudioHost
             return true;
         }
 
-        /// <summary>Moves the open editor's values into its object, then saves the dirty objects.</summary>
+        /// <summary>Moves the open editor's values into its object, saves the dirty objects and validates them.</summary>
         public void Save()
         {
             var editor = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Controls[0] as StudioModelEditorBaseCtrl;
             if (editor != null) editor.EditorToModel();
-            int count = _sln.SaveDirtyObjects();
-            Text = "Studio - " + _sln.Folder + " (已保存 " + count + " 个对象)";
+            var saved = _sln.SaveDirtyObjects();
+            Text = "Studio - " + _sln.Folder + " (已保存 " + saved.Count + " 个对象)";
+            foreach (var obj in saved)
+            {
+                ValidateUtils.Clear(StudioGlobalContext.MessageContainer, _sln.Engine, obj.FullName);
+                ValidateUtils.Validate(StudioGlobalContext.MessageContainer, EditorOf(obj.FullName), obj);
+            }
+            if (StudioGlobalContext.MessageContainer.Count > 0) ShowValidationWindow();
+        }
+
+        StudioModelEditorBaseCtrl EditorOf(string fullName)
+        {
+            var page = _tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => ((IRootMetadataObject)p.Tag).FullName == fullName);
+            return page == null ? null : page.Controls[0] as StudioModelEditorBaseCtrl;
         }
 
         /// <summary>Adds a new object to the engine, saves it and shows it in the navigator.</summary>
@@ -125,6 +139,15 @@ namespace StudioHost
         {
             context.MetadatasToAdd.ForEach(_sln.Engine.SaveObject);
             AddObject(context.BizForm);
+        }
+
+        /// <summary>New page (blank from a layout template, or inheriting an abstract page) in the namespace of the open editor's object.</summary>
+        void NewPage()
+        {
+            var obj = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Tag as IRootMetadataObject;
+            if (obj == null) { MessageBox.Show(this, "请先打开一个对象, 新页面建在它的命名空间中。"); return; }
+            var d = new VALRELIO.Studio.Controls.Editor.Page.NewPageDialog(_sln.Context, obj.Namespace);
+            if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.PageInfo);
         }
 
         void NewSolution()
@@ -162,13 +185,22 @@ namespace StudioHost
             form.Show();
         }
 
+        Form _validationForm;
+
+        /// <summary>The validation messages; a double-click opens the object and points at the faulty value.</summary>
         void ShowValidationWindow()
         {
+            if (_validationForm != null && !_validationForm.IsDisposed) { _validationForm.Activate(); return; }
             var window = new ValidationErrorWindow { Dock = DockStyle.Fill };
-            window.ValidationMessageDblClick += m => Locate(m.FullName);
-            var form = new Form { Text = "验证错误", Width = 700, Height = 300, Owner = this };
-            form.Controls.Add(window);
-            form.Show();
+            window.ValidationMessageDblClick += m =>
+            {
+                Locate(m.FullName);
+                var editor = EditorOf(m.FullName);
+                if (editor != null) editor.SetValidationResult(ValidateUtils.GetResults(StudioGlobalContext.MessageContainer, m.Engine, m.FullName), m.ValidationResult);
+            };
+            _validationForm = new Form { Text = "验证错误", Width = 700, Height = 300, Owner = this };
+            _validationForm.Controls.Add(window);
+            _validationForm.Show();
             window.RefreshErrorStatus();
         }
 

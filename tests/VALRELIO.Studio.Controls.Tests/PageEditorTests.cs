@@ -154,6 +154,13 @@ namespace VALRELIO.Studio.Controls.Tests
             foreach (Control c in parent.Controls) { yield return c; foreach (var d in Walk(c)) yield return d; }
         }
 
+        // Loads an editor without the base class's error box, so a binding fault fails the test instead of waiting on a dialog.
+        static void ModelToUI(Common.StudioModelEditorBaseCtrl editor, object model)
+        {
+            try { typeof(Common.StudioModelEditorBaseCtrl).GetMethod("ModelToUI", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editor, new[] { model }); }
+            catch (System.Reflection.TargetInvocationException e) { throw e.InnerException; }
+        }
+
         static void Click(Button button)
         {
             typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { System.EventArgs.Empty });
@@ -232,7 +239,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Editor.Page.PropertyGrid.DynamicPropertyManager.context = new StudioContext(null);
             Editor.Page.PropertyGrid.DynamicPropertyManager.LoadPropertyConfig();
             var button = new ToolbarItemInfo { Name = "btn", Type = ComponentType.Button };
-            Assert.Contains(Editor.Page.PropertyGrid.CompPropertyRegistry.PropertyRegisted[ComponentType.Button], p => p.Name == "Hidden" && false.Equals(p.DefaultValue));
+            Assert.Contains(CompPropertyRegistry.PropertyRegisted[ComponentType.Button], p => p.Name == "Hidden" && false.Equals(p.DefaultValue));
             var props = new Editor.Page.PropertyGrid.PropertyGridObject(button).GetProperties();
             props["Disabled"].SetValue(button, true);
             Assert.Equal(true, button.Properties["Disabled"].Value);
@@ -355,6 +362,103 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(GridColumnType.TextColumn, column.ColumnType);
             Assert.Equal(GridColumnType.TextColumn, PageUIUtils.CreateGridColumn(new DataFieldInfo { Name = "Customer" }).ColumnType);
             Assert.Equal(ComponentType.TextField, PageUIUtils.CreateFormField(new DataFieldInfo { Name = "Code", DataType = new DataType(BasicDataType.Long) }, false).Type);
+        }
+    
+
+        // A new toolbar button takes its configured defaults, so binding it to an action copies the action's text and tooltip.
+        [Fact]
+        public void NewButtonBoundToActionTakesItsTexts()
+        {
+            var context = new StudioContext(null) { CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("zh-CN") };
+            Editor.Page.PropertyGrid.DynamicPropertyManager.context = context;
+            Editor.Page.PropertyGrid.DynamicPropertyManager.LoadPropertyConfig();
+            var page = NewPage();
+            page.Actions["actSave"].Tooltip.SetValue(context.CurrentCulture, "保存订单");
+            var button = new ToolbarItemInfo { Name = "btnNew", Type = ComponentType.ToolButton };
+            page.Views["grid"].Toolbar[0].Items.Add(button);
+            using (var form = new Form())
+            {
+                var editor = new ButtonPropertyCtrl { Context = context };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.ModelToEditor(button);
+                Find<ComboBox>(editor).SelectedValue = "actSave";
+                Assert.Equal("actSave", button.Properties["Action"].Value);
+                Assert.Equal("保存订单", ((MultilingualField)button.Properties["Tooltip"].Value).GetValue(context.CurrentCulture));
+                Assert.Equal(false, button.Properties["Hidden"].Value);
+            }
+        }
+    
+
+        // The grid column editor binds the column's read-only flag and render handler.
+        [Fact]
+        public void GridColumnEditorBindsReadOnly()
+        {
+            var column = (GridColumnInfo)((GridViewInfo)NewPage().Views["grid"]).Columns[0];
+            using (var form = new Form())
+            {
+                var editor = new Editor.Page.Grid.GridColumnCtrl { Context = new StudioContext(null) };
+                form.Controls.Add(editor);
+                form.Show();
+                ModelToUI(editor, column);
+                ((CheckBox)editor.Controls.Find("chkReadonly", true).Single()).Checked = true;
+                Assert.True(column.ReadOnly);
+            }
+        }
+
+        // A new entity view's category opens in the layout grid with columns to place fields in.
+        [Fact]
+        public void NewCategoryLayoutGridHasColumns()
+        {
+            var view = new EntityViewInfo { Name = "form", DataSource = "order" };
+            view.Categories.Add(PageUIUtils.CreateEntityCategoryInfo());
+            using (var form = new Form())
+            {
+                var ctrl = new Editor.Page.Entity.EnityFieldGridCtrl { Context = new StudioContext(null), Dock = DockStyle.Fill };
+                form.Controls.Add(ctrl);
+                form.Show();
+                ctrl.ModelToEditor(view);
+                Assert.Equal(3, Find<Syncfusion.Windows.Forms.Grid.GridControl>(ctrl).ColCount);
+            }
+        }
+    
+
+        // A component added to an entity category without a data path (a display field) opens in the field editor.
+        [Fact]
+        public void UnboundFieldOpensInFieldEditor()
+        {
+            var page = NewPage();
+            var field = new FormFieldInfo { Name = "total", Type = ComponentType.DisplayField };
+            ((EntityViewInfo)page.Views["form"]).Categories[0].Fields.Add(field);
+            using (var form = new Form())
+            {
+                var editor = new BaseFieldPropertyCtrl { Context = new StudioContext(null) };
+                form.Controls.Add(editor);
+                form.Show();
+                ModelToUI(editor, field);
+                Assert.Equal("total", editor.Controls.Find("tbName", true).Single().Text);
+            }
+        }
+    
+
+        // A tab of a tab view opens in its property editor, which binds the tab's hidden and disabled flags.
+        [Fact]
+        public void TabEditorBindsDisabled()
+        {
+            var page = NewPage();
+            var tabView = new Runtime.Metadata.Model.UI.TabView.TabViewInfo { Name = "tabs" };
+            var tab = new Runtime.Metadata.Model.UI.TabView.TabInfo { Name = "tab1" };
+            tabView.Tabs.Add(tab);
+            page.Views.Add(tabView);
+            using (var form = new Form())
+            {
+                var editor = new Editor.Page.Tab.TabPropertyCtrl { Context = new StudioContext(null) };
+                form.Controls.Add(editor);
+                form.Show();
+                ModelToUI(editor, tab);
+                ((CheckBox)editor.Controls.Find("cbDisabled", true).Single()).Checked = true;
+                Assert.True(tab.Disabled);
+            }
         }
     }
 }
