@@ -62,7 +62,7 @@ namespace StudioHost
             var create = new ToolStripMenuItem("新建(&N)");
             create.DropDownItems.Add("解决方案...", null, (s, e) => NewSolution());
             create.DropDownItems.Add("项目...", null, (s, e) => NewProject());
-            create.DropDownItems.Add("查询实体...", null, (s, e) => { var d = new NewQueryEntityDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.QueryEntity); });
+            create.DropDownItems.Add("查询实体...", null, (s, e) => NewQuery());
             create.DropDownItems.Add("维度...", null, (s, e) => { var d = new CreateDimDialog(_sln.Context); if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.DimInfo); });
             create.DropDownItems.Add("业务表单...", null, (s, e) => { var w = new HostBizFormWizard(_sln.Context); if (w.ShowDialog(this) == DialogResult.OK) AddBizForm(w.Context); });
             create.DropDownItems.Add("页面...", null, (s, e) => NewPage());
@@ -148,6 +148,14 @@ namespace StudioHost
             if (obj == null) { MessageBox.Show(this, "请先打开一个对象, 新页面建在它的命名空间中。"); return; }
             var d = new VALRELIO.Studio.Controls.Editor.Page.NewPageDialog(_sln.Context, obj.Namespace);
             if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.PageInfo);
+        }
+
+        /// <summary>New query entity; the namespace of the open editor's object, if any, is its fixed prefix.</summary>
+        void NewQuery()
+        {
+            var obj = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Tag as IRootMetadataObject;
+            var d = new NewQueryEntityDialog(_sln.Context) { QueryEntity = new VALRELIO.Runtime.Metadata.Model.Query.QueryEntityInfo { Namespace = obj == null ? null : obj.Namespace } };
+            if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.QueryEntity);
         }
 
         void NewSolution()

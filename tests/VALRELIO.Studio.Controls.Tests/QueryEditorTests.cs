@@ -548,5 +548,31 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.False(query.Properties[2].IsMultilingual);
             }
         }
+    
+
+        // From the host (File > New > query entity), no editor open: the namespace is typed in full, a name in use is refused.
+        [Fact]
+        public void NewQueryFromTheHostRefusesANameInUseAndAddsTheQuery()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                form.Show();
+                string refused = null;
+                OnDialog<NewQueryEntityDialog>(d =>
+                {
+                    Field<System.Windows.Forms.TextBox>(d, "tbNamespace").Text = "Demo.Sales";
+                    Field<System.Windows.Forms.Control>(d, "metadataSelectEditor1").Text = "Demo.Sales.Order";
+                    Field<System.Windows.Forms.TextBox>(d, "tbQueryName").Text = "OrderQuery";
+                    refused = Field<System.Windows.Forms.Button>(d, "btnOK").Enabled ? null : Field<System.Windows.Forms.Label>(d, "lblErrorView").Text;
+                    Field<System.Windows.Forms.TextBox>(d, "tbQueryName").Text = "OrderList";
+                    Field<System.Windows.Forms.Button>(d, "btnOK").PerformClick();
+                });
+                ((System.Windows.Forms.ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems.Cast<System.Windows.Forms.ToolStripItem>().First(i => i.Text == "查询实体...").PerformClick();
+                Assert.Equal("查询实体已经存在.", refused);
+                Assert.Equal("Demo.Sales.OrderList", ((IRootMetadataObject)form.Tabs.SelectedTab.Tag).FullName);
+            }
+            Assert.Contains("<EntityAlias>Order</EntityAlias>", File.ReadAllText(Path.Combine(dir, "Demo.Sales.OrderList.xml")));
+        }
     }
 }

@@ -163,11 +163,10 @@ namespace VALRELIO.Studio.Controls.Editor.Query
 
         private bool QueryExist()
         {
-            // Builds the same full name that btnOK_Click will save, but without trimming dots, so
-            // an empty prefix yields a name starting with a dot.
+            // Builds the same full name that btnOK_Click will save, dots trimmed as there.
             string ns = string.IsNullOrEmpty(tbNamespace.Text.Trim()) ? _initNamespace : _initNamespace + "." + tbNamespace.Text.Trim();
             string entity = ns + "." + tbQueryName.Text.Trim();
-            return _engine.HasObject(entity);
+            return _engine.HasObject(entity.Trim('.'));
         }
 
         /// <summary>
