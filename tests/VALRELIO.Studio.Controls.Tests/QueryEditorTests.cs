@@ -574,5 +574,33 @@ namespace VALRELIO.Studio.Controls.Tests
             }
             Assert.Contains("<EntityAlias>Order</EntityAlias>", File.ReadAllText(Path.Combine(dir, "Demo.Sales.OrderList.xml")));
         }
+    
+
+        // From the host: the sample's POCO gets two properties and is saved; the property's description box has room.
+        [Fact]
+        public void PocoEditorFromTheHostAddsTwoPropertiesAndSaves()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                form.Show();
+                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderSummary");
+                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+                var editor = (PocoCtrl)form.Tabs.SelectedTab.Controls[0];
+                Field<System.Windows.Forms.TabControl>(editor, "tcPoco").SelectedIndex = 1;
+                var properties = Field<PocoPropertyEditorCtrl>(editor, "pocoPropertyEditorCtrl1");
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(properties, "tvProperties");
+                tree.CurrentNode = tree.Nodes[0];
+                properties.ExecuteCommand(StudioCmdID.cmdidAddProperty);
+                tree.CurrentNode = tree.Nodes[0];
+                properties.ExecuteCommand(StudioCmdID.cmdidAddProperty);
+                Assert.True(Field<System.Windows.Forms.Control>(properties, "propertyDesc").Width > 200);
+                form.Save();
+            }
+            string file = File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderSummary.xml"));
+            Assert.Contains("<Name>Property</Name>", file);
+            Assert.Contains("<Name>Property1</Name>", file);
+        }
     }
 }
