@@ -460,5 +460,24 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.True(tab.Disabled);
             }
         }
+    
+
+        // A tree grid is a grid view with a tree's levels: its editor's column and header tabs take it as a grid view.
+        [Fact]
+        public void TreeGridViewEditorOpens()
+        {
+            var page = NewPage();
+            var view = new Runtime.Metadata.Model.UI.TreeGridView.TreeGridViewInfo { Name = "tree", DataSource = "order" };
+            view.Columns.Add(PageUIUtils.CreateGridColumn(page.DataContext["order"].Fields["Code"]));
+            page.Views.Add(view);
+            using (var form = new Form())
+            {
+                var editor = new Editor.Page.Tree.TreeGridViewControl { Context = new StudioContext(null) };
+                form.Controls.Add(editor);
+                form.Show();
+                ModelToUI(editor, view);
+                Assert.Same(view, Find<Editor.Page.Grid.GridHeaderCtrl>(editor).EditorObject);
+            }
+        }
     }
 }

@@ -7,18 +7,13 @@ namespace VALRELIO.Runtime.Metadata.Model.UI.TreeGridView
     }
 
     /// <summary>
-    /// 树形表格视图
+    /// 树形表格视图: 表格视图(列, 表头)加树的层次
     /// </summary>
-    public class TreeGridViewInfo : DataSouceBindingView, ITreeGridViewInfo
+    public class TreeGridViewInfo : GridViewInfo, ITreeGridViewInfo
     {
-        private readonly MetadataList<IGridColumnInfo> _columns;
-
         public TreeGridViewInfo()
         {
             Type = ComponentType.TreeGridView;
-            _columns = new MetadataList<IGridColumnInfo>(this, "Columns");
         }
-
-        public MetadataList<IGridColumnInfo> Columns { get { return _columns; } }
     }
 }
