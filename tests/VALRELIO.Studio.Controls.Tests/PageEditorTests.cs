@@ -479,5 +479,24 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Same(view, Find<Editor.Page.Grid.GridHeaderCtrl>(editor).EditorObject);
             }
         }
+    
+
+        // The page resource editor adds a JS file to the page's script list and a resx list starts empty.
+        [Fact]
+        public void PageResourceEditorAddsJsFile()
+        {
+            var page = NewPage();
+            using (var form = new Form())
+            {
+                var editor = new PageResourceEditCtrl { Context = new StudioContext(null) };
+                form.Controls.Add(editor);
+                form.Show();
+                ModelToUI(editor, page);
+                typeof(PageResourceEditCtrl).GetMethod("ResItem_Js_OnAdd", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editor, null);
+                var js = (ResourceJs)page.Properties["ResourceJs"].Value;
+                Assert.Equal("YourJsFileName", ((AbstractFileItem)js.Items[0]).FileName);
+                Assert.Empty(((ResourceResx)page.Properties["ResourceResx"].Value).Items);
+            }
+        }
     }
 }
