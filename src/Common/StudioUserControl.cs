@@ -1,3 +1,7 @@
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+
 namespace VALRELIO.Studio.Controls.Common
 {
     /// <summary>
@@ -11,6 +15,29 @@ namespace VALRELIO.Studio.Controls.Common
             // Every studio control starts with this IME mode. Subclasses inherit it unless they
             // set their own.
             this.ImeMode = System.Windows.Forms.ImeMode.Hangul;
+            StopClearedBindings(this);
+        }
+
+        /// <summary>
+        /// Mono keeps a removed or cleared binding writing the control's value into its old data source (an editor
+        /// showing the next object renamed the previous one too): such a binding stops writing before it goes.
+        /// Holds for the control and every control put into it.
+        /// </summary>
+        private static void StopClearedBindings(Control control)
+        {
+            control.DataBindings.CollectionChanging += (sender, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Add) return;
+                foreach (Binding binding in e.Action == CollectionChangeAction.Remove ? new[] { e.Element as Binding } : control.DataBindings.Cast<Binding>().ToArray())
+                    if (binding != null) binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            };
+            control.ControlAdded += (sender, e) => HookChild(e.Control);
+            foreach (Control child in control.Controls) HookChild(child);
+        }
+
+        private static void HookChild(Control child)
+        {
+            if (!(child is StudioUserControl)) StopClearedBindings(child);
         }
     }
 }

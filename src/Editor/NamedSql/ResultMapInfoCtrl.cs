@@ -68,7 +68,6 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
             // Existing bindings must be removed before binding again. Adding a second "Text"
             // binding to the same control would throw, and the control would stay tied to the old
             // object.
-            UIUtils.StopBindings(this.tbName);
             this.tbName.DataBindings.Clear();
             this.classFullNameCtrl.DataBindings.Clear();
 

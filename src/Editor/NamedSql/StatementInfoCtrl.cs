@@ -40,7 +40,6 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
         protected override void ModelToUI(object editorModel)
         {
             ClearMapping();
-            UIUtils.StopBindings(tbName, gsqlEditorCtrl, cbIsCollection, cbResultDataType, cbResultMap);
             EditorObject = editorModel;
             _namedSqlInfo = MetadataUtils.GetParent<INamedSqlInfo>((IMetadataObject)editorModel);
             _statementInfo = editorModel as IStatementInfo;

@@ -77,7 +77,6 @@ namespace VALRELIO.Studio.Controls.Editor.Service
             ClearMapping();
             _event = (IEventInfo)editorModel;
             base.ModelToUI(editorModel);
-            UIUtils.StopBindings(tbName);
             tbName.DataBindings.Clear();
             RegistMapping(MetadataPath.Combine(_event.ObjectPath, "Name"), tbName);
             tbName.DataBindings.Add("Text", editorModel, "Name");

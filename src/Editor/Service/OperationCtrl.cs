@@ -47,7 +47,6 @@ namespace VALRELIO.Studio.Controls.Editor.Service
             this._operation = editorModel as IOperationInfo;
             base.ModelToUI(this._operation);
 
-            UIUtils.StopBindings(this.tbName, this.cmbTransactionType, this.cbExport);
             this.tbName.DataBindings.Clear();
 
             this.cmbTransactionType.DataBindings.Clear();

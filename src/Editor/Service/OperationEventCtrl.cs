@@ -149,7 +149,6 @@ namespace VALRELIO.Studio.Controls.Editor.Service
 
             var opEvent = OperationEvent;
             mleDescription.BindingField = (MultilingualField)opEvent.Description;
-            UIUtils.StopBindings(cmbEvent);
             cmbEvent.DataBindings.Clear();
             ResetEvents();
             string path = MetadataPath.Combine(opEvent.ObjectPath, "EventName");

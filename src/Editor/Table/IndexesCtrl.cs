@@ -108,7 +108,6 @@ namespace VALRELIO.Studio.Controls.Editor.Table
             _index = index;
             pnlIndex.Visible = _index != null;
             if (_index == null) return;
-            UIUtils.StopBindings(tbName, cbUnique);
             tbName.DataBindings.Clear();
             tbName.DataBindings.Add("Text", _index, "Name");
             cbUnique.DataBindings.Clear();

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Table;
-using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Editor.Utils;
 
@@ -50,7 +49,6 @@ namespace VALRELIO.Studio.Controls.Editor.Table
 
         private void Bind(Control control, string controlProperty, string member)
         {
-            UIUtils.StopBindings(control);
             control.DataBindings.Clear();
             RegistMapping(MetadataPath.Combine(_column.ObjectPath, member), control);
             // 列表没有 SelectedItemChanged 事件, 离开时写回

@@ -28,16 +28,6 @@ namespace VALRELIO.Studio.Common.Utils
         }
 
         /// <summary>
-        /// 控件上已有的绑定不再回写数据源(Mono 在清除绑定后仍让它把控件的值写回原数据源), 换绑定前调用
-        /// </summary>
-        public static void StopBindings(params Control[] controls)
-        {
-            foreach (Control control in controls)
-                foreach (Binding binding in control.DataBindings)
-                    binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
-        }
-
-        /// <summary>
         /// 提交控件内正在编辑的值：有焦点的绑定控件写回数据源，表格结束单元格编辑。
         /// </summary>
         public static void EndCurrentEdit(Control control)
