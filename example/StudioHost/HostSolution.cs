@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using VALRELIO.Runtime.Metadata.Listener;
@@ -35,6 +36,8 @@ namespace StudioHost
             Folder = folder;
             StudioGlobalContext.CurrentEnv = StudioEnv.Studio;
             StudioGlobalContext.CurrentCulture = StudioGlobalContext.SupportCultures[0];
+            // the studio's texts are read and written in its language (a multilingual field takes the thread's)
+            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = StudioGlobalContext.CurrentCulture;
             Engine = new MetadataDesigntimeEngine(folder);
             Context = new StudioContext(Engine) { SysResourcePath = Path.Combine(folder, "Resources", "Sys"), UserResourcePath = Path.Combine(folder, "Resources", "User") };
             RevertRuntimeLibraryPath();
