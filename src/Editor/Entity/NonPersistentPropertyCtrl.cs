@@ -42,8 +42,6 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
 
             base.ModelToUI(editorModel);     // 继承公共绑定
 
-            foreach (Binding old in tbName.DataBindings) old.DataSourceUpdateMode = DataSourceUpdateMode.Never; // Mono keeps a removed binding's handlers: they would write into the former property
-            foreach (Binding old in cbMultiLanguage.DataBindings) old.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             tbName.DataBindings.Clear();    
             cbMultiLanguage.DataBindings.Clear();
 

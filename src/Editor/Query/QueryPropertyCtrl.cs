@@ -56,8 +56,6 @@ namespace VALRELIO.Studio.Controls.Editor.Query
 
         private void Bind(Control control, string controlProperty, string member)
         {
-            foreach (Binding old in control.DataBindings)
-                old.DataSourceUpdateMode = DataSourceUpdateMode.Never; // Mono keeps a removed binding's handlers: it would write on into the former property
             control.DataBindings.Clear();
             RegistMapping(MetadataPath.Combine(_property.ObjectPath, member), control);
             control.DataBindings.Add(controlProperty, _property, member).DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
