@@ -498,5 +498,44 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Empty(((ResourceResx)page.Properties["ResourceResx"].Value).Items);
             }
         }
+
+        // The sample page's collection item 'orders' shows the query-plan tab; a plan added there is bound to the item.
+        [Fact]
+        public void SampleCollectionItemGetsQueryPlans()
+        {
+            var dir = Directory.GetCurrentDirectory();
+            while (!Directory.Exists(Path.Combine(dir, "example", "solution"))) dir = Path.GetDirectoryName(dir);
+            var engine = new MetadataDesigntimeEngine(Path.Combine(dir, "example", "solution"));
+            var page = engine.GetObject<IPageInfo>("Demo.Sales.OrderPage");
+            using (var form = new Form())
+            {
+                var editor = new Editor.Page.DataContext.DataContextCtrl { Context = new StudioContext(engine), Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                form.Show();
+                ModelToUI(editor, page);
+                var plans = Find<Editor.Page.Query.QueryPlansBinding>(editor);
+                Assert.NotNull(plans.Parent.Parent);
+                plans.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAdd);
+                Assert.Equal("orders", page.QueryPlans.Single().DataSource);
+            }
+        }
+
+        // A query view's filter on a field whose type lists no control (a long) becomes a text field.
+        [Fact]
+        public void QueryViewFieldOfALongIsATextField()
+        {
+            var page = NewPage();
+            page.DataContext[0].Fields.Add(new DataFieldInfo { Name = "Id", DataType = new DataType(BasicDataType.Long) });
+            var plan = new QueryPlan { Name = "plan", DataSource = "order" };
+            plan.Filters.Add(new ComponentFilterInfo { Name = "filter_Id", Path = "Id" });
+            page.QueryPlans.Add(plan);
+            using (var dialog = new Editor.Page.Query.NewQueryViewDialog(page))
+            {
+                dialog.Show();
+                ((ComboBox)dialog.Controls.Find("cmBoxQueryPlans", true).Single()).SelectedItem = "plan";
+                Click(Walk(dialog).OfType<Button>().First(b => b.Text == "确定"));
+                Assert.Equal(ComponentType.TextField, dialog.QueryViewInfo.Categories[0].Fields[0].Type);
+            }
+        }
     }
 }

@@ -149,9 +149,9 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Query
                 }
                 else
                 {
-                    // Uses the first control type listed for the field's basic type. The
-                    // dictionary indexer throws KeyNotFoundException if that type has no entry.
-                    viewFiled.CtrlType = ViewBindingHelper.ContextFieldDIC[dataField.DataType.BasicType][0];
+                    // Uses the first control type listed for the field's basic type; a type
+                    // with no entry gets a text field.
+                    viewFiled.CtrlType = ViewBindingHelper.ContextFieldDIC.TryGetValue(dataField.DataType.BasicType, out var types) ? types[0] : ComponentType.TextField;
                 }
                 ControlNamePreffix = "Qfd_";
                 // A filter name that contains "filter_" keeps its own name, with every "filter_"
