@@ -148,6 +148,7 @@ namespace VALRELIO.Studio.Controls.Common
                         return;
                     if (BeforeParentEntityChanged != null && !BeforeParentEntityChanged(this, dlg.Result, out executeAgain))
                         continue;
+                    executeAgain = false;
                     Text = dlg.Result;
                     if (SelectedMetadataChanged != null)
                         SelectedMetadataChanged(this, EventArgs.Empty);

@@ -208,5 +208,41 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("OrderCode", code.Mappings[0].PropertyName);
             form.Close();
         }
+
+        // Job 1: picking a sub-entity as parent is refused and the select dialog opens again; an
+        // accepted parent ends the selection.
+        [Fact]
+        public void ParentEntityLoopIsRefusedAndAcceptedParentEndsTheSelection()
+        {
+            var order = Order();
+            var sub = new PersistentEntityInfo { Name = "Sub", Namespace = "Demo", ParentEntityName = "Demo.Order" };
+            var ctrl = new EntityBaseInfoCtrl { Context = Context(order, sub, new PersistentEntityInfo { Name = "Base", Namespace = "Demo" }) };
+            var form = new System.Windows.Forms.Form();
+            form.Controls.Add(ctrl);
+            form.Show();
+            ctrl.ModelToEditor(order);
+            int opened = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    var dlg = f as VALRELIO.Studio.Controls.Common.MetadataSelectDialog;
+                    if (dlg != null && dlg.Tag == null)
+                    {
+                        dlg.Tag = ++opened;
+                        dlg.Result = opened == 1 ? "Demo.Sub" : "Demo.Base";
+                    }
+                    f.DialogResult = opened > 2 ? System.Windows.Forms.DialogResult.Cancel : System.Windows.Forms.DialogResult.OK;
+                }
+            };
+            timer.Start();
+            var mse = ctrl.Controls.Find("mseParentEntity", true).Single();
+            mse.GetType().GetMethod("btnSelect_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(mse, new object[] { null, null });
+            timer.Stop();
+            Assert.Equal(2, opened);
+            Assert.Equal("Demo.Base", order.ParentEntityName);
+            form.Close();
+        }
     }
 }
