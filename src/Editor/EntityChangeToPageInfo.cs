@@ -435,6 +435,7 @@ namespace VALRELIO.Studio.Controls.Editor
                     field.Name = newName;
                 }
             }
+            this.IsUpdate = true;
         }
 
         /// <summary> 

@@ -244,5 +244,39 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Demo.Base", order.ParentEntityName);
             form.Close();
         }
+
+        // Job 5: renaming a property of the business form's entity rewrites the form's page (a
+        // composite reference of page type) that binds the field.
+        [Fact]
+        public void FormEditorPassesAPropertyRenameToItsPage()
+        {
+            var engine = new MetadataDesigntimeEngine(Path.Combine(Path.GetTempPath(), "entityed" + IDUtils.GetShortUniqueID()));
+            var order = Order();
+            order.Properties.Add(new PersistentPropertyInfo { Name = "Code", DataType = new DataType(BasicDataType.String) });
+            var page = new VALRELIO.Runtime.Metadata.Model.UI.PageInfo { Name = "OrderPage", Namespace = "Demo" };
+            var item = new VALRELIO.Runtime.Metadata.Model.UI.DataItem { Name = "orders", DataType = new DataType(BasicDataType.ModelReference) { FullTypeName = "Demo.Order", IsCollection = true } };
+            item.Fields.Add(new VALRELIO.Runtime.Metadata.Model.UI.DataFieldInfo { Name = "Code" });
+            page.DataContext.Add(item);
+            var grid = new VALRELIO.Runtime.Metadata.Model.UI.GridViewInfo { Name = "grid", DataSource = "orders" };
+            grid.Columns.Add(new VALRELIO.Runtime.Metadata.Model.UI.GridColumnInfo { Name = "Code", Path = "Code" });
+            page.Views.Add(grid);
+            var form = new VALRELIO.Runtime.Metadata.Model.BizForm.BizFormInfo { Name = "OrderForm", Namespace = "Demo", MasterEntityName = "Demo.Order" };
+            foreach (var o in new IRootMetadataObject[] { order, page, form }) engine.AddObject(o);
+            form.RefMetadataObjects.Add(new VALRELIO.Runtime.Metadata.Model.BizComponent.RefMetadataObject { MetadataObjectName = "Demo.Order", ObjectType = RootObjectType.Entity, IsComposite = true });
+            form.RefMetadataObjects.Add(new VALRELIO.Runtime.Metadata.Model.BizComponent.RefMetadataObject { MetadataObjectName = "Demo.OrderPage", ObjectType = RootObjectType.Page, IsComposite = true });
+            var editor = new VALRELIO.Studio.Controls.Editor.BizForm.BizFormEditor { Context = new StudioContext(engine) };
+            var host = new System.Windows.Forms.Form();
+            host.Controls.Add(editor);
+            host.Show();
+            var ctx = editor.Context;
+            editor.ModelToEditor(form);
+            var tree = (VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl)editor.Controls.Find("tvMetadatas", true).Single();
+            tree.CurrentNode = tree.Nodes[1].Children[0];
+            order["Code"].Name = "OrderCode";
+            Assert.Equal("OrderCode", grid.Columns[0].Path);
+            Assert.Equal("OrderCode", item.Fields[0].Name);
+            Assert.Contains(ctx.DirtyObjects, d => d.Object == page);
+            host.Close();
+        }
     }
 }

@@ -25,6 +25,7 @@ namespace VALRELIO.Runtime.Metadata.Model
         Page,
         PageObject = Page,
         LookupPage = Page,
+        UICategory = Page,
         Service,
         Enum,
         BizEnum = Enum,
@@ -64,7 +65,6 @@ namespace VALRELIO.Runtime.Metadata.Model
         EntityList,
         File,
         Folder,
-        UICategory,
         UICategoryWPF
     }
 }
