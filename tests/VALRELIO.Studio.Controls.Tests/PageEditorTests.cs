@@ -535,6 +535,12 @@ namespace VALRELIO.Studio.Controls.Tests
                 ((ComboBox)dialog.Controls.Find("cmBoxQueryPlans", true).Single()).SelectedItem = "plan";
                 Click(Walk(dialog).OfType<Button>().First(b => b.Text == "确定"));
                 Assert.Equal(ComponentType.TextField, dialog.QueryViewInfo.Categories[0].Fields[0].Type);
+                // the query view's editor lays its fields out as an entity view's
+                page.Views.Add(dialog.QueryViewInfo);
+                var editor = new Editor.Page.Query.QueryViewCtrl { Context = new StudioContext(null) };
+                dialog.Controls.Add(editor);
+                ModelToUI(editor, dialog.QueryViewInfo);
+                Assert.Same(dialog.QueryViewInfo, Find<Editor.Page.Entity.EntityBindingCtrl>(editor).EditorObject);
             }
         }
     }

@@ -241,15 +241,16 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         MetadataList<IEntityCategoryInfo> Categories { get; }
     }
 
-    public class QueryViewInfo : BaseView, IQueryViewInfo
+    /// <summary>
+    /// 查询视图的条件字段按实体视图的分组排列(其字段绑定页即实体视图的)
+    /// </summary>
+    public class QueryViewInfo : EntityViewInfo, IQueryViewInfo
     {
         private string _queryPlanName;
-        private readonly MetadataList<IEntityCategoryInfo> _categories;
 
         public QueryViewInfo()
         {
             Type = ComponentType.QueryView;
-            _categories = new MetadataList<IEntityCategoryInfo>(this, "Categories");
         }
 
         public string QueryPlanName
@@ -267,7 +268,5 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
                 return page == null ? null : page.QueryPlans[_queryPlanName];
             }
         }
-
-        public MetadataList<IEntityCategoryInfo> Categories { get { return _categories; } }
     }
 }
