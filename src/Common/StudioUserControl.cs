@@ -25,14 +25,24 @@ namespace VALRELIO.Studio.Controls.Common
         /// </summary>
         private static void StopClearedBindings(Control control)
         {
-            control.DataBindings.CollectionChanging += (sender, e) =>
-            {
-                if (e.Action == CollectionChangeAction.Add) return;
-                foreach (Binding binding in e.Action == CollectionChangeAction.Remove ? new[] { e.Element as Binding } : control.DataBindings.Cast<Binding>().ToArray())
-                    if (binding != null) binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
-            };
-            control.ControlAdded += (sender, e) => HookChild(e.Control);
+            // removed before added, so a control put in again is not hooked twice
+            control.DataBindings.CollectionChanging -= StopRemovedBindings;
+            control.DataBindings.CollectionChanging += StopRemovedBindings;
+            control.ControlAdded -= HookAddedChild;
+            control.ControlAdded += HookAddedChild;
             foreach (Control child in control.Controls) HookChild(child);
+        }
+
+        private static void StopRemovedBindings(object sender, CollectionChangeEventArgs e)
+        {
+            if (e.Action == CollectionChangeAction.Add) return;
+            foreach (Binding binding in e.Action == CollectionChangeAction.Remove ? new[] { e.Element as Binding } : ((ControlBindingsCollection)sender).Cast<Binding>().ToArray())
+                if (binding != null) binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+        }
+
+        private static void HookAddedChild(object sender, ControlEventArgs e)
+        {
+            HookChild(e.Control);
         }
 
         private static void HookChild(Control child)
