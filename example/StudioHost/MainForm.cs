@@ -141,10 +141,16 @@ namespace StudioHost
             AddObject(context.BizForm);
         }
 
+        /// <summary>The object of the selected editor tab, or null.</summary>
+        IRootMetadataObject OpenObject
+        {
+            get { return _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Tag as IRootMetadataObject; }
+        }
+
         /// <summary>New page (blank from a layout template, or inheriting an abstract page) in the namespace of the open editor's object.</summary>
         void NewPage()
         {
-            var obj = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Tag as IRootMetadataObject;
+            var obj = OpenObject;
             if (obj == null) { MessageBox.Show(this, "请先打开一个对象, 新页面建在它的命名空间中。"); return; }
             var d = new VALRELIO.Studio.Controls.Editor.Page.NewPageDialog(_sln.Context, obj.Namespace);
             if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.PageInfo);
@@ -153,7 +159,7 @@ namespace StudioHost
         /// <summary>New query entity; the namespace of the open editor's object, if any, is its fixed prefix.</summary>
         void NewQuery()
         {
-            var obj = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Tag as IRootMetadataObject;
+            var obj = OpenObject;
             var d = new NewQueryEntityDialog(_sln.Context) { QueryEntity = new VALRELIO.Runtime.Metadata.Model.Query.QueryEntityInfo { Namespace = obj == null ? null : obj.Namespace } };
             if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.QueryEntity);
         }
