@@ -29,20 +29,21 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Theme.Controls
             ShowGroup(groupInfo);
         }
 
+        /// <summary>
+        /// 明细控件只建一次: 选中的度量组交给它, 由它再交给已载入的页; 没有度量组时把它移出(主题交给本控件的子编辑器时不经过它)
+        /// </summary>
         private void ShowGroup(IGroupInfo groupInfo)
         {
-            if (groupDetailCtrl1 != null)
-            {
-                splitContainer1.Panel2.Controls.Remove(groupDetailCtrl1);
-                groupDetailCtrl1.Dispose();
-                groupDetailCtrl1 = null;
-            }
             if (groupInfo == null)
             {
+                if (groupDetailCtrl1 != null)
+                    splitContainer1.Panel2.Controls.Remove(groupDetailCtrl1);
                 return;
             }
-            groupDetailCtrl1 = new GroupDetailCtrl { Dock = DockStyle.Fill, Context = Context, IsReadOnlyMode = IsReadOnlyMode };
-            splitContainer1.Panel2.Controls.Add(groupDetailCtrl1);
+            if (groupDetailCtrl1 == null)
+                groupDetailCtrl1 = new GroupDetailCtrl { Dock = DockStyle.Fill, Context = Context, IsReadOnlyMode = IsReadOnlyMode };
+            if (groupDetailCtrl1.Parent == null)
+                splitContainer1.Panel2.Controls.Add(groupDetailCtrl1);
             groupDetailCtrl1.ModelToEditor(groupInfo);
         }
 
