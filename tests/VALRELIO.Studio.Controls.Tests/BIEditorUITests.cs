@@ -19,6 +19,11 @@ using VALRELIO.Studio.Controls.MetadataDiagram.GUI;
 using VALRELIO.Studio.Controls.Editor.BI.Theme.Controls;
 using VALRELIO.Runtime.Metadata.Model.Query;
 using VALRELIO.Studio.Metadata.Engine;
+using VALRELIO.Studio.Controls.IStudio.Model;
+using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Controls.MetadataDiagram.DiagramEditor;
+using VALRELIO.Studio.Extensibility.Service;
+using StudioHost;
 using Xunit;
 
 namespace VALRELIO.Studio.Controls.Tests
@@ -68,6 +73,19 @@ namespace VALRELIO.Studio.Controls.Tests
                 yield return c;
                 foreach (Control d in All(c)) yield return d;
             }
+        }
+
+        /// <summary>
+        /// 在宿主中打开对象的编辑器(如导航树中双击)
+        /// </summary>
+        static StudioModelEditorBaseCtrl OpenInHost(MainForm form, string fullName)
+        {
+            form.Show();
+            var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+            INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == fullName);
+            Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+            Application.DoEvents();
+            return (StudioModelEditorBaseCtrl)form.Tabs.SelectedTab.Controls[0];
         }
 
         [Fact]
@@ -237,6 +255,62 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal(300, saved.Shapes[2].Y);
                 Assert.Equal("Demo.BI.SalesOrder_Customer", saved.Lines.Single().RelationName);
                 Assert.True(saved.Lines.Single().BendPoints.Count >= 2);
+            }
+        }
+
+        // 维度引用页显示后换到另一个度量组再换回, 删除度量: 度量组明细只建一次, 删除保存到文件
+        [Fact]
+        public void ThemeEditorDeletesAMeasureAfterSwitchingGroups()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var form = new MainForm(new HostSolution(dir)))
+            {
+                var ctrl = OpenInHost(form, "Demo.BI.SalesTheme");
+                All(ctrl).OfType<TabControl>().First().SelectedIndex = 1;
+                Application.DoEvents();
+                TabControl detailTabs = All(All(ctrl).OfType<GroupDetailCtrl>().Single()).OfType<TabControl>().First();
+                detailTabs.SelectedIndex = 2;
+                Application.DoEvents();
+                var groups = All(ctrl).OfType<GroupListCtrl>().Single();
+                ((IStudioCommandTarget)groups).ExecuteCommand(StudioCmdID.cmdidAdd);
+                TreeView tree = All(groups).OfType<TreeView>().Single();
+                tree.SelectedNode = tree.Nodes[1];
+                tree.SelectedNode = tree.Nodes[0];
+                detailTabs = All(All(ctrl).OfType<GroupDetailCtrl>().Single()).OfType<TabControl>().First();
+                detailTabs.SelectedIndex = 1;
+                Application.DoEvents();
+                var measures = All(ctrl).OfType<MeasuresCtrl>().Single();
+                All(measures).OfType<DataGridView>().Single().Rows[0].Selected = true;
+                ((IStudioCommandTarget)measures).ExecuteCommand(StudioCmdID.cmdidDelete);
+                form.Save();
+                var saved = new MetadataDesigntimeEngine(dir).GetObject<IThemeInfo>("Demo.BI.SalesTheme");
+                Assert.Empty(saved.Groups["Group"].Measures);
+                Assert.Equal(2, saved.Groups.Count);
+            }
+        }
+
+        // 图形菜单的"自动创建连线": 在对话框中勾选的关系画成图形间的连线, 保存到图的文件
+        [Fact]
+        public void DiagramAutoCreateConnectionDrawsTheRelationLine()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var form = new MainForm(new HostSolution(dir)))
+            {
+                var ctrl = OpenInHost(form, "Demo.BI.SalesDiagram");
+                var diagram = (Diagram)All(ctrl).OfType<Canvas>().Single().Document;
+                diagram.RemoveRelationship(diagram.Connections.Single().Relationship, false);
+                diagram.FindShapeByName("Demo.BI.SalesOrder").IsSelected = true;
+                Answer<dlgShowRelation>(d =>
+                {
+                    All(d).OfType<CheckedListBox>().Single().SetItemChecked(0, true);
+                    All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                });
+                var menu = diagram.GetContextMenu(new AbsoluteMouseEventArgs(new MouseEventArgs(MouseButtons.Right, 1, 100, 60, 0), 1, Point.Empty));
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "自动创建连线").PerformClick();
+                Assert.Equal("Demo.BI.Customer", diagram.Connections.Single().EndShape.MetaData.FullName);
+                form.Save();
+                var saved = new MetadataDesigntimeEngine(dir).GetObject<EntityDiagram>("Demo.BI.SalesDiagram");
+                Assert.Equal("Demo.BI.SalesOrder_Customer", saved.Lines.Single().RelationName);
             }
         }
     }
