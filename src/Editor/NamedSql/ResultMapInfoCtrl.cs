@@ -134,8 +134,9 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
                     //当前文件树下有同名文件
                     if (!EditorUtils.ValidatMetadataListItemUnique(this.tbName, (IMetadataObject)sender, e.NewValue as string, "结果集名称重复，请重新输入."))
                     {
-                        // When the name is a duplicate, no rename is offered and _needRefactor
-                        // keeps its old value.
+                        // When the name is a duplicate, the rename is refused, no refactor is
+                        // offered and _needRefactor keeps its old value.
+                        e.Cancel = true;
                         return;
                     }
                     // The decision and command are stored here and used only by the Changed

@@ -113,10 +113,13 @@ namespace VALRELIO.Studio.Controls.Editor.Service
 
             if (sender is IOperationInfo && String.Equals(e.PropertyName, "Name", StringComparison.OrdinalIgnoreCase))
             {
-                // A duplicate name stops here, so no refactor is offered and _needRefactor keeps
+                // A duplicate name is refused, so no refactor is offered and _needRefactor keeps
                 // its previous value.
                 if (!EditorUtils.ValidatMetadataListItemUnique(this.tbName, sender as IMetadataObject, e.NewValue as string, "操作名称重复，请重新输入."))
+                {
+                    e.Cancel = true;
                     return;
+                }
 
                 // Runs during Changing, before the new name is committed; the decision and command
                 // are kept so the Changed handler can apply them with the old and new values.
