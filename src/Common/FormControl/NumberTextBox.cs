@@ -54,6 +54,18 @@ namespace VALRELIO.Studio.Controls.Common.FormControl
          }
 
          /// <summary>
+         /// 数值改变(随文本改变); 绑定 Value 的数据源据此更新
+         /// </summary>
+         public event EventHandler ValueChanged;
+
+         protected override void OnTextChanged(EventArgs e)
+         {
+             base.OnTextChanged(e);
+             if (ValueChanged != null)
+                 ValueChanged(this, e);
+         }
+
+         /// <summary>
          /// The fields are still at their defaults here, so countDot is always 0 and maxValue
          /// always starts at int.MaxValue, whatever CountDot is set to later.
          /// </summary>
