@@ -254,6 +254,9 @@ namespace VALRELIO.Studio.Controls.Editor.Poco
 
             IMetadataObject oldEditorObj = EditorObject as IMetadataObject;
             EditorObject = editorModel;
+            // 属性树下的描述和扩展数据编辑POCO对象本身
+            descriptionCtrl1.ModelToEditor(editorModel);
+            extDataCtrl1.ModelToEditor(editorModel);
             // The tree is rebuilt only when a different model object arrives; assigning the same
             // model again keeps the current selection and expansion.
             if ((object)oldEditorObj != (object)editorModel)
