@@ -550,6 +550,34 @@ namespace VALRELIO.Studio.Controls.Tests
         }
     
 
+        // From the host, with grouping ticked: Sum chosen in a property's aggregator combo reaches the query, its
+        // GSQL sums, and the saved file keeps it.
+        [Fact]
+        public void AggregatorChosenFromTheHostReachesTheQueryAndItsGSql()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                form.Show();
+                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderQuery");
+                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+                var editor = (QueryCtrl)form.Tabs.SelectedTab.Controls[0];
+                Field<System.Windows.Forms.CheckBox>(Field<QueryBaseCtrl>(editor, "queryBaseCtrl1"), "cbSupportGroup").Checked = true;
+                Field<System.Windows.Forms.TabControl>(editor, "tcEntity").SelectedTab = Field<System.Windows.Forms.TabPage>(editor, "tpEntityProperty");
+                var properties = Field<QueryPropertiesCtrl>(editor, "queryPropertiesCtrl1");
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(properties, "tvProperties");
+                tree.CurrentNode = tree.Nodes[0];
+                Field<System.Windows.Forms.ComboBox>(Field<QueryPropertyCtrl>(properties, "_queryPropertyCtrl"), "cmbAggregator").SelectedItem = Aggregator.Sum;
+                Assert.Equal(Aggregator.Sum, ((IQueryEntityInfo)editor.EditorObject).GetAllQueryProperties()[0].Aggregator);
+                var gsql = Field<QueryGSqlCtrl>(editor, "queryGSqlCtrl1");
+                ((System.Windows.Forms.TabControl)gsql.Parent.Parent).SelectedTab = (System.Windows.Forms.TabPage)gsql.Parent;
+                Assert.Contains("SUM(o.F_CODE) AS Code", Field<VALRELIO.Studio.Controls.GSQL.GSQLEditorCtrl>(gsql, "gsqlEditorCtrl").SqlText);
+                form.Save();
+            }
+            Assert.Contains("<Aggregator>Sum</Aggregator>", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderQuery.xml")));
+        }
+
         // From the host (File > New > query entity), no editor open: the namespace is typed in full, a name in use is refused.
         [Fact]
         public void NewQueryFromTheHostRefusesANameInUseAndAddsTheQuery()
