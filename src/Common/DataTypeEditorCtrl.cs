@@ -366,7 +366,7 @@ namespace VALRELIO.Studio.Controls.Common
             ctrl.BindingField = "FullTypeName";
 
             var selectedBasicType = SelectedBasicType;
-            // Only the four metadata kinds are valid here. Any other kind throws.
+            // Only the metadata kinds are valid here. Any other kind throws.
             if (selectedBasicType == BasicDataType.Class && selectedBasicType != null)
             {
                 ctrl.MetadataType = new RootObjectType[] { RootObjectType.Class };
@@ -382,6 +382,18 @@ namespace VALRELIO.Studio.Controls.Common
             else if (selectedBasicType == BasicDataType.Subprogram && selectedBasicType != null)
             {
                 ctrl.MetadataType = new RootObjectType[] { RootObjectType.Subprogram };
+            }
+            else if (selectedBasicType == BasicDataType.Object && selectedBasicType != null)
+            {
+                ctrl.MetadataType = new RootObjectType[] { RootObjectType.Entity };
+            }
+            else if (selectedBasicType == BasicDataType.QueryEntity && selectedBasicType != null)
+            {
+                ctrl.MetadataType = new RootObjectType[] { RootObjectType.QueryEntity };
+            }
+            else if (selectedBasicType == BasicDataType.CLR_OBJECT && selectedBasicType != null)
+            {
+                ctrl.MetadataType = new RootObjectType[] { RootObjectType.Poco };
             }
             else
             {
@@ -461,6 +473,9 @@ namespace VALRELIO.Studio.Controls.Common
                 case BasicDataType.Class:
                 case BasicDataType.Structure:
                 case BasicDataType.Cube:
+                case BasicDataType.Object:
+                case BasicDataType.QueryEntity:
+                case BasicDataType.CLR_OBJECT:
                     AddFullTypeControl(CreateMetadataSelectEditor());
                     SetVoidTypeValue();
                     break;

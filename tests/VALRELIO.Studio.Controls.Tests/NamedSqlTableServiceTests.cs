@@ -248,6 +248,44 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
+        // From the host: a result map of each type the map offers (Object, QueryEntity, CLR_OBJECT) gets its full
+        // type from the type's picker, so a result item can be added; the saved file shows them.
+        [Fact]
+        public void ResultMapOfEachOfferedTypeGetsItsFullTypeAndAResultItem()
+        {
+            string dir;
+            var names = new[] { "Demo.Sales.Order", "Demo.Sales.OrderQuery", "Demo.Sales.OrderSummary" };
+            using (var form = Host(out dir))
+            using (var closer = new Timer { Interval = 50 }) // closes a box that refuses the item, so the test fails instead of waiting
+            {
+                closer.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
+                closer.Start();
+                var editor = (NamedSqlCtrl)Open(form, "Demo.Sales.OrderSql");
+                var maps = Field<ResultMapCtrl>(editor, "resultMapCtrl1");
+                Show(maps.Parent);
+                var tree = Field<TreeViewCtrl>(maps, "tvResultMap");
+                var info = Field<ResultMapInfoCtrl>(maps, "resultMapInfoCtrl");
+                var type = Field<DataTypeEditorCtrl>(info, "classFullNameCtrl");
+                var types = new[] { BasicDataType.Object, BasicDataType.QueryEntity, BasicDataType.CLR_OBJECT };
+                for (int i = 0; i < 3; i++)
+                {
+                    maps.ExecuteCommand(StudioCmdID.cmdidAddResultMapItem);
+                    tree.CurrentNode = tree.Nodes[i];
+                    Field<ComboBox>(type, "cmbBasicType").SelectedItem = types[i].ToString();
+                    Field<Control>(type, "_currentControl").Text = names[i];
+                    var results = ((INamedSqlInfo)editor.EditorObject).ResultMaps[i].Results;
+                    int count = results.Count; // an entity or query fills in its properties
+                    Field<ResultInfoCtrl>(info, "resultCtrl").ExecuteCommand(StudioCmdID.cmdidAddResultItem);
+                    Assert.Equal(count + 1, results.Count);
+                }
+                form.Save();
+            }
+            string file = File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderSql.xml"));
+            foreach (string name in names)
+                Assert.Contains("<FullTypeName>" + name + "</FullTypeName>", file);
+            Assert.Equal(4, file.Split(new[] { "<PropertyName></PropertyName>" }, System.StringSplitOptions.None).Length); // the three added items
+        }
+
         // Job 2: from the host, the table's key column cannot be deleted, a new column is the user's, an index gets
         // a column, the GSQL tab shows the DDL with its toggles; the saved file shows them.
         [Fact]
