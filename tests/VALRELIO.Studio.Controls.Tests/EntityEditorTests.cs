@@ -18,6 +18,9 @@ using VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors;
 using VALRELIO.Studio.Controls.Editor.Enumeration;
 using VALRELIO.Studio.Controls.Editor.Packages;
 using VALRELIO.Studio.Controls.Editor.Resource;
+using VALRELIO.Studio.Controls.IStudio.Model;
+using VALRELIO.Studio.Controls.IStudio.Services;
+using VALRELIO.Studio.Extensibility.Service;
 using VALRELIO.Studio.Metadata.Engine;
 using Xunit;
 
@@ -207,6 +210,48 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("F_ORDER_CODE", prop.ColumnName);
             Assert.Equal("OrderCode", code.Mappings[0].PropertyName);
             form.Close();
+        }
+
+        // From the host: the order's link property is not renamed to a name in use; renamed to Buyer (preview
+        // accepted), its relation follows, so the link stays editable, and the saved relation carries the name.
+        [Fact]
+        public void LinkPropertyRenameFromTheHostIsFollowedByItsRelation()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                form.Show();
+                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+                var node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.Order");
+                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+                var editor = (EntityCtrl)form.Tabs.SelectedTab.Controls[0];
+                var tabs = (System.Windows.Forms.TabControl)editor.Controls.Find("tcEntity", true).Single();
+                tabs.SelectedIndex = 1;
+                var properties = (EntityPropertiesCtrl)tabs.TabPages[1].Controls[0];
+                var tree = (VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl)properties.Controls.Find("tvProperties", true).Single();
+                var link = (ILinkPropertyInfo)((IPersistentEntityInfo)editor.EditorObject)["Customer"];
+                var panel = properties.Controls.Find("pnlProperty", true).Single();
+                tree.CurrentNode = tree.Nodes[0].Children.First(n => n.TargetModel == link);
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible && f.Modal).ToArray())
+                        if (f.Text == "重构预览") f.DialogResult = System.Windows.Forms.DialogResult.Yes; else f.Close();
+                };
+                timer.Start();
+                var tbName = (System.Windows.Forms.Control)typeof(ManyToOneLinkCtrl).GetField("tbName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(panel.Controls[0]);
+                tbName.Text = "Amount";
+                tbName.DataBindings[0].WriteValue();
+                Assert.Equal("Customer", link.Name);
+                tbName.Text = "Buyer";
+                tbName.DataBindings[0].WriteValue();
+                Assert.Equal("Buyer", link.Relation.SourcePropertyName);
+                tree.CurrentNode = tree.Nodes[0];
+                tree.CurrentNode = tree.Nodes[0].Children.First(n => n.TargetModel == link);
+                Assert.IsType<ManyToOneLinkCtrl>(panel.Controls[0]);
+                form.Save();
+            }
+            Assert.Contains("<SourcePropertyName>Buyer</SourcePropertyName>", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.R_Order_Customer.xml")));
         }
 
         // Job 1: picking a sub-entity as parent is refused and the select dialog opens again; an

@@ -1,7 +1,12 @@
 using System;
 using System.Windows.Forms;
+using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Studio.Common.Context;
+using VALRELIO.Studio.Controls.Refactoring;
+using VALRELIO.Studio.Editor.Utils;
+using VALRELIO.Studio.Metadata.References.Command;
 
 namespace VALRELIO.Studio.Controls.Editor.Entity
 {
@@ -11,6 +16,8 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
     public partial class ManyToOneLinkCtrl : LinkPropertyCtrl
     {
         private ILinkPropertyInfo _property;
+        private bool _needRefactor;
+        private IRefactorCommand _refactorCommand;
 
         public ManyToOneLinkCtrl()
         {
@@ -82,6 +89,44 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
                 return;
             TargetEntityChanged(_property, mseTargetEntity.Text, IsSourceEnd);
             FireEntityDirty();
+        }
+
+        /// <summary>
+        /// 改名: 同名属性已存在时拒绝, 否则询问是否重构引用了旧名称的元数据
+        /// </summary>
+        protected override void OnMetadataPropertyChanging(object sender, PropertyChangingArgs e)
+        {
+            if (IsReadOnly() || !Visible || sender != _property || !string.Equals(e.PropertyName, "Name", StringComparison.OrdinalIgnoreCase))
+                return;
+            if (!EditorUtils.ValidatMetadataListItemUnique(tbName, _property, e.NewValue as string, "已经存在同名的属性，请重新输入."))
+            {
+                e.Cancel = true;
+                return;
+            }
+            _needRefactor = RefactorExuteHandler.AskToRefactor(tbName, sender, e, out _refactorCommand);
+        }
+
+        /// <summary>
+        /// 改名后: 执行重构, 关系中本端的属性名随之改为新名称
+        /// </summary>
+        protected override void OnMetadataPropertyChanged(object sender, PropertyChangedArgs e)
+        {
+            base.OnMetadataPropertyChanged(sender, e);
+            if (IsReadOnly() || !Visible || sender != _property || !string.Equals(e.PropertyName, "Name", StringComparison.OrdinalIgnoreCase))
+                return;
+            if (_needRefactor)
+            {
+                _needRefactor = false;
+                RefactorExuteHandler.AttachRefactor(tbName, _refactorCommand, e.OldValue, e.NewValue);
+            }
+            IRelationInfo relation = _property.Relation;
+            if (relation == null)
+                return;
+            if (IsSourceEnd)
+                relation.SourcePropertyName = _property.Name;
+            else
+                relation.DestinationPropertyName = _property.Name;
+            Context.DirtyObjects.Add(EditingEntity, relation, DirtyState.Modified);
         }
 
         protected override void DoSetReadOnly(bool readOnly)
