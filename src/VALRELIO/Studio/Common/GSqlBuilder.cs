@@ -50,7 +50,7 @@ namespace VALRELIO.Studio.Common
                     : Placeholder.Replace(_query.FilterExpression, m => conditions[int.Parse(m.Groups[1].Value)]);
                 gsql.Append("\r\nWHERE ").Append(where);
             }
-            if (_query.IsSupportGroup && properties.Any(p => p.Aggregator != Aggregator.None))
+            if (_query.IsSupportGroup && properties.Any(p => p.Aggregator != Aggregator.None) && properties.Any(p => p.Aggregator == Aggregator.None))
                 gsql.Append("\r\nGROUP BY ").Append(string.Join(", ", properties.Where(p => p.Aggregator == Aggregator.None).Select(Expression)));
             if (_query.Sorts.Count > 0)
                 gsql.Append("\r\nORDER BY ").Append(string.Join(", ", _query.Sorts.Select(s => Aggregate(QueryProperty(s.QueryPropertyName)) + (s.IsAsc ? " ASC" : " DESC"))));
