@@ -119,6 +119,44 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
+        // XtraGrid: a click on the value cell's "..." button (its mouse messages, as the window gets them) keeps
+        // the cell editor open, so the multilingual dialog opens and the texts typed there reach the item.
+        [Fact]
+        public void DataDictValueButtonOpensMultilingualDialog()
+        {
+            var dict = new DataDictInfo { Name = "Colors", Namespace = "Demo" };
+            dict.Items.Add(new DataDictItemInfo { Name = "R" });
+            using (var form = new Form())
+            {
+                var ctrl = Open<DataDictItemsCtrl>(dict, form);
+                var view = Get<DevExpress.XtraGrid.Views.Grid.GridView>(ctrl, "gvDataDictItems");
+                var cells = Cells(Get<DevExpress.XtraGrid.GridControl>(ctrl, "grdDataDictItems"));
+                cells.CurrentCell = cells[1, 0];
+                Call(cells, "ProcessDataGridViewKey", new KeyEventArgs(Keys.F2));
+                view.ActiveEditor.Text = "红色";
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.OfType<MultiLanguageInputDialog>().FirstOrDefault();
+                    if (dlg == null) return;
+                    timer.Stop();
+                    var boxes = Get<List<TextBox>>(dlg, "_inputs");
+                    boxes[1].Text = "紅色";
+                    boxes[2].Text = "Red";
+                    Get<Button>(dlg, "btnOK").PerformClick();
+                };
+                timer.Start();
+                var button = view.ActiveEditor.Controls.OfType<Button>().Single();
+                foreach (int msg in new[] { 0x0201, 0x0202 })
+                    typeof(Control).GetMethod("WndProc", Any).Invoke(button, new object[] { Message.Create(button.Handle, msg, IntPtr.Zero, (IntPtr)(5 << 16 | 5)) });
+                timer.Dispose();
+                Assert.Null(view.ActiveEditor);
+                var alias = dict.Items[0].Alias;
+                Assert.Equal("红色", alias.GetValue(ctrl.Context.CurrentCulture));
+                Assert.Equal(new[] { "紅色", "Red" }, new[] { "zh-TW", "en-US" }.Select(c => alias.GetValue(new System.Globalization.CultureInfo(c))));
+            }
+        }
+
         // XtraTreeList: the package list nests items by full name, expands them all, and a click (or Space) in
         // the "shown in module tree" check column unchecks the descendants or checks the ancestors.
         [Fact]

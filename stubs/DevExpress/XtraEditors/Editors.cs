@@ -124,7 +124,10 @@ namespace DevExpress.XtraEditors
             : base(properties, new TextBox { BorderStyle = BorderStyle.None, Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical }) { }
     }
 
-    /// <summary>A text box with the item's buttons on its right; Ctrl+Enter style shortcuts press them too.</summary>
+    /// <summary>
+    /// A text box with the item's buttons on its right; Ctrl+Enter style shortcuts press them too.
+    /// Neither takes the focus from the text box, so the editor stays open while its button works.
+    /// </summary>
     public class ButtonEdit : TextEdit
     {
         internal ButtonEdit(RepositoryItemButtonEdit properties) : base(properties)
@@ -133,21 +136,29 @@ namespace DevExpress.XtraEditors
             box.ReadOnly = properties.TextEditStyle != TextEditStyles.Standard;
             foreach (EditorButton b in properties.Buttons)
             {
-                var button = new Button { Text = b.Caption, Dock = DockStyle.Right, Width = 22, TabStop = false, FlatStyle = FlatStyle.System };
+                var button = new UnfocusedButton { Text = b.Caption, Dock = DockStyle.Right, Width = 22, TabStop = false, FlatStyle = FlatStyle.System };
                 EditorButton pressed = b;
                 button.Click += (s, e) => properties.RaiseButtonClick(this, pressed);
                 Controls.Add(button);
             }
-            box.KeyDown += (s, e) =>
-            {
-                foreach (EditorButton b in properties.Buttons)
-                    if (b.Shortcut != null && b.Shortcut.Key == e.KeyData)
-                    {
-                        e.SuppressKeyPress = true;
-                        properties.RaiseButtonClick(this, b);
-                        return;
-                    }
-            };
+        }
+
+        // Comes before the owner's keys (Enter closes the editor).
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            var properties = (RepositoryItemButtonEdit)Properties;
+            foreach (EditorButton b in properties.Buttons)
+                if (b.Shortcut != null && b.Shortcut.Key == keyData)
+                {
+                    properties.RaiseButtonClick(this, b);
+                    return true;
+                }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        private class UnfocusedButton : Button
+        {
+            public UnfocusedButton() { SetStyle(ControlStyles.Selectable, false); }
         }
     }
 
