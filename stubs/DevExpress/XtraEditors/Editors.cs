@@ -191,9 +191,10 @@ namespace DevExpress.XtraEditors
             _box.DropDownClosed += (s, e) => BeginInvoke((Action)(() => properties.RaiseClosed(this)));
         }
 
+        /// <summary>The selected item itself, as the edit value holds it (the cell's value until the user picks another).</summary>
         public object SelectedItem
         {
-            get { return _box.SelectedItem; }
+            get { return EditValue; }
         }
 
         /// <summary>Opens the list, as a click on the cell's combo button does.</summary>
