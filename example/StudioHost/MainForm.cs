@@ -33,7 +33,7 @@ namespace StudioHost
     /// The shell's window: the navigator on the left, one tab per open editor on the right, and
     /// menus for saving and for the windows and dialogs that only the shell opens.
     /// </summary>
-    public class MainForm : Form, IStudioEditorService, INavigatorUIActionService
+    public class MainForm : Form, IStudioEditorService, INavigatorUIActionService, IMessageFilter
     {
         readonly HostSolution _sln;
         readonly NavigatorCtrl _navigator = new NavigatorCtrl { Dock = DockStyle.Fill };
@@ -78,6 +78,20 @@ namespace StudioHost
             MainMenuStrip = menu;
             Shown += (s, e) => split.SplitterDistance = 280;
             _navigator.InitModuleData();
+            // Ctrl+S reaches Save wherever the focus is in this window (the menu's shortcut misses some controls)
+            Application.AddMessageFilter(this);
+            Disposed += (s, e) => Application.RemoveMessageFilter(this);
+        }
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            const int WM_KEYDOWN = 0x100;
+            if (m.Msg != WM_KEYDOWN || ((Keys)(int)m.WParam & Keys.KeyCode) != Keys.S || ModifierKeys != Keys.Control) return false;
+            // a key of no window (under Mono no control has the focus right after a dialog closed) is this window's unless a dialog is open
+            var control = FromChildHandle(m.HWnd);
+            if (control == null ? Application.OpenForms.Cast<Form>().Any(f => f.Modal) : control.TopLevelControl != this) return false;
+            Save();
+            return true;
         }
 
         public TabControl Tabs { get { return _tabs; } }
@@ -85,7 +99,8 @@ namespace StudioHost
         public bool OpenEditor(INavigatorNode node)
         {
             var obj = _sln.GetObject(node);
-            if (obj == null) return false;
+            // a relation has no editor of its own (EditorUtils.GetEditor names none)
+            if (obj == null || obj.ObjectType == RootObjectType.Relation) return false;
             var open = _tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == obj);
             if (open == null)
             {
@@ -256,7 +271,7 @@ namespace StudioHost
         {
             readonly Func<IList, bool> _enabled;
             readonly Action<IList> _run;
-            IList _selection = new object[0];
+            IStructSelection _selection;
 
             public HostAction(string id, string text, int priority, Func<IList, bool> enabled, Action<IList> run)
             {
@@ -269,11 +284,13 @@ namespace StudioHost
             public Keys? ShortcutKey { get { return null; } }
             public string Group { get { return "Solution"; } }
             public int Priority { get; private set; }
-            public bool IsEnabled { get { return _enabled(_selection); } }
+            public bool IsEnabled { get { return _enabled(Selected); } }
             public bool IsVisible { get { return true; } }
             public string ParentAction { get { return null; } }
-            public void Run() { _run(_selection); }
-            public void ChangeSelection(IStructSelection selection) { _selection = selection.SelectedObjects ?? new object[0]; }
+            public void Run() { _run(Selected); }
+            public void ChangeSelection(IStructSelection selection) { _selection = selection; }
+            // the selection source's objects now (the menu is built once, before anything is selected)
+            IList Selected { get { return (_selection == null ? null : _selection.SelectedObjects) ?? new object[0]; } }
         }
 
         /// <summary>A shell command that hands its argument on (MenuCommand.Invoke(arg) drops it).</summary>

@@ -20,6 +20,8 @@ namespace VALRELIO.Studio.Metadata.Engine
             public IRootMetadataObject Object;
             public string FullName;
             public string Path;
+            /// <summary>刷新前同名的对象(打开的编辑器可能仍持有它们), 保存它们时存入本项</summary>
+            public List<IRootMetadataObject> Former = new List<IRootMetadataObject>();
         }
 
         private readonly Dictionary<string, Entry> _entries = new Dictionary<string, Entry>(StringComparer.OrdinalIgnoreCase);
@@ -171,11 +173,18 @@ namespace VALRELIO.Studio.Metadata.Engine
         {
             if (IsFromRefEngineOrRefAssembly(obj.FullName))
                 throw new InvalidOperationException(string.Format("元数据 [{0}] 来自引用, 不能保存", obj.FullName));
-            Entry entry = _entries.Values.FirstOrDefault(e => e.Object == obj);
+            Entry entry = _entries.Values.FirstOrDefault(e => e.Object == obj || e.Former.Contains(obj));
             if (entry == null)
             {
                 AddObject(obj);
                 entry = _entries[obj.FullName];
+            }
+            else if (entry.Object != obj)
+            {
+                // 刷新前的对象存入后成为引擎中的对象
+                entry.Former.Remove(obj);
+                entry.Former.Add(entry.Object);
+                entry.Object = obj;
             }
             string path = entry.Path;
             if (entry.FullName != obj.FullName)
@@ -198,7 +207,8 @@ namespace VALRELIO.Studio.Metadata.Engine
 
         /// <summary>
         /// 重新加载文件夹: 已有的对象发 MetadataRefreshed, 文件已无的发 MetadataRemoved,
-        /// 新出现的发 MetadataAdded, 最后发 AllMetadataRefreshed. 未保存的新对象被丢弃.
+        /// 新出现的发 MetadataAdded, 最后发 AllMetadataRefreshed. 未保存的新对象被丢弃;
+        /// 已有对象刷新前的实例仍可保存(存入同一文件).
         /// </summary>
         public void Refresh()
         {
@@ -211,8 +221,11 @@ namespace VALRELIO.Studio.Metadata.Engine
                 if (!_entries.ContainsKey(entry.FullName) && MetadataRemoved != null) MetadataRemoved(entry.FullName);
             foreach (Entry entry in loaded)
             {
-                if (old.ContainsKey(entry.FullName))
+                Entry before;
+                if (old.TryGetValue(entry.FullName, out before))
                 {
+                    entry.Former.AddRange(before.Former);
+                    entry.Former.Add(before.Object);
                     if (MetadataRefreshed != null) MetadataRefreshed(entry.FullName);
                 }
                 else if (MetadataAdded != null) MetadataAdded(entry.Object);
