@@ -10,6 +10,7 @@ using VALRELIO.Runtime.Metadata.CodeGen.Table;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Runtime.Metadata.Model.Packages;
+using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common;
@@ -168,7 +169,15 @@ namespace StudioHost
             var obj = OpenObject;
             if (obj == null) { MessageBox.Show(this, "请先打开一个对象, 新页面建在它的命名空间中。"); return; }
             var d = new VALRELIO.Studio.Controls.Editor.Page.NewPageDialog(_sln.Context, obj.Namespace);
-            if (d.ShowDialog(this) == DialogResult.OK) AddObject(d.PageInfo);
+            if (d.ShowDialog(this) != DialogResult.OK) return;
+            var page = d.PageInfo;
+            // a child page takes its parent's views, data, states and layout, as the business form's new-page dialog makes it
+            if (!string.IsNullOrEmpty(page.ParentPageName))
+            {
+                page = PageUtils.CreateChildPage(_sln.Engine.GetObject<PageInfo>(page.ParentPageName), page.FullName);
+                page.SysVersion = d.PageInfo.SysVersion;
+            }
+            AddObject(page);
         }
 
         /// <summary>New query entity; the namespace of the open editor's object, if any, is its fixed prefix.</summary>
