@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using VALRELIO.Runtime.Metadata.CodeGen.Table;
 using VALRELIO.Runtime.Metadata.Model;
+using VALRELIO.Runtime.Metadata.Model.BI;
 using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Runtime.Metadata.Model.Packages;
 using VALRELIO.Runtime.Metadata.Model.UI;
@@ -17,16 +19,21 @@ using VALRELIO.Studio.Controls.Common;
 using VALRELIO.Studio.Controls.IStudio.Actions;
 using VALRELIO.Studio.Controls.IStudio.Model;
 using VALRELIO.Studio.Controls.Editor.BI;
+using VALRELIO.Studio.Controls.Editor.BI.Integration;
+using VALRELIO.Studio.Controls.Editor.Page;
 using VALRELIO.Studio.Controls.Editor.BizForm.NewWizard;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Controls.IStudio.Navigator;
 using VALRELIO.Studio.Controls.IStudio.Option;
+using VALRELIO.Studio.Controls.Refactoring;
 using VALRELIO.Studio.Controls.IStudio.Wizard.NewSolution;
 using VALRELIO.Studio.Controls.ToolWindow;
 using VALRELIO.Studio.Controls.Utils;
 using VALRELIO.Studio.Controls.IStudio.Services;
 using VALRELIO.Studio.Editor.Utils;
 using VALRELIO.Studio.Extensibility.Service;
+using VALRELIO.Studio.Metadata.References;
+using VALRELIO.Studio.Metadata.References.Command;
 
 namespace StudioHost
 {
@@ -72,6 +79,10 @@ namespace StudioHost
             tools.DropDownItems.Add("验证错误窗口", null, (s, e) => ShowValidationWindow());
             tools.DropDownItems.Add("生成GSQL...", null, (s, e) => GenerateGSql());
             tools.DropDownItems.Add("查询全名...", null, (s, e) => { var d = new QueryFullNameDialog(_sln.Engine); if (d.ShowDialog(this) == DialogResult.OK) MessageBox.Show(this, d.FullName); });
+            tools.DropDownItems.Add("生成数据仓库...", null, (s, e) => GenerateDW());
+            tools.DropDownItems.Add("生成多维数据库...", null, (s, e) => GenerateCube());
+            tools.DropDownItems.Add("页面资源...", null, (s, e) => EditPageResources());
+            tools.DropDownItems.Add("布局模板...", null, (s, e) => ShowLayoutDialog());
             tools.DropDownItems.Add("选项...", null, (s, e) => { var d = new MaintainOptionDialog(_sln.Folder, StudioGlobalContext.AppUrl.Adress + ":" + StudioGlobalContext.AppUrl.Port); if (d.ShowDialog(this) == DialogResult.OK) StudioGlobalContext.AppUrl = new AppUrlInfo(d.ApplicationUrl); });
             menu.Items.AddRange(new ToolStripItem[] { file, create, tools });
             Controls.Add(split);
@@ -217,10 +228,108 @@ namespace StudioHost
             d.InitTables(_sln.Engine.GetFullNames(RootObjectType.Table).Select(n => new TableItem(n, true)).ToArray());
             if (d.ShowDialog(this) != DialogResult.OK) return;
             var generator = new GSqlCodeGenerator();
-            string text = string.Join(Environment.NewLine, d.SelectedTables.Select(n => generator.Generate(_sln.Engine.GetObject<IDataTableInfo>(n), d.Flag)));
-            var form = new Form { Text = "GSQL", Width = 700, Height = 500, Owner = this };
+            ShowText("GSQL", string.Join(Environment.NewLine, d.SelectedTables.Select(n => generator.Generate(_sln.Engine.GetObject<IDataTableInfo>(n), d.Flag))));
+        }
+
+        void ShowText(string title, string text)
+        {
+            var form = new Form { Text = title, Width = 700, Height = 500, Owner = this };
             form.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, Text = text });
             form.Show();
+        }
+
+        /// <summary>The solution's BI themes by full name.</summary>
+        Dictionary<string, IThemeInfo> Themes()
+        {
+            return _sln.Engine.GetFullNames(RootObjectType.BITheme).ToDictionary(n => n, n => _sln.Engine.GetObject<IThemeInfo>(n));
+        }
+
+        /// <summary>The data warehouse script of the solution's themes, shown in a window.</summary>
+        public DWBuilderResult GenerateDW()
+        {
+            var result = DWDatatableBuilder.Instance.BuildDW(Themes());
+            ShowText("数据仓库", result.Success ? string.Join(Environment.NewLine, result.GsqlText) : result.ErrorMsg);
+            return result;
+        }
+
+        /// <summary>The cubes of the solution's themes on the OLAP server that the settings dialog names; shows what the server then holds.</summary>
+        void GenerateCube()
+        {
+            var result = CubeBuilder.Instance.BuildCube(Themes());
+            var connection = CubeBuilder.Instance.Connection;
+            var text = new List<string> { result.ErrorMsg };
+            if (result.Success && connection != null)
+                using (var server = new Microsoft.AnalysisServices.Server())
+                {
+                    server.Connect(connection.ConnectionString);
+                    var database = server.Databases.FindByName(connection.Database);
+                    if (database != null)
+                    {
+                        text.AddRange(database.Dimensions.Select(d => "维度 " + d.Name + ": " + string.Join(", ", d.Attributes.Select(a => a.Name))));
+                        text.AddRange(database.Cubes.Select(c => "多维数据集 " + c.Name + ": " + string.Join(", ", c.MeasureGroups.Select(g => g.Name + "(" + string.Join(", ", g.Measures.Select(m => m.Name)) + ")"))));
+                    }
+                }
+            ShowText("多维数据库", string.Join(Environment.NewLine, text));
+        }
+
+        /// <summary>The open page's JS, CSS, resource and library lists; the page is saved with them.</summary>
+        void EditPageResources()
+        {
+            var page = OpenObject as PageInfo;
+            if (page == null) { MessageBox.Show(this, "请先打开一个页面。"); return; }
+            using (var form = new Form { Text = "页面资源 - " + page.FullName, Width = 700, Height = 450 })
+            {
+                var editor = new PageResourceEditCtrl { Context = _sln.Context, Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                form.Controls.Add(new Button { Text = "关闭", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK });
+                editor.ModelToEditor(page);
+                form.ShowDialog(this);
+                editor.EditorToModel();
+            }
+            _sln.Context.DirtyObjects.Add(page, null);
+        }
+
+        /// <summary>The layout templates of the solution's resource folders; the chosen one becomes the open page's layout.</summary>
+        void ShowLayoutDialog()
+        {
+            var page = OpenObject as PageInfo;
+            using (var d = new LayoutDialog(_sln.Context))
+            {
+                d.OnSelectedTemplate += t =>
+                {
+                    if (page == null) return;
+                    var old = page.Layout.Parts.ToList();
+                    page.Layout.Template = t.TemplateFile;
+                    page.Layout.Parts.Clear();
+                    foreach (var part in t.Parts.Select(p => new PartInfo { Name = p.Name }))
+                    {
+                        // a part of the same name keeps its views
+                        old.Where(o => o.Name == part.Name).SelectMany(o => o.ViewNames).ToList().ForEach(part.ViewNames.Add);
+                        page.Layout.Parts.Add(part);
+                    }
+                };
+                d.ShowDialog(this);
+            }
+            if (page != null && EditorOf(page.FullName) != null) EditorOf(page.FullName).ModelToEditor(page);
+        }
+
+        /// <summary>Moves the objects to another namespace (the wizard shows what refers to them); what refers to them follows.</summary>
+        void MoveMetadata(IEnumerable<IRootMetadataObject> objects)
+        {
+            var context = new MoveMetadataContext(_sln.Engine, objects);
+            var namespaces = _sln.Engine.GetFullNames().Select(_sln.Engine.GetObject).Select(o => o.Namespace).Where(n => !string.IsNullOrEmpty(n)).Distinct().OrderBy(n => n);
+            using (var wizard = new HostMoveMetadataWizard(context, namespaces))
+                if (wizard.ShowDialog(this) != DialogResult.OK || context.DestItem == null) return;
+            string dest = context.DestItem.FullName;
+            foreach (var obj in context.MetadataObjects.Where(o => o.Namespace != dest))
+            {
+                string from = obj.Namespace;
+                obj.Namespace = dest;
+                _sln.Engine.SaveObject(obj);
+                new DefaultRefactorCommand(_sln.Engine.RefManager, new[] { new MetadataDescription(obj.FullName, obj.ObjectType, "Namespace", from, dest) }).Excute();
+            }
+            _sln.Refresh();
+            _navigator.InitModuleData();
         }
 
         Form _validationForm;
@@ -265,14 +374,16 @@ namespace StudioHost
             return null;
         }
 
-        /// <summary>The navigator's context menu: open the selected object's editor, refresh the solution.</summary>
+        /// <summary>The navigator's context menu: open the selected object's editor, refresh the solution, move the selected objects.</summary>
         public IStudioUIAction[] BuildActions()
         {
             return new IStudioUIAction[]
             {
                 new HostAction("Open", "打开(&O)", 0, sel => sel.OfType<INavigatorNode>().Any(n => _sln.GetObject(n) != null),
                     sel => sel.OfType<INavigatorNode>().ToList().ForEach(n => OpenEditor(n))),
-                new HostAction("Refresh", "刷新(&R)", 1, sel => true, sel => { _sln.Refresh(); _navigator.InitModuleData(); })
+                new HostAction("Refresh", "刷新(&R)", 1, sel => true, sel => { _sln.Refresh(); _navigator.InitModuleData(); }),
+                new HostAction("Move", "移动到(&M)...", 2, sel => sel.OfType<INavigatorNode>().Any(n => _sln.GetObject(n) != null),
+                    sel => MoveMetadata(sel.OfType<INavigatorNode>().Select(_sln.GetObject).Where(o => o != null).ToList()))
             };
         }
 

@@ -9,7 +9,7 @@ namespace VALRELIO.Studio.Metadata.References.Command
     /// <summary>
     /// 按名称重构：修改元数据本身的值，并把引用它的元数据中的旧名称改为新名称。
     /// 根元数据改名时替换引用它的全名；成员改名时，在该根元数据自身和引用了它的对象之下替换成员名，
-    /// 以及“全名.成员名”形式的引用。修改通过属性的 setter 进行，被修改的根元数据通过引擎保存。
+    /// 以及“全名.成员名”形式的引用；根元数据移到另一命名空间时替换引用它的全名。修改通过属性的 setter 进行，被修改的根元数据通过引擎保存。
     /// </summary>
     public class DefaultRefactorCommand : IRefactorCommand
     {
@@ -50,22 +50,24 @@ namespace VALRELIO.Studio.Metadata.References.Command
                     changes.Add(new Change { Target = self, NewValue = newName, Self = true });
 
                 bool rootRenamed = self != null && self.Owner == target && self.Property.Name == "Name";
+                // 根元数据移到另一命名空间(ModelPath 为 Namespace, 值为原、新命名空间)时, 引用其全名的值随之改
+                bool moved = self == null && d.ModelPath == "Namespace";
                 int index = d.FullName.LastIndexOf('.');
                 string prefix = index < 0 ? string.Empty : d.FullName.Substring(0, index + 1);
-                string oldRef = rootRenamed ? prefix + oldName : d.FullName + "." + oldName;
-                string newRef = rootRenamed ? prefix + newName : d.FullName + "." + newName;
+                string oldRef = moved ? oldName + "." + target.Name : rootRenamed ? prefix + oldName : d.FullName + "." + oldName;
+                string newRef = moved ? newName + "." + target.Name : rootRenamed ? prefix + newName : d.FullName + "." + newName;
 
                 foreach (IRootMetadataObject root in roots)
                 {
                     if (root == target && rootRenamed) continue;
                     List<MetadataValue> values = ReferenceManager.GetValues(root);
-                    MetadataValue[] holders = rootRenamed ? new MetadataValue[0]
+                    MetadataValue[] holders = rootRenamed || moved ? new MetadataValue[0]
                         : values.Where(v => ReferenceManager.IsReference(v.Value, d.FullName)).ToArray();
                     foreach (MetadataValue v in values)
                     {
                         if (ReferenceManager.IsReference(v.Value, oldRef))
                             changes.Add(new Change { Target = v, NewValue = newRef + v.Value.Substring(oldRef.Length) });
-                        else if (!rootRenamed && v.Value == oldName && v.Property.Name != "Name"
+                        else if (!rootRenamed && !moved && v.Value == oldName && v.Property.Name != "Name"
                                  && (root == target ? v.ObjectPath != d.ModelPath : holders.Any(h => v.Path.Contains(h.Owner))))
                             changes.Add(new Change { Target = v, NewValue = newName });
                     }
