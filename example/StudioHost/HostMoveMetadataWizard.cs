@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using VALRELIO.Studio.Common.Utils;
 using VALRELIO.Studio.Controls.Common.Wizard;
 using VALRELIO.Studio.Controls.Refactoring;
 
@@ -22,7 +23,15 @@ namespace StudioHost
             destPage.Banner.Subtitle = "移动 " + string.Join(", ", context.MetadataObjects.Select(o => o.FullName)) + " 到";
             destPage.Controls.Add(packages);
             packages.BringToFront();
-            destPage.WizardNext += (s, e) => { context.DestItem = packages.SelectedItem as IProjectItem; e.Cancel = context.DestItem == null; };
+            destPage.WizardNext += (s, e) =>
+            {
+                context.DestItem = packages.SelectedItem as IProjectItem;
+                // a moved object may not take the name of one in the destination
+                string clash = context.DestItem == null ? null : context.MetadataObjects.Where(o => o.Namespace != context.DestItem.FullName)
+                    .Select(o => context.DestItem.FullName + "." + o.Name).FirstOrDefault(context.Engine.HasObject);
+                if (clash != null) UIUtils.ShowError(string.Format("元数据 [{0}] 已存在", clash));
+                e.Cancel = context.DestItem == null || clash != null;
+            };
             Pages.Add(destPage);
             Pages.Add(new MoveMetadataPreviewPage(context) { Name = "preview" });
         }
