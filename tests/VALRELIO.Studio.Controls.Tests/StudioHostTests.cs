@@ -92,6 +92,27 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
+        // An editor opened before File > Refresh (which loads new objects) still saves its edit, and the Tools
+        // menu's data warehouse generation on the sample's theme gives the script of its fact and dimension tables.
+        [Fact]
+        public void EditBeforeRefreshSavesAndDWGenerationRunsOnTheTheme()
+        {
+            string dir = CopySample();
+            using (var form = new MainForm(new HostSolution(dir)))
+            {
+                form.Locate("Demo.Sales.OrderState");
+                var state = (IEnumInfo)form.Tabs.SelectedTab.Tag;
+                ((HostSolution)StudioServiceManager.GetService<IStudioSlnContainerService>()).Refresh();
+                state.Items.Add(new EnumItemInfo { Name = "Cancelled", Value = 2 });
+                form.Save();
+                Assert.Contains("Cancelled", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderState.xml")));
+                var result = form.GenerateDW();
+                Assert.True(result.Success, result.ErrorMsg);
+                Assert.Contains(result.GsqlText, l => l.StartsWith("CREATE TABLE F_GROUP"));
+                Assert.Contains(result.GsqlText, l => l.StartsWith("CREATE TABLE D_CUSTOMER"));
+            }
+        }
+
         static IEnumerable<Control> AllControls(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
