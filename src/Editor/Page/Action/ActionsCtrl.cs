@@ -223,8 +223,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Action
             // actually removed and clears page references to it by name.
             treeViewCtrl1.RemoveSelectedNodes(ConfirmDelete, delegate(INodeModel n) 
             {
-                INodeModel node = n.TargetModel as INodeModel;
-                ActionInfo action = node.TargetModel as ActionInfo;
+                ActionInfo action = n.TargetModel as ActionInfo;
                 ClearActionsRef(_pageInfo,action);
             });
 
