@@ -5,7 +5,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     /// </summary>
     public enum ComponentType
     {
-        TextField, Text, TriggerField, TextArea, TextEditorField, HtmlEditor, HtmlArea, WebEditor, NumberField, DecimalField,
+        TextField, Text, TriggerField, TextArea, TextEditorField, HtmlEditor, HtmlArea, WebEditor, NumberField,
         Display_Decimal, CurrencyField, DateField, DateTime, Display_Date, TimeField, MonthField, QuarterField, WeekField, YearField,
         EnumField, Display_Enum, ENUM_MULTISEL_FIELD, DictField, LookupField, LookupControl, LookupList, ComboBox, DropDown, DropdownItem,
         MasterDropdownField, CheckBox, Selection_Checkbox, CheckBoxGroup, RadioGroup, Selection_RadioGroup, Radio, BoxGroup, OptionButton, I18nField,
@@ -18,7 +18,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         ChartView, WindowView, Window, ContainerView, CustomView, Panel, Manager,
         TextBox = TextField, StringField = TextField, TEXT_FIELD = TextField, CustomTriggerField = TriggerField, Memo = TextArea, Multilines = TextArea,
         BtmlEditor = HtmlEditor, Html = HtmlEditor, NumberBox = NumberField, IntBox = NumberField, Number = NumberField, NUMBER_FIELD = NumberField,
-        NUMBER = NumberField, Money = CurrencyField, MoneyEdit = CurrencyField, DateBox = DateField, DATE_FIELD = DateField, DateTimeField = DateTime,
+        NUMBER = NumberField, DecimalField = NumberField, Money = CurrencyField, MoneyEdit = CurrencyField, DateBox = DateField, DATE_FIELD = DateField, DateTimeField = DateTime,
         TimeBox = TimeField, EnumBox = EnumField, EnumSelect = EnumField, Enum = EnumField, ENUM_FIELD = EnumField, DictBox = DictField,
         Dict = DictField, DictControl = DictField, DictionaryField = DictField, CodeTableSelect = DictField, Lookup = LookupField, LOOKUP_FIELD = LookupField,
         LOOKUP = LookupField, ReferenceSelect = LookupField, COMBOBOX = ComboBox, ComboBoxField = ComboBox, Dropdown = DropDown, Check = CheckBox,
@@ -52,11 +52,11 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     /// </summary>
     public enum GridColumnType
     {
-        TextColumn, NumberColumn, DecimalColumn, DateColumn, TimeColumn, Tree_DateColumn, EnumColumn, Modify_EnumColumn, DictColumn, ComboxColumn,
+        TextColumn, NumberColumn, DateColumn, TimeColumn, Tree_DateColumn, EnumColumn, Modify_EnumColumn, DictColumn, ComboxColumn,
         Modify_ComboxColumn, LinkColumn, ReferenceColumn, CheckBoxColumn, BoolColumn, ImageColumn, IconColumn, ColorColumn, LangColumn, RichTextColumn,
         Memo, Textarea, ExpressionColumn, TemplateColumn, CommandColumn, ActionColumn, ButtonGrid, StateColumn, ProgressBarColumn, Rating,
         AttachmentsColumn,
-        Text = TextColumn, Data = TextColumn, Number = NumberColumn, Date = DateColumn, DateTime = TimeColumn, DropDown = EnumColumn,
+        Text = TextColumn, Data = TextColumn, Number = NumberColumn, DecimalColumn = NumberColumn, Date = DateColumn, DateTime = TimeColumn, DropDown = EnumColumn,
         Dictionary = DictColumn, CodetableColumn = DictColumn, Lookup = LinkColumn, CheckBox = CheckBoxColumn, Checked = CheckBoxColumn, Image = ImageColumn,
         I18n = LangColumn, Html = RichTextColumn, Button = CommandColumn, Action = ActionColumn, File = AttachmentsColumn
     }
