@@ -37,6 +37,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.States
             cbPageReadOnly.CheckedChanged += (s, e) => { if (!_loading && CurrentState != null) CurrentState.PageReadOnly = cbPageReadOnly.Checked; };
             tbName.Validated += (s, e) => { if (CurrentState != null && tbName.Text != "") { CurrentState.Name = tbName.Text; RefreshStates(); } };
             btnDelete.Click += (s, e) => DeleteState();
+            // 状态页每次显示时按页面当前的视图重建组件树, 编辑器打开后新加的视图也能设状态
+            VisibleChanged += (s, e) => { if (Visible && _page != null) LoadComponents(); };
         }
 
         private IStateInfo CurrentState
@@ -48,8 +50,13 @@ namespace VALRELIO.Studio.Controls.Editor.Page.States
         {
             EditorObject = editorModel;
             _page = (IPageInfo)editorModel;
-            new CompsTreeHelper(_page, tvComps).LoadComponents(_page.Views.ToList());
+            LoadComponents();
             RefreshStates();
+        }
+
+        private void LoadComponents()
+        {
+            new CompsTreeHelper(_page, tvComps).LoadComponents(_page.Views.ToList());
         }
 
         private void RefreshStates()
