@@ -138,7 +138,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             // 
             this.tbCode.BackColor = System.Drawing.Color.Gray;
             this.tbCode.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tbCode.HtmlText = VALRELIO.Studio.Controls.Resources.Cmd.texts.cmdidAddView;
+            this.tbCode.HtmlText = "";
             this.tbCode.ImeMode = System.Windows.Forms.ImeMode.Hangul;
             this.tbCode.Location = new System.Drawing.Point(3, 31);
             this.tbCode.Name = "tbCode";

@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.UI;
+using VALRELIO.Runtime.Metadata.Model.UI.Menu;
 using VALRELIO.Runtime.Metadata.Model.UI.TabView;
 
 namespace VALRELIO.Runtime.Metadata.CodeGen.Generator
@@ -153,11 +154,22 @@ namespace VALRELIO.Runtime.Metadata.CodeGen.Generator
             if (component is IBaseField) attrs += Attr("DataIndex", ((IBaseField)component).Path);
             if (component is IFormFieldInfo && ((IFormFieldInfo)component).ColSpan > 1) attrs += Attr("ColSpan", ((IFormFieldInfo)component).ColSpan);
             if (component is IFormFieldInfo && ((IFormFieldInfo)component).RowSpan > 1) attrs += Attr("RowSpan", ((IFormFieldInfo)component).RowSpan);
-            foreach (var property in component.Properties.Where(p => p.Value != null))
+            foreach (var property in component.Properties.Where(p => p.Value != null && !(p.Value is IMenuInfo)))
                 attrs += Attr(property.Name, property.Value is IMultilingualField ? Text((IMultilingualField)property.Value, culture, "") : property.Value);
             foreach (var handler in component.Events.Where(e => !string.IsNullOrEmpty(e.Handler)))
                 attrs += Attr("On" + handler.Name, handler.Handler);
-            return "<valrelio:" + Name(component.Type) + " runat=\"server\"" + attrs + " />";
+            string tag = "valrelio:" + Name(component.Type);
+            // 按钮的下拉菜单写成其菜单项
+            var menu = component.Properties.Select(p => p.Value).OfType<IMenuInfo>().FirstOrDefault();
+            if (menu == null || menu.Items.Count == 0) return "<" + tag + " runat=\"server\"" + attrs + " />";
+            return "<" + tag + " runat=\"server\"" + attrs + ">" + MenuMarkup(menu.Items, culture) + "</" + tag + ">";
+        }
+
+        private static string MenuMarkup(MetadataList<IMenuItemInfo> items, CultureInfo culture)
+        {
+            return "<Menu><valrelio:Menu runat=\"server\"><Items>" + string.Concat(items.Select(i => "<valrelio:MenuItem runat=\"server\"" + Attr("ID", i.Name)
+                + Attr("Text", Text(i.Alias, culture, i.Name)) + Attr("Action", i.Action)
+                + (i.Items.Count == 0 ? " />" : ">" + MenuMarkup(i.Items, culture) + "</valrelio:MenuItem>"))) + "</Items></valrelio:Menu></Menu>";
         }
 
         /// <summary>
