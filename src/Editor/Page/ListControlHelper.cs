@@ -32,13 +32,23 @@ namespace VALRELIO.Studio.Controls.Editor.Page
         /// <param name="isShowValue">显示为 "文字 (值)"</param>
         public void Init(ListControl listControl, bool isShowValue)
         {
+            // 没有选项时也替换控件原有的项(如设计器里的占位文字)
+            if (_items.Count == 0)
+            {
+                listControl.DataSource = null;
+                if (listControl is ComboBox combo) combo.Items.Clear();
+                else if (listControl is ListBox list) list.Items.Clear();
+                return;
+            }
             BI.ListControlHelper.Init(listControl, _items, isShowValue);
         }
 
         /// <param name="IncludeEmptyStripe">在最前加一个空选项</param>
         public static void Init(ListControl listControl, IList<ListBoxItemModel> dataSource, bool IncludeEmptyStripe)
         {
-            var helper = new ListControlHelper(IncludeEmptyStripe);
+            // 空选项的值为 null: 规则编辑器以 SelectedValue 为 null 认出未选字段
+            var helper = new ListControlHelper(false);
+            if (IncludeEmptyStripe) helper.Add(new ListBoxItemModel("", null));
             helper._items.AddRange(dataSource);
             helper.Init(listControl, false);
         }
