@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 using VALRELIO.Studio.Common.Context;
@@ -12,11 +13,14 @@ using VALRELIO.Runtime.Metadata.Model.BizComponent;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Runtime.Metadata.Model.Diagram;
 using VALRELIO.Runtime.Metadata.Model.Entity;
+using VALRELIO.Runtime.Metadata.Model.Table;
 using VALRELIO.Runtime.Metadata.Utils;
 using VALRELIO.Runtime.Validation;
 using System.Globalization;
 using VALRELIO.Studio.Metadata.Utils;
 using VALRELIO.Studio.Common.Utils;
+using VALRELIO.Studio.Editor.Utils;
+using VALRELIO.Studio.Metadata.Model.Converter;
 
 
 namespace VALRELIO.Studio.Controls.Editor.BizForm
@@ -203,6 +207,10 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
             {
                 return;
             }
+            if (e.ActionType == ActionType.Add && property is IPersistentPropertyInfo)
+            {
+                AddPropertyColumn(entity as IPersistentEntityInfo, (IPersistentPropertyInfo)property);
+            }
             if (e.ActionType == ActionType.Delete)
             {
                 foreach (RefMetadataObject refMeta in _bizFormInfo.RefMetadataObjects)
@@ -220,6 +228,31 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                     (page as BizPageInfo).InitPageViews();
                 }
             }
+        }
+
+        /// <summary>
+        /// 新加的物理属性取列名(同实体编辑器), 实体的表按由实体生成表的规则加上这一列
+        /// </summary>
+        private void AddPropertyColumn(IPersistentEntityInfo entity, IPersistentPropertyInfo property)
+        {
+            if (entity == null)
+            {
+                return;
+            }
+            if (string.IsNullOrEmpty(property.ColumnName))
+            {
+                string[] columnNames = entity.GetAllPersistentProperties().Select(p => p.ColumnName).Where(n => !string.IsNullOrEmpty(n)).ToArray();
+                property.ColumnName = EditorUtils.GetPropertyColumnName(columnNames, property.Name);
+            }
+            IDataTableInfo table = entity.Table;
+            if (table == null || table.Columns.Contains(property.ColumnName))
+            {
+                return;
+            }
+            var generated = (IDataTableInfo)ModelConverterFactory.GetConverter(RootObjectType.Entity, RootObjectType.Table)
+                .Convert(Context.Engine, new IRootMetadataObject[] { entity }, new[] { table.FullName })[0];
+            table.Columns.Add(generated.Columns[property.ColumnName].DeepClone());
+            Context.DirtyObjects.Add(_bizFormInfo, table, DirtyState.Update);
         }
 
         private void ModifyMultilingualExtendData(object sender, MapChangedEventArgs e)
