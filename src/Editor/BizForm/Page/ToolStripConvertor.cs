@@ -34,6 +34,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                     return ToTextField(item);
 
                 case ComponentType.SEPARATOR:
+                case ComponentType.FormSeparator:
                     return ToSeparator(item);
 
                 case ComponentType.SPACER:

@@ -12,7 +12,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         ColorField, ImageField, ImageControl, IconCombo, DisplayField, DisplayHtmlField, Display_Output, Display_ByteArray, FormLabel, FieldLabel,
         FormSeparator, Hidden, File, Rating, HyperLink, EmailField, GenCertificate, Editor_IDRef, PopupClassify, ModelSelect,
         ModelNodeSelect, EntityTreeField, SingleObjectField, ComponentField, CudsSelect, DDArrow, NavigateButton, StudioCtrl, ColumnSet, ColumnContainer,
-        FormGrid, GridField, AssociateField, ButtonField, FormButton, Button, IMAGE_BUTTON, LinkButton, MenuButton, SplitButton,
+        FormGrid, GridField, AssociateField, ButtonField, Button, IMAGE_BUTTON, LinkButton, MenuButton, SplitButton,
         ToolBarSeparator, MENU_SEPARATOR, ToolBarSpacer, ToolBarFill, ToolBarText, TEXT_MENU_ITEM, EntityView, FormPanel, DetailView, GridView,
         GridPanel, QueryView, TreeView, TreePanel, TreeGridView, TreeGrid, TabControlView, TabPanel, TemplateView, ToolbarView,
         ChartView, WindowView, Window, ContainerView, CustomView, Panel, Manager,
@@ -26,7 +26,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         RadioButtonList = RadioGroup, I18nTextBox = I18nField, MLStringBox = I18nField, Language = I18nField, MultiLanguageField = I18nField, MultilingualText = I18nField,
         ColorEdit = ColorField, Color = ColorField, Image = ImageField, Picture = ImageField, IconField = IconCombo, Display = DisplayField,
         DisplayTextField = DisplayField, ReadOnlyText = DisplayField, LabelControl = FormLabel, Lable = FormLabel, LABEL = FormLabel, Separator = FormSeparator,
-        Splitter = FormSeparator, BUTTON = Button, ToolButton = Button, ToolLinkButton = LinkButton, SEPARATOR = ToolBarSeparator, ToolbarSeparator = ToolBarSeparator,
+        Splitter = FormSeparator, BUTTON = Button, ToolButton = Button, FormButton = Button, ToolLinkButton = LinkButton, SEPARATOR = ToolBarSeparator, ToolbarSeparator = ToolBarSeparator,
         Spacer = ToolBarSpacer, SPACER = ToolBarSpacer, Space = ToolBarSpacer, Fill = ToolBarFill, FILL = ToolBarFill, ToolbarTextItem = ToolBarText,
         STATIC_TEXT = ToolBarText, TEXT = ToolBarText
     }
