@@ -535,5 +535,94 @@ namespace VALRELIO.Studio.Controls.Tests
             var part = preview.Controls.Find("part_main", true).Single();
             Assert.IsType<DevExpress.XtraGrid.GridControl>(part.Controls[0].Controls[0]);
         }
+
+        static IEnumerable<System.Windows.Forms.Control> Walk(System.Windows.Forms.Control parent)
+        {
+            return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Walk(c)));
+        }
+
+        static VALRELIO.Studio.Controls.Common.Tree.INodeModel NodeOf(IEnumerable<VALRELIO.Studio.Controls.Common.Tree.INodeModel> nodes, object model)
+        {
+            return nodes.Select(n => n.TargetModel == model ? n : NodeOf(n.Children, model)).FirstOrDefault(n => n != null);
+        }
+
+        // The host opens the sample form; a field added to the order with 添加业务属性 gets its column, in the saved entity and table.
+        [Fact]
+        public void FieldAddedInTheHostGetsItsColumnInTheSavedEntityAndTable()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                main.Show();
+                main.Locate("Demo.Sales.OrderForm");
+                var editor = (BizFormEditor)main.Tabs.SelectedTab.Controls[0];
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(editor, "tvMetadatas");
+                tree.CurrentNode = tree.Nodes[1].Children.Single();
+                var fields = Field<object>(Field<System.Windows.Forms.Panel>(editor, "pnlRight").Controls[0], "bizEntityPropertiesCtrl1");
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = System.Windows.Forms.Application.OpenForms.OfType<VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditDialog>().FirstOrDefault();
+                    if (dlg == null) return;
+                    timer.Stop();
+                    var wrapper = Field<object>(dlg, "_bizPropertyWrapper");
+                    wrapper.GetType().GetProperty("Name").SetValue(wrapper, "Qty");
+                    wrapper.GetType().GetProperty("DataType").SetValue(wrapper, BizDataType.Integer);
+                    Field<System.Windows.Forms.Button>(dlg, "btnOK").PerformClick();
+                };
+                timer.Start();
+                var target = Field<object>(fields, "_cmdTarget");
+                target.GetType().GetMethod("ExecuteCommand").Invoke(target, new object[] { VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidAddBizProperty });
+                main.Save();
+            }
+            Assert.Contains("<ColumnName>F_QTY</ColumnName>", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.Order.xml")));
+            Assert.Contains("<Name>F_QTY</Name>", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.T_ORDER.xml")));
+        }
+
+        // The host opens the sample form's page; a separator and the page's imported action on the grid's toolbar show in 预览界面 as a separator and a button.
+        [Fact]
+        public void PagePreviewInTheHostShowsTheToolbarsButtonAndSeparator()
+        {
+            using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(StudioHostTests.CopySample())))
+            {
+                main.Show();
+                main.Locate("Demo.Sales.OrderForm");
+                var editor = (BizFormEditor)main.Tabs.SelectedTab.Controls[0];
+                var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(editor, "tvMetadatas");
+                tree.CurrentNode = tree.Nodes[2].Children.Single();
+                var grid = ((BizPageInfo)tree.CurrentNode.TargetModel).TargetPage.Views[0];
+                var designer = Field<PageEdtorCtrl>(Field<System.Windows.Forms.Panel>(editor, "pnlRight").Controls[0], "pageEdtorCtrl1");
+                var nodes = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(designer, "tvNodes");
+                System.Action<object, string> click = (model, item) =>
+                {
+                    nodes.CurrentNode = NodeOf(nodes.Nodes, model);
+                    Field<System.Windows.Forms.ToolStripMenuItem>(designer, item).PerformClick();
+                };
+                click(grid.Toolbar, "tItemAddyCategory");
+                click(grid.Toolbar[0], "tItemAddSeparator");
+                string[] shown = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var open = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f != main);
+                    if (open is VALRELIO.Studio.Controls.Editor.BizForm.DetailWizard.dlgImportAction)
+                    {
+                        Field<System.Windows.Forms.CheckedListBox>(open, "clbActions").SetItemChecked(0, true);
+                        Field<System.Windows.Forms.Button>(open, "btnOK").PerformClick();
+                    }
+                    else if (open != null)
+                    {
+                        timer.Stop();
+                        shown = Walk(open).OfType<System.Windows.Forms.ToolStrip>().SelectMany(t => t.Items.Cast<System.Windows.Forms.ToolStripItem>())
+                            .Select(i => i.GetType().Name + ":" + i.Text).ToArray();
+                        open.Close();
+                    }
+                };
+                timer.Start();
+                click(grid.Toolbar[0], "tItemImportAction");
+                Field<System.Windows.Forms.ToolStripButton>(designer, "tBtnPreview").PerformClick();
+                Assert.Equal(new[] { "ToolStripSeparator:", "ToolStripButton:保存" }, shown);
+            }
+        }
     }
 }

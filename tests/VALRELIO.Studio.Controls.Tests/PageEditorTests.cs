@@ -543,5 +543,25 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Same(dialog.QueryViewInfo, Find<Editor.Page.Entity.EntityBindingCtrl>(editor).EditorObject);
             }
         }
+
+        // The host opens the sample page; its action deleted on the 动作 tab is gone from the saved page.
+        [Fact]
+        public void ActionDeletedInTheHostIsGoneFromTheSavedPage()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                main.Show();
+                main.Locate("Demo.Sales.OrderPage");
+                var page = (PageInfo)((PageCtrl)main.Tabs.SelectedTab.Controls[0]).EditorObject;
+                var actions = Find<Editor.Page.Action.ActionsCtrl>(main.Tabs.SelectedTab);
+                var tree = Find<Common.Tree.TreeViewCtrl>(actions);
+                tree.SelectedNodes = new[] { tree.Nodes.Single(n => n.TargetModel == page.Actions["Save"]) };
+                actions.ExecuteCommand(Common.Commands.StudioCmdID.cmdidDelete);
+                Assert.Empty(page.Actions);
+                main.Save();
+            }
+            Assert.Contains("<Actions />", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderPage.xml")));
+        }
     }
 }
