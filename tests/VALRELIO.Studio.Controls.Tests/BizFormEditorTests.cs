@@ -453,6 +453,25 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Contains(form.RefMetadataObjects, r => r.MetadataObjectName == table.FullName && r.IsComposite);
         }
 
+        /// <summary>添加业务属性 on the fields grid; the dialog, once open, gets the name and data type and is confirmed</summary>
+        static void AddFieldThroughDialog(object fieldsGrid, string name, BizDataType dataType)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dlg = System.Windows.Forms.Application.OpenForms.OfType<VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditDialog>().FirstOrDefault();
+                if (dlg == null) return;
+                timer.Stop();
+                var wrapper = Field<object>(dlg, "_bizPropertyWrapper");
+                wrapper.GetType().GetProperty("Name").SetValue(wrapper, name);
+                wrapper.GetType().GetProperty("DataType").SetValue(wrapper, dataType);
+                Field<System.Windows.Forms.Button>(dlg, "btnOK").PerformClick();
+            };
+            timer.Start();
+            var target = Field<object>(fieldsGrid, "_cmdTarget");
+            target.GetType().GetMethod("ExecuteCommand").Invoke(target, new object[] { VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidAddBizProperty });
+        }
+
         [Fact]
         public void FieldAddedFromTheFieldsGridShowsOnce()
         {
@@ -461,19 +480,7 @@ namespace VALRELIO.Studio.Controls.Tests
             var master = (BizEntityInfo)form.MasterEntity;
             var ctrl = new VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizEntityPropertiesCtrl { Context = new StudioContext(engine) };
             ctrl.ModelToEditor(master);
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var dlg = System.Windows.Forms.Application.OpenForms.OfType<VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditDialog>().FirstOrDefault();
-                if (dlg == null) return;
-                timer.Stop();
-                var wrapper = Field<object>(dlg, "_bizPropertyWrapper");
-                wrapper.GetType().GetProperty("Name").SetValue(wrapper, "Amount");
-                Field<System.Windows.Forms.Button>(dlg, "btnOK").PerformClick();
-            };
-            timer.Start();
-            var target = Field<object>(ctrl, "_cmdTarget");
-            target.GetType().GetMethod("ExecuteCommand").Invoke(target, new object[] { VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidAddBizProperty });
+            AddFieldThroughDialog(ctrl, "Amount", BizDataType.String);
             Assert.Equal(new[] { "Code", "Amount" }, Field<IEnumerable<BizPropertyInfo>>(ctrl, "_properties").Select(p => p.Name));
             Assert.Equal(2, master.Properties.Count);
         }
@@ -558,21 +565,7 @@ namespace VALRELIO.Studio.Controls.Tests
                 var editor = (BizFormEditor)main.Tabs.SelectedTab.Controls[0];
                 var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(editor, "tvMetadatas");
                 tree.CurrentNode = tree.Nodes[1].Children.Single();
-                var fields = Field<object>(Field<System.Windows.Forms.Panel>(editor, "pnlRight").Controls[0], "bizEntityPropertiesCtrl1");
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    var dlg = System.Windows.Forms.Application.OpenForms.OfType<VALRELIO.Studio.Controls.Editor.BizForm.BizEntity.BizPropertyEditDialog>().FirstOrDefault();
-                    if (dlg == null) return;
-                    timer.Stop();
-                    var wrapper = Field<object>(dlg, "_bizPropertyWrapper");
-                    wrapper.GetType().GetProperty("Name").SetValue(wrapper, "Qty");
-                    wrapper.GetType().GetProperty("DataType").SetValue(wrapper, BizDataType.Integer);
-                    Field<System.Windows.Forms.Button>(dlg, "btnOK").PerformClick();
-                };
-                timer.Start();
-                var target = Field<object>(fields, "_cmdTarget");
-                target.GetType().GetMethod("ExecuteCommand").Invoke(target, new object[] { VALRELIO.Studio.Controls.Common.Commands.StudioCmdID.cmdidAddBizProperty });
+                AddFieldThroughDialog(Field<object>(Field<System.Windows.Forms.Panel>(editor, "pnlRight").Controls[0], "bizEntityPropertiesCtrl1"), "Qty", BizDataType.Integer);
                 main.Save();
             }
             Assert.Contains("<ColumnName>F_QTY</ColumnName>", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.Order.xml")));
