@@ -59,7 +59,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
             _editor = RuleHelper.GetEditorByRule(rule);
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
             var btnCancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
-            var btnOk = new Button { Text = "确定", DialogResult = DialogResult.OK };
+            var btnOk = new Button { Text = "确定" };
             buttons.Controls.Add(btnCancel);
             buttons.Controls.Add(btnOk);
             _editor.Dock = DockStyle.Fill;
@@ -74,16 +74,18 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
             btnOk.Click += (s, e) => Confirm();
         }
 
+        /// <summary>
+        /// 校验不过时窗口留着显示错误; 通过后才给出 OK(Mono 上按钮的 DialogResult 一经设置窗口即关)
+        /// </summary>
         private void Confirm()
         {
-            if (_rule.IsRef) return;
-            if (!_editor.ValidateInput())
+            if (!_rule.IsRef)
             {
-                DialogResult = DialogResult.None;
-                return;
+                if (!_editor.ValidateInput()) return;
+                _editor.SetRuleInfo(_rule);
+                _rule.DataSource = _dataSource;
             }
-            _editor.SetRuleInfo(_rule);
-            _rule.DataSource = _dataSource;
+            DialogResult = DialogResult.OK;
         }
     }
 }
