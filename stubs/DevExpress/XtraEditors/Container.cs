@@ -36,7 +36,7 @@ namespace DevExpress.XtraEditors.Container
         }
 
         // Mono's DataGridView moves the current cell away and back while it creates its handle or
-        // takes a binding context; the owner hears only where it ends up.
+        // takes a binding context; the owner hears only where it ends up (current cell and selection).
         private bool _settling;
 
         protected override void OnHandleCreated(EventArgs e) { Settle(() => base.OnHandleCreated(e)); }
@@ -46,6 +46,11 @@ namespace DevExpress.XtraEditors.Container
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             if (!_settling) base.OnCurrentCellChanged(e);
+        }
+
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            if (!_settling) base.OnSelectionChanged(e);
         }
 
         private void Settle(Action action)

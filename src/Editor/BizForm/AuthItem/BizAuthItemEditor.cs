@@ -25,11 +25,6 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
 
         private void bizAuthItemListCtrl1_AuthItemSelectIndexChanged(object sender, AuthItemChangedEventArgs e)
         {
-            // 编辑器移出面板时表格换绑定上下文会重发选中, 此时没有上下文, 绑定等再显示时(ModelToUI)加载
-            if (Parent == null)
-            {
-                return;
-            }
             authBindingInfoCtrl1.Visible = e.NewValue != null;
             if (e.NewValue != null)
             {
