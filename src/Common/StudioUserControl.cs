@@ -47,7 +47,22 @@ namespace VALRELIO.Studio.Controls.Common
 
         private static void HookChild(Control child)
         {
-            if (!(child is StudioUserControl)) StopClearedBindings(child);
+            if (child is StudioUserControl) return;
+            StopClearedBindings(child);
+            ComboBox combo = child as ComboBox;
+            if (combo == null) return;
+            combo.SelectedIndexChanged -= WriteSelectedItem;
+            combo.SelectedIndexChanged += WriteSelectedItem;
+        }
+
+        /// <summary>
+        /// A list raises no SelectedItemChanged that a binding could follow: a SelectedItem binding that writes on
+        /// change writes when the selection changes.
+        /// </summary>
+        private static void WriteSelectedItem(object sender, System.EventArgs e)
+        {
+            Binding binding = ((ComboBox)sender).DataBindings["SelectedItem"];
+            if (binding != null && binding.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged) binding.WriteValue();
         }
     }
 }

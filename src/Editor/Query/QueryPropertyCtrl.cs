@@ -22,13 +22,6 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             dteDataType.UseDataTypes = BasicDataTypeUtils.GetSupportDataTypes(BasicDataTypeScope.QueryProperty);
             foreach (Aggregator aggregator in Enum.GetValues(typeof(Aggregator)))
                 cmbAggregator.Items.Add(aggregator);
-            // SelectedItem 没有绑定可跟随的改变事件, 选中的聚合方式在此写回模型
-            cmbAggregator.SelectedIndexChanged += (sender, e) =>
-            {
-                Binding binding = cmbAggregator.DataBindings["SelectedItem"];
-                if (binding != null)
-                    binding.WriteValue();
-            };
         }
 
         /// <summary>

@@ -24,13 +24,6 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEvent
         {
             InitializeComponent();
             lbEvents.DisplayMember = "Name";
-            // SelectedItem 没有绑定可跟随的改变事件, 选中的业务活动在此写回事件
-            cmbActivity.SelectedIndexChanged += (sender, e) =>
-            {
-                Binding binding = cmbActivity.DataBindings["SelectedItem"];
-                if (binding != null)
-                    binding.WriteValue();
-            };
         }
 
         protected override void ModelToUI(object editorModel)
