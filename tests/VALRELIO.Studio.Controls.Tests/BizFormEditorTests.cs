@@ -337,7 +337,7 @@ namespace VALRELIO.Studio.Controls.Tests
                 Template = template
             };
             context.BizForm.Alias.SetValue(System.Threading.Thread.CurrentThread.CurrentCulture, "发票");
-            context.MetadataList.AddRange(template.CreateMetadataList(engine, context.BizForm));
+            foreach (var info in template.CreateMetadataList(engine, context.BizForm)) { context.MetadataList.Add(info); }
             Assert.Equal(new[] { "Sales.Invoice", "Sales.T_INVOICE", "Sales.InvoicePage" }, context.MetadataList.Select(m => m.FullName).Take(3));
             string error;
             Assert.True(template.CreateBizForm(context, out error));

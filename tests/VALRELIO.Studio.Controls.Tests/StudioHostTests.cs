@@ -5,6 +5,7 @@ using StudioHost;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Enums;
 using VALRELIO.Studio.Controls.Common;
+using VALRELIO.Studio.Controls.Editor.BizForm.NewWizard;
 using VALRELIO.Studio.Controls.Editor.Enumeration;
 using VALRELIO.Studio.Controls.Editor.Query;
 using VALRELIO.Studio.Controls.GSQL;
@@ -72,6 +73,33 @@ namespace VALRELIO.Studio.Controls.Tests
                 form.AddBizForm(wizard.Context);
                 Assert.True(File.Exists(Path.Combine(dir, "Demo.Sales.InvoiceForm.xml")));
                 Assert.Equal("Demo.Sales.InvoiceForm", ((IRootMetadataObject)form.Tabs.SelectedTab.Tag).FullName);
+            }
+        }
+
+        // Rows chosen from the solution (选择已有元数据) are adopted: the form refers to the existing
+        // entity and table, which are not made again, and the new entity beside them is made.
+        [Fact]
+        public void BizFormWizardAdoptsAnExistingEntityAndTable()
+        {
+            string dir = CopySample(), table = Path.Combine(dir, "Sales", "Demo.Sales.T_ORDER.xml"), text = File.ReadAllText(table);
+            using (var form = new MainForm(new HostSolution(dir)))
+            using (var wizard = new HostBizFormWizard(((HostSolution)StudioServiceManager.GetService<IStudioSlnContainerService>()).Context))
+            {
+                wizard.FormName.Text = "InvoiceForm";
+                wizard.FormAlias.Text = "发票";
+                Assert.True(wizard.Next());
+                var list = wizard.Context.MetadataList;
+                list.Remove(list.Single(m => m.ObjectType == RootObjectType.Page));
+                foreach (var name in new[] { "Demo.Sales.Order", "Demo.Sales.T_ORDER" })
+                {
+                    var existing = wizard.Context.StudioContext.Engine.GetObject(name);
+                    list.Add(new MetadataInfo(list) { Name = existing.Name, Namespace = existing.Namespace, ObjectType = existing.ObjectType, RelativeMetadata = name, Exist = true });
+                }
+                Assert.True(wizard.Next());
+                form.AddBizForm(wizard.Context);
+                Assert.Contains("Demo.Sales.T_ORDER", File.ReadAllText(Path.Combine(dir, "Demo.Sales.InvoiceForm.xml")));
+                Assert.True(File.Exists(Path.Combine(dir, "Demo.Sales.Invoice.xml")));
+                Assert.Equal(text, File.ReadAllText(table));
             }
         }
 

@@ -360,7 +360,10 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                         CreateEntityLinkProperty(context, info);
                         break;
                     case RootObjectType.DataTable:
-                        GenerateTable(context, info);
+                        if (!info.Exist)
+                        {
+                            GenerateTable(context, info);
+                        }
                         break;
                     default:
                         continue;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.BizForm;
 using VALRELIO.Studio.Common.Context;
@@ -13,7 +14,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.NewWizard
         public NewBizFormContext(StudioContext studioContext)
         {
             StudioContext = studioContext;
-            MetadataList = new List<MetadataInfo>();
+            MetadataList = new BindingList<MetadataInfo>();
             MetadatasToAdd = new List<IRootMetadataObject>();
         }
 
@@ -34,9 +35,9 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.NewWizard
         public IBizFormInfo SourceBizForm { get; set; }
 
         /// <summary>
-        /// 要生成或引用的元数据清单(向导表格的数据源)
+        /// 要生成或引用的元数据清单(向导表格的数据源, 增删时通知表格)
         /// </summary>
-        public List<MetadataInfo> MetadataList { get; private set; }
+        public IList<MetadataInfo> MetadataList { get; private set; }
 
         /// <summary>
         /// 已生成、待加入引擎的元数据
