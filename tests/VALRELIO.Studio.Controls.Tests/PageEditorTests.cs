@@ -60,6 +60,26 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Code", ((IEntityViewInfo)loaded.Views["form"]).Categories[0].Fields[0].Path);
         }
 
+        // The page's input and output parameters (a get-only ParamsInfo) are written and read back.
+        [Fact]
+        public void PageParamsSaveAndReload()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "page" + System.Guid.NewGuid().ToString("N"));
+            var page = NewPage();
+            page.Params.InputParams.Add(new ParameterInfo { Name = "orderId", Type = ParameterType.Object, Value = "1001" });
+            page.Params.OutputParams.Add(new ParameterInfo { Name = "result", IsCollection = true });
+            var engine = new MetadataDesigntimeEngine(dir);
+            engine.AddObject(page);
+            engine.SaveObject(page);
+            var loaded = new MetadataDesigntimeEngine(dir).GetObject<PageInfo>("Demo.UI.OrderPage");
+            var input = loaded.Params.InputParams["orderId"];
+            Assert.Equal(ParameterType.Object, input.Type);
+            Assert.Equal("1001", input.Value);
+            Assert.True(loaded.Params.OutputParams["result"].IsCollection);
+            Assert.Same(loaded, input.GetParent<IRootMetadataObject>());
+            Directory.Delete(dir, true);
+        }
+
         [Fact]
         public void DataItemPathsResolveThroughLinks()
         {
