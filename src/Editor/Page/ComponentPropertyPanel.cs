@@ -42,6 +42,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             {
                 var number = new NumericUpDown { Maximum = int.MaxValue, Width = 120 };
                 number.ValueChanged += (s, e) => Write(propertyName, (int)number.Value);
+                // Mono 的数值框把文字改写成原样后, 下一次输入不算作用户编辑, 离开时不取值: 离开时按文字取值
+                number.Leave += (s, e) => { decimal typed; if (decimal.TryParse(number.Text, out typed)) number.Value = Math.Max(number.Minimum, Math.Min(number.Maximum, typed)); };
                 Loading += c => number.Value = Convert.ToDecimal(Value(c, propertyName) ?? 0, CultureInfo.InvariantCulture);
                 editor = number;
             }
