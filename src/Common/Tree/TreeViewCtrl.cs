@@ -18,6 +18,8 @@ namespace VALRELIO.Studio.Controls.Common.Tree
         private System.Windows.Forms.TreeView treeView1;
         private bool _muiltiSelect = true;
         private NodeModel _rootNode;
+        /// <summary>左键按下处的节点, 即拖动的节点(Mono 的树报 ItemDrag 时给的是拖过阈值那一刻指针下的节点)</summary>
+        private TreeNode _pressedNode;
 
         /// <summary>
         /// Only set and cleared by BeginSupressSelectNode/EndSupressSelectNode. Callers read it
@@ -102,6 +104,10 @@ namespace VALRELIO.Studio.Controls.Common.Tree
         /// </summary>
         private void treeView1_MouseDown(object sender, MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left)
+            {
+                _pressedNode = treeView1.GetNodeAt(e.Location);
+            }
             if (e.Button == MouseButtons.Right)
             {
                 if (!_muiltiSelect)
@@ -455,7 +461,7 @@ namespace VALRELIO.Studio.Controls.Common.Tree
 
         private void treeView1_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            TreeNode node = e.Item as TreeNode;
+            TreeNode node = _pressedNode;
             if (this.DragDropSupport != null && node != null)
             {
                 INodeModel dragModel = node.Tag as INodeModel;
