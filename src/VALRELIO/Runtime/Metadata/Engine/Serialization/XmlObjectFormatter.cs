@@ -15,7 +15,7 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
     /// <summary>
     /// 以反射读写对象的 XML 格式: 元素名为属性名, 复杂对象带 type 特性(类型全名), 空值带 null="true",
     /// 集合项为 Item 元素, 多语言值为 Value 元素(culture 特性). 写出公共可读写属性以及只读的集合、
-    /// 多语言、扩展数据和子对象属性(读入时就地填充); 带 XmlIgnore 的属性和对其他根对象的引用不写出.
+    /// 多语言和扩展数据属性(读入时就地填充); 带 XmlIgnore 的属性和对其他根对象的引用不写出.
     /// </summary>
     internal static class XmlObjectFormatter
     {
@@ -83,7 +83,6 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
                 {
                     object propertyValue = property.GetValue(value, null);
                     if (propertyValue is IRootMetadataObject || propertyValue is IMetadataEngine) continue;
-                    if (!IsSettable(property) && !(propertyValue is IList) && (propertyValue as IOwnerAware)?.Owner != value) continue;
                     element.AppendChild(WriteValue(document, property.Name, propertyValue, property.PropertyType));
                 }
             }
@@ -176,7 +175,7 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
         }
 
         /// <summary>
-        /// 可读写的属性, 或只读的集合、多语言字段、扩展数据、子对象(如页面的参数; 写时只写本对象所属的, 不写引用)
+        /// 可读写的属性, 或只读的集合、多语言字段、扩展数据
         /// </summary>
         private static bool IsSerializable(PropertyInfo property)
         {
@@ -185,8 +184,7 @@ namespace VALRELIO.Runtime.Metadata.Engine.Serialization
                 return false;
             Type type = property.PropertyType;
             return IsSettable(property) || typeof(IList).IsAssignableFrom(type)
-                || typeof(IMultilingualField).IsAssignableFrom(type) || typeof(IExtendDataList).IsAssignableFrom(type)
-                || typeof(IOwnerAware).IsAssignableFrom(type);
+                || typeof(IMultilingualField).IsAssignableFrom(type) || typeof(IExtendDataList).IsAssignableFrom(type);
         }
 
         private static IEnumerable<PropertyInfo> Properties(Type type)

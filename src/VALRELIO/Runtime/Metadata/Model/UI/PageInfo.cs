@@ -34,7 +34,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         private readonly MetadataList<IDataRuleInfo> _dataRules;
         private readonly MetadataList<IViewRuleInfo> _viewRules;
         private readonly MetadataList<IStateInfo> _states;
-        private readonly ParamsInfo _params;
+        private ParamsInfo _params;
         private readonly ComponentPropertyList _properties;
         private readonly List<IDataRuleInfo> _entityRules = new List<IDataRuleInfo>();
         private LayoutInfo _layout;
@@ -67,7 +67,7 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
         public MetadataList<IDataRuleInfo> DataRules { get { return _dataRules; } }
         public MetadataList<IViewRuleInfo> ViewRules { get { return _viewRules; } }
         public MetadataList<IStateInfo> States { get { return _states; } }
-        public ParamsInfo Params { get { return _params; } }
+        public ParamsInfo Params { get { return _params; } set { SetValue(ref _params, value); } }
         public ComponentPropertyList Properties { get { return _properties; } }
 
         /// <summary>
