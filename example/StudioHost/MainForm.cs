@@ -65,7 +65,9 @@ namespace StudioHost
             var file = new ToolStripMenuItem("文件(&F)");
             file.DropDownItems.Add(new ToolStripMenuItem("保存(&S)", null, (s, e) => Save()) { ShortcutKeys = Keys.Control | Keys.S });
             file.DropDownItems.Add(new ToolStripMenuItem("刷新(&R)", null, (s, e) => { _sln.Refresh(); _navigator.InitModuleData(); }));
-            file.DropDownItems.Add(new ToolStripMenuItem("关闭编辑器(&C)", null, (s, e) => _tabs.TabPages.Remove(_tabs.SelectedTab)));
+            // under Mono the tab control, taking the focus from the closed editor, reads its selected tab while the tab goes, and shows
+            // no page in its place: the selection moves to the tab on the left (or none) first, and the first tab is shown if none is
+            file.DropDownItems.Add(new ToolStripMenuItem("关闭编辑器(&C)", null, (s, e) => { var page = _tabs.SelectedTab; if (page == null) return; _tabs.SelectedIndex--; _tabs.TabPages.Remove(page); if (_tabs.SelectedIndex < 0 && _tabs.TabCount > 0) _tabs.SelectedIndex = 0; }));
             file.DropDownItems.Add(new ToolStripMenuItem("退出(&X)", null, (s, e) => Close()));
             var create = new ToolStripMenuItem("新建(&N)");
             create.DropDownItems.Add("解决方案...", null, (s, e) => NewSolution());
