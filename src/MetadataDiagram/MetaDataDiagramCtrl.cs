@@ -430,16 +430,18 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
                 Dictionary<string, IRelationInfo> relations = new Dictionary<string, IRelationInfo>();
                 foreach (var item in entity.Properties)
                 {
-                    IRelationInfo relation = item as IRelationInfo;
+                    IRelationInfo relation = (item as ILinkPropertyInfo)?.Relation;
                     if (relation != null)
                     {
-                        relations.Add(relation.FullName, relation);
+                        relations[relation.FullName] = relation;
                     }
                 }
                 // Lines are collected first and removed after the loop, because removing a
-                // relationship while enumerating ConnetionLines would change that collection.
+                // relationship while enumerating ConnetionLines would change that collection. Only the
+                // lines that start at the shape are the entity's own (its relations, its parent); a
+                // line ending here is checked when its start entity is refreshed.
                 List<ConnectionLine> needRemoveLine = new List<ConnectionLine>();
-                foreach (ConnectionLine line in shape.ConnetionLines)
+                foreach (ConnectionLine line in shape.ConnetionLines.Where(l => l.StartShape == shape))
                 {
                     if (relations.ContainsKey(line.Relationship.Name))
                     {

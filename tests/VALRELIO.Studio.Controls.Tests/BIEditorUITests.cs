@@ -313,5 +313,23 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Equal("Demo.BI.SalesOrder_Customer", saved.Lines.Single().RelationName);
             }
         }
+
+        // 文件 > 刷新 (引擎刷新) 后, 图中由实体的关联属性所画的连线仍在, 保存后仍写入图的文件
+        [Fact]
+        public void DiagramKeepsTheRelationLineAfterARefresh()
+        {
+            string dir = StudioHostTests.CopySample();
+            var sln = new HostSolution(dir);
+            using (var form = new MainForm(sln))
+            {
+                var ctrl = OpenInHost(form, "Demo.BI.SalesDiagram");
+                var diagram = (Diagram)All(ctrl).OfType<Canvas>().Single().Document;
+                sln.Refresh();
+                Assert.Equal("Demo.BI.Customer", diagram.Connections.Single().EndShape.MetaData.FullName);
+                form.Save();
+                var saved = new MetadataDesigntimeEngine(dir).GetObject<EntityDiagram>("Demo.BI.SalesDiagram");
+                Assert.Equal("Demo.BI.SalesOrder_Customer", saved.Lines.Single().RelationName);
+            }
+        }
     }
 }
