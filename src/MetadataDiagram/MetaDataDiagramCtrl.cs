@@ -302,7 +302,8 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
         private void grm_AutoCreateConnet(object sender, ElementObjectEventArgs e)
         {
             IPersistentEntityInfo entity = metadataEngine.TryGetObject<IPersistentEntityInfo>(e.Entity.FullName);
-            if (entity == null)
+            // The root entity (no parent) is the base of the drawn entities, not one with lines of its own.
+            if (entity == null || entity.ParentEntityName == null)
             {
                 return;
             }
