@@ -400,11 +400,11 @@ namespace VALRELIO.Studio.Controls.Tests
             timer.Start();
         }
 
-        // Enters a join condition in the dialog's grid, in its new row.
+        // Enters a join condition in the dialog's grid, in the row its add button appends.
         static void AddJoinCondition(SubEntityEditDialog dialog, string left, string right)
         {
             var grid = Field<System.Windows.Forms.DataGridView>(dialog, "gvConditions");
-            grid.CurrentCell = grid[0, grid.NewRowIndex];
+            Field<System.Windows.Forms.Button>(dialog, "btnAddCondition").PerformClick();
             int row = grid.CurrentCell.RowIndex;
             grid[0, row].Value = left;
             grid[1, row].Value = "=";
@@ -511,6 +511,83 @@ namespace VALRELIO.Studio.Controls.Tests
             foreach (string part in new[] { "<JoinAlias>cu</JoinAlias>", "<RightProperty>Id</RightProperty>", "<RelatedEntityAlias>cu</RelatedEntityAlias>",
                 "<CompareValue>A%</CompareValue>", "<Name>minAmount</Name>", "<FilterExpression>#0 or #1</FilterExpression>", "<QueryPropertyName>Code</QueryPropertyName>" })
                 Assert.Contains(part, file);
+        }
+
+        // Runs a key of the grid as pressing it does.
+        static void PressKey(System.Windows.Forms.DataGridView grid, string process, System.Windows.Forms.Keys key)
+        {
+            typeof(System.Windows.Forms.DataGridView).GetMethod(process, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { key });
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        // Clicks a cell of the grid with the mouse.
+        static void ClickCell(System.Windows.Forms.DataGridView grid, int column, int row)
+        {
+            var cell = grid.GetCellDisplayRectangle(column, row, false);
+            var args = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(System.Windows.Forms.DataGridView).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { args });
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        // Picks an item in the current cell's drop-down list, as the user does.
+        static void PickInCell(System.Windows.Forms.DataGridView grid, string item)
+        {
+            grid.BeginEdit(true);
+            ((System.Windows.Forms.ComboBox)grid.EditingControl).SelectedItem = item;
+            System.Windows.Forms.Application.DoEvents();
+        }
+
+        // The join dialog's conditions are added, edited, moved between and removed with the mouse and the
+        // keys (Mono's grid ended the host on its new row); a join on two conditions is saved and in the GSQL.
+        [Fact]
+        public void JoinDialogTakesTwoConditionsFromTheMouseAndKeys()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                form.Show();
+                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderQuery");
+                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+                var editor = (QueryCtrl)form.Tabs.SelectedTab.Controls[0];
+                var joins = Field<SubEntityViewCtrl>(editor, "subEntityViewCtrl1");
+                var joinTree = Field<System.Windows.Forms.TreeView>(joins, "treeView1");
+                joinTree.SelectedNode = joinTree.Nodes[0];
+                OnDialog<SubEntityEditDialog>(d =>
+                {
+                    var grid = Field<System.Windows.Forms.DataGridView>(d, "gvConditions");
+                    var add = Field<System.Windows.Forms.Button>(d, "btnAddCondition");
+                    Field<System.Windows.Forms.ComboBox>(d, "cmbEntity").Text = "Demo.Sales.Customer";
+                    Field<System.Windows.Forms.TextBox>(d, "tbAlias").Text = "c2";
+                    add.PerformClick();
+                    PickInCell(grid, "Customer");
+                    PressKey(grid, "ProcessRightKey", System.Windows.Forms.Keys.Right);
+                    PickInCell(grid, "=");
+                    PressKey(grid, "ProcessRightKey", System.Windows.Forms.Keys.Right);
+                    PickInCell(grid, "Id");
+                    ClickCell(grid, 0, 0);
+                    ClickCell(grid, 0, 0);
+                    add.PerformClick();
+                    PickInCell(grid, "Code");
+                    PressKey(grid, "ProcessUpKey", System.Windows.Forms.Keys.Up);
+                    PressKey(grid, "ProcessDownKey", System.Windows.Forms.Keys.Down);
+                    grid.CurrentCell = grid[2, 1];
+                    PickInCell(grid, "Name");
+                    add.PerformClick();
+                    PickInCell(grid, "Amount");
+                    Field<System.Windows.Forms.Button>(d, "btnDeleteCondition").PerformClick();
+                    Field<System.Windows.Forms.Button>(d, "btnOK").PerformClick();
+                });
+                joins.ExecuteCommand(StudioCmdID.cmdidAddJoin);
+
+                var gsql = Field<QueryGSqlCtrl>(editor, "queryGSqlCtrl1");
+                ((System.Windows.Forms.TabControl)gsql.Parent.Parent).SelectedTab = (System.Windows.Forms.TabPage)gsql.Parent;
+                Assert.Contains("INNER JOIN T_CUSTOMER c2 ON o.F_CUSTOMER = c2.F_ID AND o.F_CODE = c2.F_NAME", Field<VALRELIO.Studio.Controls.GSQL.GSQLEditorCtrl>(gsql, "gsqlEditorCtrl").SqlText);
+                form.Save();
+            }
+            var saved = (IQueryEntityInfo)new MetadataDesigntimeEngine(dir).GetObject<QueryEntityInfo>("Demo.Sales.OrderQuery");
+            Assert.Equal(new[] { "Customer=Id", "Code=Name" }, saved.Joins.Single(j => j.JoinAlias == "c2").JoinConditions.Select(c => c.LeftProperty + c.Operator + c.RightProperty));
         }
 
         // Switching the property editors from one property to another must leave the former one alone.

@@ -89,6 +89,19 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             DialogResult = DialogResult.OK;
         }
 
+        private void btnAddCondition_Click(object sender, EventArgs e)
+        {
+            _conditions.Add(new JoinCondition());
+            gvConditions.CurrentCell = gvConditions.Rows[gvConditions.Rows.Count - 1].Cells[0];
+        }
+
+        private void btnDeleteCondition_Click(object sender, EventArgs e)
+        {
+            gvConditions.EndEdit();
+            if (gvConditions.CurrentRow != null)
+                _conditions.RemoveAt(gvConditions.CurrentRow.Index);
+        }
+
         #region 组件设计器生成的代码
         private void InitializeComponent()
         {
@@ -102,6 +115,8 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             this.colLeft = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.colOperator = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.colRight = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.btnAddCondition = new System.Windows.Forms.Button();
+            this.btnDeleteCondition = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.gvConditions)).BeginInit();
@@ -153,6 +168,8 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             // 
             // gvConditions
             // 
+            // conditions are added by their button: Mono's grid fails on the user's new row of a bound list
+            this.gvConditions.AllowUserToAddRows = false;
             this.gvConditions.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.gvConditions.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colLeft,
@@ -182,12 +199,30 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             this.colRight.HeaderText = "关联实体属性";
             this.colRight.Name = "colRight";
             // 
+            // btnAddCondition
+            // 
+            this.btnAddCondition.Location = new System.Drawing.Point(12, 264);
+            this.btnAddCondition.Name = "btnAddCondition";
+            this.btnAddCondition.Size = new System.Drawing.Size(75, 23);
+            this.btnAddCondition.TabIndex = 4;
+            this.btnAddCondition.Text = "添加条件";
+            this.btnAddCondition.Click += new System.EventHandler(this.btnAddCondition_Click);
+            // 
+            // btnDeleteCondition
+            // 
+            this.btnDeleteCondition.Location = new System.Drawing.Point(93, 264);
+            this.btnDeleteCondition.Name = "btnDeleteCondition";
+            this.btnDeleteCondition.Size = new System.Drawing.Size(75, 23);
+            this.btnDeleteCondition.TabIndex = 5;
+            this.btnDeleteCondition.Text = "删除条件";
+            this.btnDeleteCondition.Click += new System.EventHandler(this.btnDeleteCondition_Click);
+            // 
             // btnOK
             // 
             this.btnOK.Location = new System.Drawing.Point(234, 264);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
-            this.btnOK.TabIndex = 4;
+            this.btnOK.TabIndex = 6;
             this.btnOK.Text = "确定";
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
@@ -197,7 +232,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             this.btnCancel.Location = new System.Drawing.Point(315, 264);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel.TabIndex = 5;
+            this.btnCancel.TabIndex = 7;
             this.btnCancel.Text = "取消";
             // 
             // SubEntityEditDialog
@@ -206,7 +241,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(402, 299);
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblEntity, this.cmbEntity, this.lblAlias, this.tbAlias,
-                this.lblJoinType, this.cmbJoinType, this.gvConditions, this.btnOK, this.btnCancel });
+                this.lblJoinType, this.cmbJoinType, this.gvConditions, this.btnAddCondition, this.btnDeleteCondition, this.btnOK, this.btnCancel });
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -227,6 +262,8 @@ namespace VALRELIO.Studio.Controls.Editor.Query
         private DataGridViewComboBoxColumn colLeft;
         private DataGridViewComboBoxColumn colOperator;
         private DataGridViewComboBoxColumn colRight;
+        private Button btnAddCondition;
+        private Button btnDeleteCondition;
         private Button btnOK;
         private Button btnCancel;
         #endregion
