@@ -60,7 +60,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Code", ((IEntityViewInfo)loaded.Views["form"]).Categories[0].Fields[0].Path);
         }
 
-        // The page's input and output parameters (a get-only ParamsInfo) are written and read back.
+        // The page's input and output parameters are written and read back.
         [Fact]
         public void PageParamsSaveAndReload()
         {
