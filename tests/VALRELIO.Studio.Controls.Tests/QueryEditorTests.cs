@@ -459,7 +459,7 @@ namespace VALRELIO.Studio.Controls.Tests
                 int conditionRows = -1;
                 OnDialog<SubEntityEditDialog>(d =>
                 {
-                    conditionRows = Field<System.Windows.Forms.DataGridView>(d, "gvConditions").Rows.Cast<System.Windows.Forms.DataGridViewRow>().Count(r => !r.IsNewRow);
+                    conditionRows = Field<System.Windows.Forms.DataGridView>(d, "gvConditions").Rows.Count;
                     Field<System.Windows.Forms.TextBox>(d, "tbAlias").Text = "cu";
                     Field<System.Windows.Forms.Button>(d, "btnOK").PerformClick();
                 });
@@ -547,9 +547,7 @@ namespace VALRELIO.Studio.Controls.Tests
             using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
                 form.Show();
-                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderQuery");
-                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+                form.Locate("Demo.Sales.OrderQuery");
                 var editor = (QueryCtrl)form.Tabs.SelectedTab.Controls[0];
                 var joins = Field<SubEntityViewCtrl>(editor, "subEntityViewCtrl1");
                 var joinTree = Field<System.Windows.Forms.TreeView>(joins, "treeView1");
