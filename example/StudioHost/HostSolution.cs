@@ -78,6 +78,12 @@ namespace StudioHost
             return targets;
         }
 
+        /// <summary>Whether the next save writes the object: it changed, or an editor marked it dirty.</summary>
+        public bool IsChanged(IRootMetadataObject obj)
+        {
+            return _changed.Contains(obj) || Context.DirtyObjects.Any(d => d.Object == obj || d.Owner == obj);
+        }
+
         /// <summary>Marks the object changed whenever it or one of its parts changes.</summary>
         public void Track(IRootMetadataObject obj)
         {

@@ -67,7 +67,7 @@ namespace StudioHost
             file.DropDownItems.Add(new ToolStripMenuItem("刷新(&R)", null, (s, e) => { _sln.Refresh(); _navigator.InitModuleData(); }));
             // under Mono the tab control, taking the focus from the closed editor, reads its selected tab while the tab goes, and shows
             // no page in its place: the selection moves to the tab on the left (or none) first, and the first tab is shown if none is
-            file.DropDownItems.Add(new ToolStripMenuItem("关闭编辑器(&C)", null, (s, e) => { var page = _tabs.SelectedTab; if (page == null) return; _tabs.SelectedIndex--; _tabs.TabPages.Remove(page); if (_tabs.SelectedIndex < 0 && _tabs.TabCount > 0) _tabs.SelectedIndex = 0; }));
+            file.DropDownItems.Add(new ToolStripMenuItem("关闭编辑器(&C)", null, (s, e) => { var page = _tabs.SelectedTab; if (page == null) return; _tabs.SelectedIndex--; _tabs.TabPages.Remove(page); ReleaseEditor(page); if (_tabs.SelectedIndex < 0 && _tabs.TabCount > 0) _tabs.SelectedIndex = 0; }));
             file.DropDownItems.Add(new ToolStripMenuItem("退出(&X)", null, (s, e) => Close()));
             var create = new ToolStripMenuItem("新建(&N)");
             create.DropDownItems.Add("解决方案...", null, (s, e) => NewSolution());
@@ -132,11 +132,11 @@ namespace StudioHost
             return true;
         }
 
-        /// <summary>Moves the open editor's values into its object, saves the dirty objects and validates them.</summary>
+        /// <summary>Moves the values of the selected editor and of the editors of changed objects into their objects, saves the dirty objects and validates them.</summary>
         public void Save()
         {
-            var editor = _tabs.SelectedTab == null ? null : _tabs.SelectedTab.Controls[0] as StudioModelEditorBaseCtrl;
-            if (editor != null) editor.EditorToModel();
+            foreach (var page in _tabs.TabPages.Cast<TabPage>().Where(p => p == _tabs.SelectedTab || _sln.IsChanged((IRootMetadataObject)p.Tag)).ToList())
+                (page.Controls[0] as StudioModelEditorBaseCtrl)?.EditorToModel();
             var saved = _sln.SaveDirtyObjects();
             Text = "Studio - " + _sln.Folder + " (已保存 " + saved.Count + " 个对象)";
             foreach (var obj in saved)
@@ -145,6 +145,15 @@ namespace StudioHost
                 ValidateUtils.Validate(StudioGlobalContext.MessageContainer, EditorOf(obj.FullName), obj);
             }
             if (StudioGlobalContext.MessageContainer.Count > 0) ShowValidationWindow();
+        }
+
+        /// <summary>Takes the closed tab's editor out of it (an editor that leaves its parent is closed: the diagram writes its drawing back and drops its engine handlers) and disposes both.</summary>
+        static void ReleaseEditor(TabPage page)
+        {
+            var editor = page.Controls[0];
+            page.Controls.Remove(editor);
+            editor.Dispose();
+            page.Dispose();
         }
 
         StudioModelEditorBaseCtrl EditorOf(string fullName)

@@ -391,13 +391,13 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
         }
 
         /// <summary>
-        /// After a full reload, every shape is refreshed from the engine, then the tree is rebuilt.
+        /// After a full reload, every entity shape is refreshed from the engine (a comment is no metadata), then the tree is rebuilt.
         /// The tree may already be disposed if the panel is closing.
         /// </summary>
         private void metadataEngine_AllMetadataRefreshed(object sender, EventArgs e)
         {
             IPersistentEntityInfo entity;
-            foreach (Shape shape in diagram.Shapes)
+            foreach (Shape shape in diagram.Shapes.Where(s => s.MetaData.MetaDataType == ElementObjectType.Entity))
             {
                 entity = metadataEngine.GetObject<IPersistentEntityInfo>(shape.MetaData.FullName);
                 RefreshMetadata(entity);
@@ -461,7 +461,7 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
                                 needRemoveLine.Add(line);
                             }
                         }
-                        else
+                        else if (line.Relationship.RelationshipType != RelationshipType.Comment)
                         {
                             needRemoveLine.Add(line);
                         }

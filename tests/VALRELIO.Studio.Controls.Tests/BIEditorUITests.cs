@@ -314,9 +314,9 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // 文件 > 刷新 (引擎刷新) 后, 图中由实体的关联属性所画的连线仍在, 保存后仍写入图的文件
+        // 文件 > 刷新 (引擎刷新) 后, 图中由实体的关联属性所画的连线和连到实体的注释仍在, 保存后仍写入图的文件
         [Fact]
-        public void DiagramKeepsTheRelationLineAfterARefresh()
+        public void DiagramKeepsTheRelationAndCommentLinesAfterARefresh()
         {
             string dir = StudioHostTests.CopySample();
             var sln = new HostSolution(dir);
@@ -324,11 +324,15 @@ namespace VALRELIO.Studio.Controls.Tests
             {
                 var ctrl = OpenInHost(form, "Demo.BI.SalesDiagram");
                 var diagram = (Diagram)All(ctrl).OfType<Canvas>().Single().Document;
+                diagram.FindShapeByName("Demo.BI.SalesOrder").IsSelected = true;
+                var menu = diagram.GetContextMenu(new AbsoluteMouseEventArgs(new MouseEventArgs(MouseButtons.Right, 1, 100, 60, 0), 1, Point.Empty));
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "连接注释").PerformClick();
                 sln.Refresh();
-                Assert.Equal("Demo.BI.Customer", diagram.Connections.Single().EndShape.MetaData.FullName);
+                Assert.Equal(new[] { "Demo.BI.Customer", "注释" }, diagram.Connections.Select(c => c.EndShape.MetaData.FullName).OrderBy(n => n));
                 form.Save();
                 var saved = new MetadataDesigntimeEngine(dir).GetObject<EntityDiagram>("Demo.BI.SalesDiagram");
-                Assert.Equal("Demo.BI.SalesOrder_Customer", saved.Lines.Single().RelationName);
+                Assert.Equal(new[] { null, "Demo.BI.SalesOrder_Customer" }, saved.Lines.Select(l => l.RelationName).OrderBy(n => n));
+                Assert.Equal(3, saved.Shapes.Count);
             }
         }
     }
