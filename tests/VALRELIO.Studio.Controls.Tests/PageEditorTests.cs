@@ -583,5 +583,37 @@ namespace VALRELIO.Studio.Controls.Tests
             }
             Assert.Contains("<Actions />", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderPage.xml")));
         }
+
+        // A form view of the sample page laid out at A1, C1 and B2 (提交 left empty labels at B1 and A2): 自动重新布局
+        // moves its fields to A1, B1 and C1, and 提交 and Save write that order without the labels.
+        [Fact]
+        public void AutoLayoutInTheHostClosesTheGaps()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                main.Show();
+                main.Locate("Demo.Sales.OrderPage");
+                var page = (PageInfo)((PageCtrl)main.Tabs.SelectedTab.Controls[0]).EditorObject;
+                var cate = PageUIUtils.CreateEntityCategoryInfo();
+                foreach (var name in new[] { "Code", "lbl_R1C2_", "Amount", "lbl_R2C1_", "Total" })
+                {
+                    var field = new FormFieldInfo { Name = name, Type = name.StartsWith("lbl") ? ComponentType.LabelControl : ComponentType.TextField, IsInGrid = true, Order = cate.Fields.Count };
+                    field.Properties["Text"].Value = new MultilingualField();
+                    cate.Fields.Add(field);
+                }
+                var form = new EntityViewInfo { Name = "form", DataSource = "orders" };
+                form.Categories.Add(cate);
+                page.Views.Add(form);
+                var grid = Find<Editor.Page.Entity.EnityFieldGridCtrl>(main.Tabs.SelectedTab);
+                System.Action<string> click = n => Walk(grid).OfType<ToolStrip>().SelectMany(b => b.Items.OfType<ToolStripItem>()).First(b => b.Name == n).PerformClick();
+                click("tsbAuto");
+                click("tsbSave");
+                main.Save();
+            }
+            var fields = ((EntityViewInfo)new MetadataDesigntimeEngine(dir).GetObject<PageInfo>("Demo.Sales.OrderPage").Views["form"]).Categories[0].Fields;
+            Assert.Equal(new[] { "Code:0", "Amount:1", "Total:2" }, fields.Select(f => f.Name + ":" + f.Order));
+        }
+
     }
 }

@@ -1015,7 +1015,20 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
 
         private void tsbAuto_Click(object sender, EventArgs e)
         {
-
+            //表格中的字段按当前顺序重新排布，去掉空白单元格和空白标签
+            var fields = new List<FormFieldInfo>();
+            foreach (var cell in this.GetAllCells().Where(x => !x.IsEmpty))
+            {
+                cell.Field.ColSpan = cell.ColSpan;
+                cell.Field.RowSpan = cell.RowSpan;
+                if (cell.Field.Type == ComponentType.LabelControl && cell.Field.Properties["Text"].Value.ToString() == "")
+                    cell.Field.IsInGrid = false;
+                else
+                    fields.Add((FormFieldInfo)cell.Field);
+            }
+            gridHeader.Rows.RemoveRange(0, gridHeader.RowCount);
+            InitCell(fields);
+            RefreshNodeStyle();
         }
 
         private void tsbImportExcel_Click(object sender, EventArgs e)
