@@ -615,5 +615,23 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(new[] { "Code:0", "Amount:1", "Total:2" }, fields.Select(f => f.Name + ":" + f.Order));
         }
 
+        // 添加图表视图 in the host adds chartView, then chartView1, to the views tree; the page file keeps them.
+        [Fact]
+        public void ChartViewsAddedInTheHostAreSaved()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                main.Show();
+                main.Locate("Demo.Sales.OrderPage");
+                var views = Find<ViewsCtrl>(main.Tabs.SelectedTab);
+                views.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddChartView);
+                views.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddChartView);
+                Assert.Equal("chartView1", ((IBaseView)((Common.Tree.TreeViewCtrl)views.Controls.Find("tvwViews", true).Single()).CurrentNode.TargetModel).Name);
+                main.Save();
+            }
+            var page = new MetadataDesigntimeEngine(dir).GetObject<PageInfo>("Demo.Sales.OrderPage");
+            Assert.Equal(new[] { "chartView", "chartView1" }, page.Views.OfType<ChartViewInfo>().Where(v => v.Type == ComponentType.ChartView).Select(v => v.Name));
+        }
     }
 }

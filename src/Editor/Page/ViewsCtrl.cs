@@ -265,7 +265,9 @@ namespace VALRELIO.Studio.Controls.Editor.Page
 
         private void AddChartView()
         {
-
+            ChartViewInfo chartView = new ChartViewInfo();
+            chartView.Name = ViewBindingHelper.CreateViewName<ChartViewInfo>(this._pageInfo, "chartView");
+            this.SwitchAddView(chartView);
         }
 
         private void AddAddContainerView()

@@ -72,6 +72,17 @@ namespace VALRELIO.Runtime.Metadata.Model.UI
     }
 
     /// <summary>
+    /// 图表视图: 没有专门的编辑器, 按自定义视图编辑(基本信息与工具栏)
+    /// </summary>
+    public class ChartViewInfo : CustomViewInfo
+    {
+        public ChartViewInfo()
+        {
+            Type = ComponentType.ChartView;
+        }
+    }
+
+    /// <summary>
     /// 工具栏视图
     /// </summary>
     public class ToolbarViewInfo : BaseView
