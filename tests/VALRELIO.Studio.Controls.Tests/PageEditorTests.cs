@@ -337,6 +337,8 @@ namespace VALRELIO.Studio.Controls.Tests
                 form.Show();
                 ctrl.ModelToEditor(view);
                 var dialog = (FileDialog)typeof(Editor.Page.Entity.EnityFieldGridCtrl).GetField("openFileDialog1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ctrl);
+                // Mono's dialog opens in the last folder it used, which an earlier run may have removed
+                dialog.InitialDirectory = Path.GetTempPath();
                 var timer = new Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
                 {
