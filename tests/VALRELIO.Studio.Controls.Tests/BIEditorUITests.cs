@@ -75,19 +75,6 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        /// <summary>
-        /// 在宿主中打开对象的编辑器(如导航树中双击)
-        /// </summary>
-        static StudioModelEditorBaseCtrl OpenInHost(MainForm form, string fullName)
-        {
-            form.Show();
-            var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-            INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == fullName);
-            Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
-            Application.DoEvents();
-            return (StudioModelEditorBaseCtrl)form.Tabs.SelectedTab.Controls[0];
-        }
-
         [Fact]
         public void DimensionEditorAddsRegisterLevelAndHierarchyTabFollowsType()
         {
@@ -265,7 +252,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var form = new MainForm(new HostSolution(dir)))
             {
-                var ctrl = OpenInHost(form, "Demo.BI.SalesTheme");
+                var ctrl = StudioHostTests.OpenInHost(form, "Demo.BI.SalesTheme");
                 All(ctrl).OfType<TabControl>().First().SelectedIndex = 1;
                 Application.DoEvents();
                 TabControl detailTabs = All(All(ctrl).OfType<GroupDetailCtrl>().Single()).OfType<TabControl>().First();
@@ -296,7 +283,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var form = new MainForm(new HostSolution(dir)))
             {
-                var ctrl = OpenInHost(form, "Demo.BI.SalesDiagram");
+                var ctrl = StudioHostTests.OpenInHost(form, "Demo.BI.SalesDiagram");
                 var diagram = (Diagram)All(ctrl).OfType<Canvas>().Single().Document;
                 diagram.RemoveRelationship(diagram.Connections.Single().Relationship, false);
                 diagram.FindShapeByName("Demo.BI.SalesOrder").IsSelected = true;
@@ -322,7 +309,7 @@ namespace VALRELIO.Studio.Controls.Tests
             var sln = new HostSolution(dir);
             using (var form = new MainForm(sln))
             {
-                var ctrl = OpenInHost(form, "Demo.BI.SalesDiagram");
+                var ctrl = StudioHostTests.OpenInHost(form, "Demo.BI.SalesDiagram");
                 var diagram = (Diagram)All(ctrl).OfType<Canvas>().Single().Document;
                 diagram.FindShapeByName("Demo.BI.SalesOrder").IsSelected = true;
                 var menu = diagram.GetContextMenu(new AbsoluteMouseEventArgs(new MouseEventArgs(MouseButtons.Right, 1, 100, 60, 0), 1, Point.Empty));

@@ -221,11 +221,7 @@ namespace VALRELIO.Studio.Controls.Tests
             using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
-                form.Show();
-                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-                var node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.Order");
-                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
-                var editor = (EntityCtrl)form.Tabs.SelectedTab.Controls[0];
+                var editor = (EntityCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.Order");
                 var tabs = (System.Windows.Forms.TabControl)editor.Controls.Find("tcEntity", true).Single();
                 tabs.SelectedIndex = 1;
                 var properties = (EntityPropertiesCtrl)tabs.TabPages[1].Controls[0];

@@ -189,15 +189,6 @@ namespace VALRELIO.Studio.Controls.Tests
             return form;
         }
 
-        /// <summary>Opens the object's editor through the host's editor service, as the navigator does.</summary>
-        static StudioModelEditorBaseCtrl Open(MainForm form, string fullName)
-        {
-            var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-            INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == fullName);
-            Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
-            return (StudioModelEditorBaseCtrl)form.Tabs.SelectedTab.Controls[0];
-        }
-
         static void Show(Control page)
         {
             ((TabControl)page.Parent).SelectedTab = (TabPage)page;
@@ -218,7 +209,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir;
             using (var form = Host(out dir))
             {
-                var editor = (NamedSqlCtrl)Open(form, "Demo.Sales.OrderSql");
+                var editor = (NamedSqlCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.OrderSql");
                 var sql = (INamedSqlInfo)editor.EditorObject;
                 var statements = Field<StatementCtrl>(editor, "statementCtrl1");
                 Show(statements.Parent);
@@ -260,7 +251,7 @@ namespace VALRELIO.Studio.Controls.Tests
             {
                 closer.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
                 closer.Start();
-                var editor = (NamedSqlCtrl)Open(form, "Demo.Sales.OrderSql");
+                var editor = (NamedSqlCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.OrderSql");
                 var maps = Field<ResultMapCtrl>(editor, "resultMapCtrl1");
                 Show(maps.Parent);
                 var tree = Field<TreeViewCtrl>(maps, "tvResultMap");
@@ -294,7 +285,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir;
             using (var form = Host(out dir))
             {
-                var editor = (TableCtrl)Open(form, "Demo.Sales.T_ORDER");
+                var editor = (TableCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.T_ORDER");
                 var columns = Field<ColumnsCtrl>(editor, "columnsCtrl1");
                 var tree = Field<TreeViewCtrl>(columns, "tvColumns");
                 tree.CurrentNode = tree.Nodes[0];
@@ -329,7 +320,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir;
             using (var form = Host(out dir))
             {
-                var editor = (ServiceCtrl)Open(form, "Demo.Sales.OrderService");
+                var editor = (ServiceCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.OrderService");
                 var service = (IServiceInfo)editor.EditorObject;
                 var events = Field<EventsCtrl>(editor, "eventsCtrl1");
                 Show(events.Parent);

@@ -420,11 +420,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
-                form.Show();
-                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderQuery");
-                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
-                var editor = (QueryCtrl)form.Tabs.SelectedTab.Controls[0];
+                var editor = (QueryCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.OrderQuery");
                 var query = (IQueryEntityInfo)editor.EditorObject;
 
                 var joins = Field<SubEntityViewCtrl>(editor, "subEntityViewCtrl1");
@@ -633,11 +629,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
-                form.Show();
-                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderQuery");
-                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
-                var editor = (QueryCtrl)form.Tabs.SelectedTab.Controls[0];
+                var editor = (QueryCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.OrderQuery");
                 Field<System.Windows.Forms.CheckBox>(Field<QueryBaseCtrl>(editor, "queryBaseCtrl1"), "cbSupportGroup").Checked = true;
                 Field<System.Windows.Forms.TabControl>(editor, "tcEntity").SelectedTab = Field<System.Windows.Forms.TabPage>(editor, "tpEntityProperty");
                 var properties = Field<QueryPropertiesCtrl>(editor, "queryPropertiesCtrl1");
@@ -686,11 +678,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
-                form.Show();
-                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderSummary");
-                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
-                var editor = (PocoCtrl)form.Tabs.SelectedTab.Controls[0];
+                var editor = (PocoCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.OrderSummary");
                 Field<System.Windows.Forms.TabControl>(editor, "tcPoco").SelectedIndex = 1;
                 var properties = Field<PocoPropertyEditorCtrl>(editor, "pocoPropertyEditorCtrl1");
                 var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(properties, "tvProperties");

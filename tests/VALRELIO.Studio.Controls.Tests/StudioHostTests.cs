@@ -33,6 +33,19 @@ namespace VALRELIO.Studio.Controls.Tests
             return target;
         }
 
+        /// <summary>
+        /// 在宿主中打开对象的编辑器(如导航树中双击)
+        /// </summary>
+        internal static StudioModelEditorBaseCtrl OpenInHost(MainForm form, string fullName)
+        {
+            form.Show();
+            var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+            INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == fullName);
+            Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+            Application.DoEvents();
+            return (StudioModelEditorBaseCtrl)form.Tabs.SelectedTab.Controls[0];
+        }
+
         // The navigator's double-click goes to the host's editor service, which opens the object's
         // editor; an edit saved with Ctrl+S reaches the object's file.
         [Fact]
@@ -110,11 +123,7 @@ namespace VALRELIO.Studio.Controls.Tests
         {
             using (var form = new MainForm(new HostSolution(CopySample())))
             {
-                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderQuery");
-                form.Show();
-                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
-                var gsql = AllControls(form.Tabs.SelectedTab).OfType<QueryGSqlCtrl>().Single();
+                var gsql = AllControls(OpenInHost(form, "Demo.Sales.OrderQuery")).OfType<QueryGSqlCtrl>().Single();
                 ((TabControl)gsql.Parent.Parent).SelectedTab = (TabPage)gsql.Parent;
                 Assert.StartsWith("SELECT", AllControls(gsql).OfType<GSQLEditorCtrl>().Single().SqlText);
             }
