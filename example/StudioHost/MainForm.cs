@@ -321,7 +321,7 @@ namespace StudioHost
                 };
                 d.ShowDialog(this);
             }
-            if (page != null && EditorOf(page.FullName) != null) EditorOf(page.FullName).ModelToEditor(page);
+            (page == null ? null : EditorOf(page.FullName))?.ModelToEditor(page);
         }
 
         /// <summary>Moves the objects to another namespace (the wizard shows what refers to them); what refers to them follows.</summary>
