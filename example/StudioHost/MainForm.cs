@@ -113,8 +113,8 @@ namespace StudioHost
         public bool OpenEditor(INavigatorNode node)
         {
             var obj = _sln.GetObject(node);
-            // a relation has no editor of its own (EditorUtils.GetEditor names none)
-            if (obj == null || obj.ObjectType == RootObjectType.Relation) return false;
+            // a relation and a business form template have no editor of their own (EditorUtils.GetEditor names none)
+            if (obj == null || obj.ObjectType == RootObjectType.Relation || obj.ObjectType == RootObjectType.BizFormTemplate) return false;
             var open = _tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == obj);
             if (open == null)
             {

@@ -19,6 +19,7 @@ namespace VALRELIO.Studio.Controls.Common
             InitializeComponent();
             tbValue.TextChanged += tbValue_TextChanged;
             btnEdit.Click += btnEdit_Click;
+            Disposed += (sender, e) => { if (_bindingField != null) _bindingField.MapChanged -= BindingField_MapChanged; };
         }
 
         /// <summary>

@@ -39,11 +39,15 @@ namespace VALRELIO.Studio.Controls.Tests
         internal static StudioModelEditorBaseCtrl OpenInHost(MainForm form, string fullName)
         {
             form.Show();
-            var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-            INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == fullName);
-            Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(node));
+            Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(NodeOf(fullName)));
             Application.DoEvents();
             return (StudioModelEditorBaseCtrl)form.Tabs.SelectedTab.Controls[0];
+        }
+
+        static INavigatorNode NodeOf(string fullName)
+        {
+            var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
+            return root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == fullName);
         }
 
         // The navigator's double-click goes to the host's editor service, which opens the object's
@@ -54,10 +58,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = CopySample();
             using (var form = new MainForm(new HostSolution(dir)))
             {
-                var service = StudioServiceManager.GetService<IStudioEditorService>();
-                var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
-                INavigatorNode node = root.Nodes.Cast<INavigatorNode>().SelectMany(n => n.Nodes.Cast<INavigatorNode>()).First(n => n.FullName == "Demo.Sales.OrderState");
-                Assert.True(service.OpenEditor(node));
+                Assert.True(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(NodeOf("Demo.Sales.OrderState")));
                 var editor = (EnumCtrl)form.Tabs.SelectedTab.Controls[0];
                 var state = (IEnumInfo)editor.EditorObject;
                 Assert.Equal(2, state.Items.Count);
@@ -65,6 +66,34 @@ namespace VALRELIO.Studio.Controls.Tests
                 form.Save();
                 Assert.Contains("Cancelled", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderState.xml")));
             }
+        }
+
+        // A business form template has no editor of its own (EditorUtils.GetEditor names none): opening it opens no tab.
+        [Fact]
+        public void OpeningATemplateOpensNoTab()
+        {
+            using (var form = new MainForm(new HostSolution(CopySample())))
+            {
+                form.Show();
+                Assert.False(StudioServiceManager.GetService<IStudioEditorService>().OpenEditor(NodeOf("Demo.Sales.OrderTemplate")));
+                Assert.Equal(0, form.Tabs.TabCount);
+            }
+        }
+
+        // 关闭编辑器 disposes the closed editor; the entity opened again takes an alias typed into its new editor, and Save writes it.
+        [Fact]
+        public void EntityClosedAndOpenedAgainSavesItsNewAlias()
+        {
+            string dir = CopySample();
+            using (var form = new MainForm(new HostSolution(dir)))
+            {
+                OpenInHost(form, "Demo.Sales.Order");
+                form.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>().First().DropDownItems.OfType<ToolStripItem>().Single(i => i.Text == "关闭编辑器(&C)").PerformClick();
+                var alias = AllControls(OpenInHost(form, "Demo.Sales.Order")).OfType<MultiLanguageEditorCtrl>().First(c => c.Name == "meAlias");
+                alias.Controls.OfType<TextBox>().Single().Text = "订单X";
+                form.Save();
+            }
+            Assert.Contains("订单X", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.Order.xml")));
         }
 
         // The shell's business form wizard: its info step, the library's metadata page, then the form
