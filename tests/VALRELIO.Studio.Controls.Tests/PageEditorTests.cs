@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Syncfusion.Windows.Forms.Grid;
 using VALRELIO.Runtime.Metadata.CodeGen.Generator;
 using VALRELIO.Runtime.Metadata.Engine.Serialization;
 using VALRELIO.Runtime.Metadata.Model;
@@ -586,6 +587,31 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Contains("<Actions />", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.OrderPage.xml")));
         }
 
+        // The sample page opened in the host with a form view whose fields fill its three-column sheet in order
+        // (a name starting with lbl is a label with empty text, as 提交 puts into empty cells).
+        static Editor.Page.Entity.EnityFieldGridCtrl OpenFormView(StudioHost.MainForm main, params string[] names)
+        {
+            main.Show();
+            main.Locate("Demo.Sales.OrderPage");
+            var page = (PageInfo)((PageCtrl)main.Tabs.SelectedTab.Controls[0]).EditorObject;
+            var cate = PageUIUtils.CreateEntityCategoryInfo();
+            foreach (var name in names)
+            {
+                var field = new FormFieldInfo { Name = name, Type = name.StartsWith("lbl") ? ComponentType.LabelControl : ComponentType.TextField, IsInGrid = true, Order = cate.Fields.Count };
+                field.Properties["Text"].Value = new MultilingualField();
+                cate.Fields.Add(field);
+            }
+            var form = new EntityViewInfo { Name = "form", DataSource = "orders" };
+            form.Categories.Add(cate);
+            page.Views.Add(form);
+            return Find<Editor.Page.Entity.EnityFieldGridCtrl>(main.Tabs.SelectedTab);
+        }
+
+        static ToolStripButton Tool(Control grid, string name)
+        {
+            return Walk(grid).OfType<ToolStrip>().SelectMany(b => b.Items.OfType<ToolStripButton>()).First(b => b.Name == name);
+        }
+
         // A form view of the sample page laid out at A1, C1 and B2 (提交 left empty labels at B1 and A2): 自动重新布局
         // moves its fields to A1, B1 and C1, and 提交 and Save write that order without the labels.
         [Fact]
@@ -594,27 +620,37 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
-                main.Show();
-                main.Locate("Demo.Sales.OrderPage");
-                var page = (PageInfo)((PageCtrl)main.Tabs.SelectedTab.Controls[0]).EditorObject;
-                var cate = PageUIUtils.CreateEntityCategoryInfo();
-                foreach (var name in new[] { "Code", "lbl_R1C2_", "Amount", "lbl_R2C1_", "Total" })
-                {
-                    var field = new FormFieldInfo { Name = name, Type = name.StartsWith("lbl") ? ComponentType.LabelControl : ComponentType.TextField, IsInGrid = true, Order = cate.Fields.Count };
-                    field.Properties["Text"].Value = new MultilingualField();
-                    cate.Fields.Add(field);
-                }
-                var form = new EntityViewInfo { Name = "form", DataSource = "orders" };
-                form.Categories.Add(cate);
-                page.Views.Add(form);
-                var grid = Find<Editor.Page.Entity.EnityFieldGridCtrl>(main.Tabs.SelectedTab);
-                System.Action<string> click = n => Walk(grid).OfType<ToolStrip>().SelectMany(b => b.Items.OfType<ToolStripItem>()).First(b => b.Name == n).PerformClick();
-                click("tsbAuto");
-                click("tsbSave");
+                var grid = OpenFormView(main, "Code", "lbl_R1C2_", "Amount", "lbl_R2C1_", "Total");
+                Tool(grid, "tsbAuto").PerformClick();
+                Tool(grid, "tsbSave").PerformClick();
                 main.Save();
             }
             var fields = ((EntityViewInfo)new MetadataDesigntimeEngine(dir).GetObject<PageInfo>("Demo.Sales.OrderPage").Views["form"]).Categories[0].Fields;
             Assert.Equal(new[] { "Code:0", "Amount:1", "Total:2" }, fields.Select(f => f.Name + ":" + f.Order));
+        }
+
+        // A click on the empty label at B1 checks no alignment button (a label takes the configured left / middle);
+        // 水平居中 and 垂直居上 then pressed are written by 提交 and Save.
+        [Fact]
+        public void AlignmentOfAClickedEmptyLabelIsSaved()
+        {
+            string dir = StudioHostTests.CopySample();
+            using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            {
+                var grid = OpenFormView(main, "Code", "lbl_R1C2_", "Amount");
+                var sheet = Find<GridControl>(grid);
+                var at = Enumerable.Range(0, 300).Select(y => new System.Drawing.Point(sheet.ColWidths[0] + sheet.ColWidths[1] + sheet.ColWidths[2] / 2, y)).First(p => { sheet.PointToRowCol(p, out int row, out int col); return row == 1 && col == 2; });
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(sheet, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y + 5, 0) });
+                var buttons = new[] { "tsbTextAlignCenter", "tsbTextAlignRight", "tsbVerticalAlignTop" }.Select(n => Tool(grid, n)).ToList();
+                Assert.DoesNotContain(buttons, b => b.Checked);
+                buttons[0].PerformClick();
+                buttons[2].PerformClick();
+                Tool(grid, "tsbSave").PerformClick();
+                main.Save();
+            }
+            var label = ((EntityViewInfo)new MetadataDesigntimeEngine(dir).GetObject<PageInfo>("Demo.Sales.OrderPage").Views["form"]).Categories[0].Fields["lbl_R1C2_"];
+            Assert.Equal(new object[] { "center", "top" }, new[] { label.Properties["TextAlign"].Value, label.Properties["VerticalAlign"].Value });
         }
 
         // 添加图表视图 in the host adds chartView, then chartView1, to the views tree; the page file keeps them.
