@@ -560,9 +560,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
-                main.Show();
-                main.Locate("Demo.Sales.OrderForm");
-                var editor = (BizFormEditor)main.Tabs.SelectedTab.Controls[0];
+                var editor = (BizFormEditor)StudioHostTests.OpenInHost(main, "Demo.Sales.OrderForm");
                 var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(editor, "tvMetadatas");
                 tree.CurrentNode = tree.Nodes[1].Children.Single();
                 AddFieldThroughDialog(Field<object>(Field<System.Windows.Forms.Panel>(editor, "pnlRight").Controls[0], "bizEntityPropertiesCtrl1"), "Qty", BizDataType.Integer);
@@ -578,9 +576,7 @@ namespace VALRELIO.Studio.Controls.Tests
         {
             using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(StudioHostTests.CopySample())))
             {
-                main.Show();
-                main.Locate("Demo.Sales.OrderForm");
-                var editor = (BizFormEditor)main.Tabs.SelectedTab.Controls[0];
+                var editor = (BizFormEditor)StudioHostTests.OpenInHost(main, "Demo.Sales.OrderForm");
                 var tree = Field<VALRELIO.Studio.Controls.Common.Tree.TreeViewCtrl>(editor, "tvMetadatas");
                 tree.CurrentNode = tree.Nodes[2].Children.Single();
                 var grid = ((BizPageInfo)tree.CurrentNode.TargetModel).TargetPage.Views[0];

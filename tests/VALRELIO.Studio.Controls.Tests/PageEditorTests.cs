@@ -350,12 +350,11 @@ namespace VALRELIO.Studio.Controls.Tests
                     ((Button)f("openSaveButton")).PerformClick();
                 };
                 timer.Start();
-                System.Action<string> click = n => Walk(ctrl).OfType<ToolStrip>().SelectMany(b => b.Items.OfType<ToolStripItem>()).First(b => b.Name == n).PerformClick();
-                click("tsbImportExcel");
+                Tool(ctrl, "tsbImportExcel").PerformClick();
                 var grid = Find<Syncfusion.Windows.Forms.Grid.GridControl>(ctrl);
                 grid.Model.Selections.Add(Syncfusion.Windows.Forms.Grid.GridRangeInfo.Cells(1, 1, 1, 2));
-                click("tsbMerge");
-                click("tsbSave");
+                Tool(ctrl, "tsbMerge").PerformClick();
+                Tool(ctrl, "tsbSave").PerformClick();
                 var cate = view.Categories[0];
                 var labels = cate.Fields.Where(fd => fd.Type == ComponentType.LabelControl).ToDictionary(fd => ((MultilingualField)fd.Properties["Text"].Value).GetValue(StudioGlobalContext.CurrentCulture), fd => fd.ColSpan);
                 Assert.Equal(2, labels["编码"]);
@@ -574,9 +573,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
-                main.Show();
-                main.Locate("Demo.Sales.OrderPage");
-                var page = (PageInfo)((PageCtrl)main.Tabs.SelectedTab.Controls[0]).EditorObject;
+                var page = (PageInfo)StudioHostTests.OpenInHost(main, "Demo.Sales.OrderPage").EditorObject;
                 var actions = Find<Editor.Page.Action.ActionsCtrl>(main.Tabs.SelectedTab);
                 var tree = Find<Common.Tree.TreeViewCtrl>(actions);
                 tree.SelectedNodes = new[] { tree.Nodes.Single(n => n.TargetModel == page.Actions["Save"]) };
@@ -591,9 +588,7 @@ namespace VALRELIO.Studio.Controls.Tests
         // (a name starting with lbl is a label with empty text, as 提交 puts into empty cells).
         static Editor.Page.Entity.EnityFieldGridCtrl OpenFormView(StudioHost.MainForm main, params string[] names)
         {
-            main.Show();
-            main.Locate("Demo.Sales.OrderPage");
-            var page = (PageInfo)((PageCtrl)main.Tabs.SelectedTab.Controls[0]).EditorObject;
+            var page = (PageInfo)StudioHostTests.OpenInHost(main, "Demo.Sales.OrderPage").EditorObject;
             var cate = PageUIUtils.CreateEntityCategoryInfo();
             foreach (var name in names)
             {
@@ -660,9 +655,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
-                main.Show();
-                main.Locate("Demo.Sales.OrderPage");
-                var views = Find<ViewsCtrl>(main.Tabs.SelectedTab);
+                var views = Find<ViewsCtrl>(StudioHostTests.OpenInHost(main, "Demo.Sales.OrderPage"));
                 views.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddChartView);
                 views.ExecuteCommand(Common.Commands.StudioCmdID.cmdidAddChartView);
                 Assert.Equal("chartView1", ((IBaseView)((Common.Tree.TreeViewCtrl)views.Controls.Find("tvwViews", true).Single()).CurrentNode.TargetModel).Name);

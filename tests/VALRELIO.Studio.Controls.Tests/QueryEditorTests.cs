@@ -542,9 +542,7 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir = StudioHostTests.CopySample();
             using (var form = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             {
-                form.Show();
-                form.Locate("Demo.Sales.OrderQuery");
-                var editor = (QueryCtrl)form.Tabs.SelectedTab.Controls[0];
+                var editor = (QueryCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.OrderQuery");
                 var joins = Field<SubEntityViewCtrl>(editor, "subEntityViewCtrl1");
                 var joinTree = Field<System.Windows.Forms.TreeView>(joins, "treeView1");
                 joinTree.SelectedNode = joinTree.Nodes[0];
