@@ -625,27 +625,45 @@ namespace VALRELIO.Studio.Controls.Tests
         }
 
         // A click on the empty label at B1 checks no alignment button (a label takes the configured left / middle);
-        // 水平居中 and 垂直居上 then pressed are written by 提交 and Save.
+        // after 水平居中 and 垂直居上, 字段绑定 shows the label's 对齐 as Center. Its 文字 and 对齐 = Right set there are
+        // written by 提交 and Save in the sheet's form, and a click on the label then checks 水平居右.
         [Fact]
         public void AlignmentOfAClickedEmptyLabelIsSaved()
         {
             string dir = StudioHostTests.CopySample();
             using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
+            using (var closer = new Timer { Interval = 50 }) // closes an error box, so the test fails instead of waiting
             {
+                closer.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
+                closer.Start();
                 var grid = OpenFormView(main, "Code", "lbl_R1C2_", "Amount");
                 var sheet = Find<GridControl>(grid);
                 var at = Enumerable.Range(0, 300).Select(y => new System.Drawing.Point(sheet.ColWidths[0] + sheet.ColWidths[1] + sheet.ColWidths[2] / 2, y)).First(p => { sheet.PointToRowCol(p, out int row, out int col); return row == 1 && col == 2; });
-                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
-                    typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(sheet, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y + 5, 0) });
+                System.Action click = () =>
+                {
+                    foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(sheet, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y + 5, 0) });
+                };
+                click();
                 var buttons = new[] { "tsbTextAlignCenter", "tsbTextAlignRight", "tsbVerticalAlignTop" }.Select(n => Tool(grid, n)).ToList();
                 Assert.DoesNotContain(buttons, b => b.Checked);
                 buttons[0].PerformClick();
                 buttons[2].PerformClick();
+                var tab = (TabPage)main.Tabs.SelectedTab.Controls.Find("tabBinding", true).Single();
+                ((TabControl)tab.Parent).SelectedTab = tab;
+                var tree = Find<TreeView>(tab);
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "lbl_R1C2_");
+                var panel = Find<FormLabelPropertyCtrl>(main.Tabs.SelectedTab);
+                Assert.Equal("Center", Find<ComboBox>(panel).SelectedItem);
+                Find<TextBox>(panel).Text = "Hi";
+                Find<ComboBox>(panel).SelectedItem = "Right";
                 Tool(grid, "tsbSave").PerformClick();
+                click();
+                Assert.True(buttons[1].Checked);
                 main.Save();
             }
             var label = ((EntityViewInfo)new MetadataDesigntimeEngine(dir).GetObject<PageInfo>("Demo.Sales.OrderPage").Views["form"]).Categories[0].Fields["lbl_R1C2_"];
-            Assert.Equal(new object[] { "center", "top" }, new[] { label.Properties["TextAlign"].Value, label.Properties["VerticalAlign"].Value });
+            Assert.Equal(new[] { "right", "top", "Hi" }, new[] { "TextAlign", "VerticalAlign", "Text" }.Select(n => label.Properties[n].Value.ToString()));
         }
 
         // 添加图表视图 in the host adds chartView, then chartView1, to the views tree; the page file keeps them.
