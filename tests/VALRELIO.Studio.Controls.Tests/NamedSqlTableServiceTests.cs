@@ -247,10 +247,8 @@ namespace VALRELIO.Studio.Controls.Tests
             string dir;
             var names = new[] { "Demo.Sales.Order", "Demo.Sales.OrderQuery", "Demo.Sales.OrderSummary" };
             using (var form = Host(out dir))
-            using (var closer = new Timer { Interval = 50 }) // closes a box that refuses the item, so the test fails instead of waiting
+            using (StudioHostTests.ModalBoxCloser()) // closes a box that refuses the item, so the test fails instead of waiting
             {
-                closer.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
-                closer.Start();
                 var editor = (NamedSqlCtrl)StudioHostTests.OpenInHost(form, "Demo.Sales.OrderSql");
                 var maps = Field<ResultMapCtrl>(editor, "resultMapCtrl1");
                 Show(maps.Parent);

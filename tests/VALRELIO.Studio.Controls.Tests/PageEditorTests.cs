@@ -632,10 +632,8 @@ namespace VALRELIO.Studio.Controls.Tests
         {
             string dir = StudioHostTests.CopySample();
             using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
-            using (var closer = new Timer { Interval = 50 }) // closes an error box, so the test fails instead of waiting
+            using (StudioHostTests.ModalBoxCloser()) // closes an error box, so the test fails instead of waiting
             {
-                closer.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
-                closer.Start();
                 var grid = OpenFormView(main, "Code", "lbl_R1C2_", "Amount");
                 var sheet = Find<GridControl>(grid);
                 var at = Enumerable.Range(0, 300).Select(y => new System.Drawing.Point(sheet.ColWidths[0] + sheet.ColWidths[1] + sheet.ColWidths[2] / 2, y)).First(p => { sheet.PointToRowCol(p, out int row, out int col); return row == 1 && col == 2; });

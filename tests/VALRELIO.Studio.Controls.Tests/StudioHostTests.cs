@@ -44,6 +44,17 @@ namespace VALRELIO.Studio.Controls.Tests
             return (StudioModelEditorBaseCtrl)form.Tabs.SelectedTab.Controls[0];
         }
 
+        /// <summary>
+        /// 已启动的计时器, 关闭所有模态框, 使遇到错误框的测试失败而不是等待
+        /// </summary>
+        internal static Timer ModalBoxCloser()
+        {
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
+            closer.Start();
+            return closer;
+        }
+
         static INavigatorNode NodeOf(string fullName)
         {
             var root = StudioServiceManager.GetService<IStudioSlnContainerService>().Root;
