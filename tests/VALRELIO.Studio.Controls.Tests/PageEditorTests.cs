@@ -626,7 +626,8 @@ namespace VALRELIO.Studio.Controls.Tests
 
         // A click on the empty label at B1 checks no alignment button (a label takes the configured left / middle);
         // after 水平居中 and 垂直居上, 字段绑定 shows the label's 对齐 as Center. Its 文字 and 对齐 = Right set there are
-        // written by 提交 and Save in the sheet's form, and a click on the label then checks 水平居右.
+        // written by 提交 and Save in the sheet's form, and a click on the label then checks 水平居右. The panel then
+        // shows the never aligned label at A2 with a blank 对齐, and its 文字 and 对齐 = Center are saved.
         [Fact]
         public void AlignmentOfAClickedEmptyLabelIsSaved()
         {
@@ -634,7 +635,7 @@ namespace VALRELIO.Studio.Controls.Tests
             using (var main = new StudioHost.MainForm(new StudioHost.HostSolution(dir)))
             using (StudioHostTests.ModalBoxCloser()) // closes an error box, so the test fails instead of waiting
             {
-                var grid = OpenFormView(main, "Code", "lbl_R1C2_", "Amount");
+                var grid = OpenFormView(main, "Code", "lbl_R1C2_", "Amount", "lbl_R2C1_", "Total");
                 var sheet = Find<GridControl>(grid);
                 var at = Enumerable.Range(0, 300).Select(y => new System.Drawing.Point(sheet.ColWidths[0] + sheet.ColWidths[1] + sheet.ColWidths[2] / 2, y)).First(p => { sheet.PointToRowCol(p, out int row, out int col); return row == 1 && col == 2; });
                 System.Action click = () =>
@@ -658,10 +659,15 @@ namespace VALRELIO.Studio.Controls.Tests
                 Tool(grid, "tsbSave").PerformClick();
                 click();
                 Assert.True(buttons[1].Checked);
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "lbl_R2C1_");
+                Assert.Null(Find<ComboBox>(panel).SelectedItem);
+                Find<TextBox>(panel).Text = "Yo";
+                Find<ComboBox>(panel).SelectedItem = "Center";
                 main.Save();
             }
-            var label = ((EntityViewInfo)new MetadataDesigntimeEngine(dir).GetObject<PageInfo>("Demo.Sales.OrderPage").Views["form"]).Categories[0].Fields["lbl_R1C2_"];
-            Assert.Equal(new[] { "right", "top", "Hi" }, new[] { "TextAlign", "VerticalAlign", "Text" }.Select(n => label.Properties[n].Value.ToString()));
+            var fields = ((EntityViewInfo)new MetadataDesigntimeEngine(dir).GetObject<PageInfo>("Demo.Sales.OrderPage").Views["form"]).Categories[0].Fields;
+            Assert.Equal(new[] { "right", "top", "Hi", "center", "Yo" }, new[] { "TextAlign", "VerticalAlign", "Text" }.Select(n => fields["lbl_R1C2_"].Properties[n].Value.ToString())
+                .Concat(new[] { "TextAlign", "Text" }.Select(n => fields["lbl_R2C1_"].Properties[n].Value.ToString())));
         }
 
         // 添加图表视图 in the host adds chartView, then chartView1, to the views tree; the page file keeps them.

@@ -9,7 +9,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
 {
     /// <summary>
     /// 组件属性面板: 按声明的(标题, 属性名, 类型)逐行放编辑框, 编辑直接写入组件的属性值.
-    /// 类型: 布尔为复选框, 整数为数值框, 多语言为当前语言的文本, 枚举为下拉框(存小写的名称, 如布局表的 left / center / right), 其余为文本.
+    /// 类型: 布尔为复选框, 整数为数值框, 多语言为当前语言的文本, 枚举为下拉框(存小写的名称, 如布局表的 left / center / right; 未选时不写), 其余为文本.
     /// </summary>
     public class ComponentPropertyPanel : StudioModelEditorBaseCtrl
     {
@@ -51,7 +51,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             {
                 var combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160 };
                 combo.Items.AddRange(Enum.GetNames(valueType));
-                combo.SelectedIndexChanged += (s, e) => Write(propertyName, ((string)combo.SelectedItem).ToLowerInvariant());
+                combo.SelectedIndexChanged += (s, e) => { if (combo.SelectedItem != null) Write(propertyName, ((string)combo.SelectedItem).ToLowerInvariant()); };
                 Loading += c => combo.SelectedItem = Array.Find(Enum.GetNames(valueType), n => n.Equals(Convert.ToString(Value(c, propertyName)), StringComparison.OrdinalIgnoreCase));
                 editor = combo;
             }
