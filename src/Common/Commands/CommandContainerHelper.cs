@@ -94,6 +94,7 @@ namespace VALRELIO.Studio.Controls.Common.Commands
                             _toolStripDropDownButton.ImageTransparentColor = Color.Magenta;
                             if (studioCommand.SubCommands.Length > 0)
                             {
+                                List<IStudioCommand> dropDownCmdObjects = new List<IStudioCommand>();
                                 Array.ForEach<StudioCmdID>(studioCommand.SubCommands, (subCommand) =>
                                 {
                                     // Sub-command ids are looked up only among the commands passed
@@ -105,14 +106,14 @@ namespace VALRELIO.Studio.Controls.Common.Commands
                                     if (subCmdObject != null)
                                     {
                                         subCmdObjects.Add(subCmdObject);
+                                        dropDownCmdObjects.Add(subCmdObject);
                                     }
                                 });
-                                // Because subCmdObjects is never cleared, a later drop-down also
-                                // lists the sub-commands gathered for earlier drop-downs.
-                                if (subCmdObjects.Count > 0)
+                                // Each drop-down lists only the sub-commands gathered for it.
+                                if (dropDownCmdObjects.Count > 0)
                                 {
                                     //将容器子菜单的Group循环、Order排序
-                                    var subStudioCmdGroups = from subStudioCmd in subCmdObjects.OrderBy(subStudioCmd => subStudioCmd.Group)
+                                    var subStudioCmdGroups = from subStudioCmd in dropDownCmdObjects.OrderBy(subStudioCmd => subStudioCmd.Group)
                                                              group subStudioCmd by subStudioCmd.Group into subStudioCommand
                                                              select subStudioCommand;
                                     foreach (IGrouping<CommandGroup, IStudioCommand> subStudioCmdGroup in subStudioCmdGroups)
