@@ -74,6 +74,7 @@ namespace VALRELIO.Studio.Controls.Common
         {
             //只读模式下，文本框禁止输入。
             txbDict.ReadOnly = true;
+            btnSelect.Enabled = !readOnly;
         }
 
         protected override void ModelToUI(object editorModel)
