@@ -213,9 +213,9 @@ namespace VALRELIO.Studio.Controls.Common
             }
 
             // Tries to keep the previous selection by text after the refill.
-            if (!string.IsNullOrEmpty(selectedItemText) && cmbBasicType.SelectedItem != null
+            if (!string.IsNullOrEmpty(selectedItemText)
                 && cmbBasicType.Items.Contains(selectedItemText)
-                && cmbBasicType.SelectedItem.ToString() != selectedItemText)
+                && (cmbBasicType.SelectedItem == null || cmbBasicType.SelectedItem.ToString() != selectedItemText))
             {
                 cmbBasicType.SelectedItem = selectedItemText;
             }
@@ -485,6 +485,7 @@ namespace VALRELIO.Studio.Controls.Common
                     break;
                 case BasicDataType.Enum:
                     AddFullTypeControl(CreateDataDictSelector());
+                    SetVoidTypeValue();
                     break;
                 // Simple kinds have no referenced type, so FullTypeName is cleared.
                 default:
