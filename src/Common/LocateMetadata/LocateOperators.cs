@@ -58,10 +58,11 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
                 }
                 else if (_control is DevExpress.XtraEditors.ComboBoxEdit)
                 {
-                    // SelectedItem must be a DataType here; a null or non-DataType item makes the
-                    // switch below throw.
+                    // SelectedItem should be a DataType here; a null or non-DataType item leaves
+                    // the name empty.
                     var dataType = (_control as DevExpress.XtraEditors.ComboBoxEdit).SelectedItem as DataType;
                     // Simple kinds carry no referenced metadata, so they leave the name empty.
+                    if (dataType != null)
                     switch (dataType.BasicType)
                     {
                         case BasicDataType.Subprogram:
