@@ -85,7 +85,7 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
 
 
         /// <summary>
-        /// Children are cleared only when the cursor is outside both the first child and the
+        /// The label is removed only when the cursor is outside both the label and the
         /// control itself. Moving onto the docked label therefore keeps the label shown.
         /// </summary>
         private void Component_MouseLeave(object sender, EventArgs e)
@@ -94,16 +94,16 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
             {
                 Control control = sender as Control;
 
-                if (control.Controls.Count > 0)
+                if (control.Controls.ContainsKey("SuspensionLabel"))
                 {
-                    // The first child is taken to be the label. Clear removes every child of the
-                    // control, not only the label.
-                    Control localationControl = control.Controls[0];
+                    // The label is found by its name. Only the label is removed and disposed; the
+                    // control's other children stay.
+                    Control localationControl = control.Controls["SuspensionLabel"];
 
                     if (localationControl.ClientRectangle.Contains(localationControl.PointToClient(Cursor.Position)) == false)
                     {
                         if (control.ClientRectangle.Contains(control.PointToClient(Cursor.Position)) == false)
-                            control.Controls.Clear();
+                            localationControl.Dispose();
                     }
                 }
             }
@@ -128,14 +128,14 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
             suspensionLabel.TextAlign = ContentAlignment.MiddleCenter;
             suspensionLabel.Cursor = Cursors.Hand;
             suspensionLabel.Dock = DockStyle.Right;
-            // When the label loses the mouse, its host's children are cleared only if the cursor
+            // When the label loses the mouse, it is removed and disposed only if the cursor
             // has also left the host.
             suspensionLabel.MouseLeave += ((sender,e) => 
             {
                 Control suspensionControl = ((Control)sender).Parent;
 
                 if (suspensionControl.ClientRectangle.Contains(suspensionControl.PointToClient(Cursor.Position)) == false)
-                    suspensionControl.Controls.Clear();
+                    ((Control)sender).Dispose();
             });
 
             return suspensionLabel;
