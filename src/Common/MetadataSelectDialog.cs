@@ -581,8 +581,8 @@ namespace VALRELIO.Studio.Controls.Common
                     obj = _engine.TryGetObject(metaName);
                 }
                 // Falls back to the other engines; with the single-engine constructor _moreEngine
-                // is null, and reaching this loop throws.
-                if (obj == null)//非当前设计的引擎
+                // is null, and the loop is skipped.
+                if (obj == null && _moreEngine != null)//非当前设计的引擎
                 {
                     foreach (var engine in _moreEngine)
                     {
