@@ -22,6 +22,7 @@ namespace VALRELIO.Studio.Controls.Common
         private TreeList _treeList;
         private CultureInfo _currentCulture;
         private List<CultureInfo> _supportCultures;
+        private bool _committingDialog;
 
 
         // constructor
@@ -54,7 +55,8 @@ namespace VALRELIO.Studio.Controls.Common
                 if (obj is MultilingualField)
                 {
                     MultilingualField multilang = obj as MultilingualField;
-                    multilang.SetValue(_currentCulture, e.Value.ToString().Trim());
+                    if (!_committingDialog)
+                        multilang.SetValue(_currentCulture, e.Value.ToString().Trim());
                     e.Value = multilang;
                 }
             }
@@ -76,7 +78,15 @@ namespace VALRELIO.Studio.Controls.Common
                     // EndCurrentEdit then commits the changed field.
                     multilang.SetValue(_currentCulture, _treeList.ActiveEditor.Text.ToString().Trim());
                     MultiLanguageInputDialog.Execute(multilang, _multiLine, _supportCultures);
-                    _treeList.EndCurrentEdit();
+                    _committingDialog = true;
+                    try
+                    {
+                        _treeList.EndCurrentEdit();
+                    }
+                    finally
+                    {
+                        _committingDialog = false;
+                    }
                 }
             }
 
