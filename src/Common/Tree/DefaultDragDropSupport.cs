@@ -19,17 +19,17 @@ namespace VALRELIO.Studio.Controls.Common.Tree
                 object parentModel = targetNode.TargetModel;
                 foreach (INodeModel sourceNode/*移动节点*/ in sourceNodes)
                 {
-                    // One source node is enough: it must not be the target or already under it,
+                    // Every source node must qualify: it must not be the target or already under it,
                     // must have a parent, and that parent's model type must equal the target's
-                    // model type.
-                    if (sourceNode.Parent != targetNode && sourceNode != targetNode && sourceNode.Parent != null
+                    // model type. The target must not lie beneath it either.
+                    if (!(sourceNode.Parent != targetNode && sourceNode != targetNode && sourceNode.Parent != null
                         && sourceNode.Parent.TargetModel.GetType() == parentModel.GetType()//是否父类型一样
-                        )
+                        ) || IsAncestorOf(sourceNode, targetNode))
                     {
-                        return true;
+                        return false;
                     }
                 }
-
+                return true;
             }
 
             return false;
@@ -38,8 +38,7 @@ namespace VALRELIO.Studio.Controls.Common.Tree
         public virtual void Drop(INodeModel targetNode, DragEventArgs dragArgs)
         {
             INodeModel[] sourceNodes = ((INodeModel[])dragArgs.Data.GetData(typeof(INodeModel[])));
-            // Assumes nodes are NodeModel instances; sources whose own checks failed in CanDrop
-            // are still moved here.
+            // Assumes nodes are NodeModel instances; CanDrop has already checked every source.
             System.Collections.IList targetList = ((NodeModel)targetNode).ChildrenModelList;
             foreach (INodeModel sourceNode in sourceNodes)
             {
@@ -47,6 +46,18 @@ namespace VALRELIO.Studio.Controls.Common.Tree
                 ((NodeModel)sourceNode.Parent).ChildrenModelList.Remove(movedModel);//被移动对象父类中删除数据
                 targetList.Add(movedModel);//移动对象到目标对象 
             }
+        }
+
+        private static bool IsAncestorOf(INodeModel node, INodeModel descendant)
+        {
+            for (INodeModel current = descendant.Parent; current != null; current = current.Parent)
+            {
+                if (current == node)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         public DragDropEffects Effects
