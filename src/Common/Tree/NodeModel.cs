@@ -105,9 +105,8 @@ namespace VALRELIO.Studio.Controls.Common.Tree {
 			}
 			_imageRefObjectPaths.Clear();
 			foreach (string prop in _imageRefProperties) {
-				// Unlike the label loop, this has no null check, so a null image reference would
-				// throw here.
-				if (prop.LastIndexOf('/') != -1) {
+				// Like the label loop, empty or null image references are skipped.
+				if (!string.IsNullOrWhiteSpace(prop) && prop.LastIndexOf('/') != -1) {
 					_imageRefObjectPaths.Add(prop.ToLower());
 				}
 			}
@@ -423,11 +422,13 @@ namespace VALRELIO.Studio.Controls.Common.Tree {
 				// middle of the move.
 				parent._swapping = true;
 
-				// The model-list index is also used for TreeNodes and _children, so the move is
-				// only right when no sibling has been filtered out.
-				int index = parent.ChildrenModelList.IndexOf(TargetModel);
+				// The shown index is used for TreeNodes and _children, and the model list moves
+				// this item before the previous shown sibling's model.
+				int index = parent._children.IndexOf(this);
 				if (index > 0) {
-					Swap(parent.ChildrenModelList, index, index - 1);
+					int modelIndex = parent.ChildrenModelList.IndexOf(TargetModel);
+					int otherModelIndex = parent.ChildrenModelList.IndexOf(parent._children[index - 1].TargetModel);
+					Swap(parent.ChildrenModelList, modelIndex, otherModelIndex);
 					Swap(parent.TreeNodes, index, index - 1);
 					Swap(parent._children, index, index - 1);
 				}
@@ -443,11 +444,13 @@ namespace VALRELIO.Studio.Controls.Common.Tree {
 			try {
 				parent._swapping = true;
 
-				int index = parent.ChildrenModelList.IndexOf(TargetModel);
-				// Bounded by the shown count and not the model list. An item not found gives -1,
-				// which passes this test when the parent has children.
-				if (index < parent.Count - 1) {
-					Swap(parent.ChildrenModelList, index, index + 1);
+				int index = parent._children.IndexOf(this);
+				// Bounded by the shown count. The model list moves this item after the next
+				// shown sibling's model.
+				if (index > -1 && index < parent.Count - 1) {
+					int modelIndex = parent.ChildrenModelList.IndexOf(TargetModel);
+					int otherModelIndex = parent.ChildrenModelList.IndexOf(parent._children[index + 1].TargetModel);
+					Swap(parent.ChildrenModelList, modelIndex, otherModelIndex);
 					Swap(parent.TreeNodes, index, index + 1);
 					Swap(parent._children, index, index + 1);
 				}
