@@ -287,7 +287,7 @@ namespace VALRELIO.Studio.Controls.Common.Tree
                 {
                     ++insertIndex;
                     if (e.Index < itemIndex)
-                    { insertIndex++; break; }
+                    { break; }
                     if (e.Index == itemIndex)
                         break;
                 }
