@@ -234,7 +234,11 @@ namespace VALRELIO.Studio.Controls.Common
                     foreach (INodeModel child in children)
                     {
                         object childTargetModel = child.TargetModel;
-                        // Every child's target is cast to IOwnerAware without the check made for
+                        if (!(childTargetModel is IOwnerAware))
+                        {
+                            continue;
+                        }
+                        // A child whose target is not owner-aware is skipped, as is done for
                         // the parent node. This uses IndexOf, not StartsWith, so a child path
                         // found anywhere in the focused path counts as a match.
                         if (focusModelPath.IndexOf(((IOwnerAware)childTargetModel).ObjectPath.ToLower()) > -1)
