@@ -624,12 +624,13 @@ namespace VALRELIO.Studio.Controls.Editor.BI
         /// <param name="engine"></param>
         public static string GetSameNameDWTableCount(Runtime.Metadata.Engine.IMetadataEngine engine, string tableName)
         {
-            // Returns the numeric suffix to append to a generated table name, counting exact
-            // matches of tableName among every dimension level's DwTable and every theme group's
-            // DwTable. For example, if two existing objects already use "Dim_Order", this returns
-            // "2" and the caller's name becomes "Dim_Order2". With no match it returns an empty
-            // string, so the first table keeps its base name.
+            // Returns the numeric suffix to append to a generated table name, choosing the
+            // smallest suffix whose name is not used by any dimension level's DwTable or any theme
+            // group's DwTable. For example, if "Dim_Order" and "Dim_Order1" are already used, this
+            // returns "2" and the caller's name becomes "Dim_Order2". With no match it returns an
+            // empty string, so the first table keeps its base name.
             var i = 0;
+            var usedNames = new HashSet<string>();
             var names = engine.GetFullNames(RootObjectType.Dimension);
             if (null != names && names.Length > 0)
             {
@@ -643,13 +644,9 @@ namespace VALRELIO.Studio.Controls.Editor.BI
                         {
                             if (null != levelInfo)
                             {
-                                // Only exact matches are counted, so names that already carry a
-                                // suffix (such as "Dim_Order1") do not add to the count for the
-                                // base name.
-                                if (levelInfo.DwTable == tableName)
-                                {
-                                    i++;
-                                }
+                                // Every used name is collected, including names that already
+                                // carry a suffix (such as "Dim_Order1").
+                                usedNames.Add(levelInfo.DwTable);
                             }
                         }
                     }
@@ -668,14 +665,15 @@ namespace VALRELIO.Studio.Controls.Editor.BI
                         {
                             if (null != groupInfo)
                             {
-                                if (groupInfo.DwTable == tableName)
-                                {
-                                    i++;
-                                }
+                                usedNames.Add(groupInfo.DwTable);
                             }
                         }
                     }
                 }
+            }
+            while (usedNames.Contains(i != 0 ? tableName + i : tableName))
+            {
+                i++;
             }
             // Zero maps to an empty string rather than "0", so a name is never given a 0 suffix.
             return i != 0 ? i.ToString() : string.Empty;

@@ -110,9 +110,8 @@ namespace VALRELIO.Studio.Controls.Editor.BI
                         continue;
                     }
                     levelInfo = BIHelper.InitEntityLevelInfo(dimInfo, parentEntityInfo);
-                    // The count of warehouse tables that already share this name is appended to
-                    // the name. A second "DimX" table becomes "DimX1", assuming the helper returns
-                    // that count.
+                    // The smallest numeric suffix that no warehouse table uses yet is appended to
+                    // the name. A second "DimX" table becomes "DimX1".
                     levelInfo.DwTable = levelInfo.DwTable + BIHelper.GetSameNameDWTableCount(parentEntityInfo.Engine, levelInfo.DwTable);
                     // Several chains can pass through the same entity. A level that is already
                     // present is kept once, but each hierarchy still gets its own ref to it.
