@@ -427,6 +427,7 @@ namespace VALRELIO.Studio.Controls.Editor.BI
 
         private void cmbDimType_SelectedIndexChanged(object sender, EventArgs e)
         {
+            _SelectedmetadataObject = null;
             DimType dimType = SelectedDimType;
             switch (dimType)
             {
@@ -467,6 +468,11 @@ namespace VALRELIO.Studio.Controls.Editor.BI
                 return;
             }
             CreateDimension();
+            if (_DimInfo == null)
+            {
+                this.DialogResult = DialogResult.None;
+                return;
+            }
             WritePackagesInfo();
         }
 
@@ -649,6 +655,8 @@ namespace VALRELIO.Studio.Controls.Editor.BI
         private void LoadDataDictSelector()
         {
             var selector = this.DataDictSelector;
+            // The selection was cleared when the type changed, so the dictionary shown goes too.
+            selector.DataType = null;
             // The handler is added each time the dictionary type is chosen and is never removed,
             // so it can run more than once per change.
             selector.OnDataDictSelectedValueChanged += selector_OnDataDictSelectedValueChanged;
