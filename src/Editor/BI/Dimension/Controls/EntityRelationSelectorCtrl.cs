@@ -75,7 +75,7 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
 
             // The two node dictionaries share the FullPath key and are added to and removed from
             // together. _SelectedEntities is keyed by entity full name, so an entity reached by
-            // several paths has one entry, and unchecking any of those paths removes that entry.
+            // several paths has one entry, and that entry is removed once no checked path reaches it.
             if (node.Checked)
             {
                 if (!_SelectedExtTreeNodes.Keys.Contains(tag.FullPath))
@@ -90,7 +90,8 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
             {
                 _SelectedExtTreeNodes.Remove(tag.FullPath);
                 _SelectedTreeNodes.Remove(tag.FullPath);
-                _SelectedEntities.Remove(tag.Entity.FullName);
+                if (!_SelectedExtTreeNodes.Values.Any(t => t != null && t.Entity.FullName == tag.Entity.FullName))
+                    _SelectedEntities.Remove(tag.Entity.FullName);
             }
             // Listeners receive the number of checked paths, not the number of distinct entities.
             OnEntitySelectChanged(_SelectedExtTreeNodes.Count);
