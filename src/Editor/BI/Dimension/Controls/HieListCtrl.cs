@@ -183,6 +183,14 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
                         if (tempEntity == null)
                             continue;
                         IEntityLevelInfo entityLevelInfo = dimInfo.LevelInfos.FirstOrDefault(n => ((IDimTableDataSource)n).SourceName == tempEntity.FullName) as IEntityLevelInfo;
+                        if (entityLevelInfo == null)
+                        {
+                            // 链上未勾选的上级实体也建维级（同 CreateDimDialog），否则层次缺一级
+                            entityLevelInfo = BIHelper.InitEntityLevelInfo(dimInfo, tempEntity);
+                            entityLevelInfo.DwTable += BIHelper.GetSameNameDWTableCount(this.Context.Engine, entityLevelInfo.DwTable);
+                            if (!dimInfo.LevelInfos.ContainsKey(entityLevelInfo.Name))
+                                dimInfo.LevelInfos.Add(entityLevelInfo);
+                        }
                         ILevelRefInfo levelRefInfo = BIHelper.InitLevelRefInfo(hieInfo, kv.Value, levelIndex, entityLevelInfo.Name, kv.Key.LinkPropertyName);
                         // 创建当前层次外键（用于关联父级）
                         levelRefInfo.ForeignKey = BIHelper.BuildForeignKey(dimInfo, hieInfo);
