@@ -68,13 +68,14 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
 
         private void DeleteLevel()
         {
-            if (IsReferencedType(this.dimInfo as IDateLevelInfo))
+            if (IsReferencedType(_LastSelectedLevelInfo as IDateLevelInfo))
                 return;
 
             INodeModel currentNode = this.tvLevels.CurrentNode;
             if (currentNode == null)
                 return;
-            this.tvLevels.RemoveSelectedNodes(null, null);
+            // A template-bound level in a multi-selection is kept too.
+            this.tvLevels.RemoveSelectedNodes(n => !IsReferencedType(n.TargetModel as IDateLevelInfo), null);
             // Removal can leave no current node. Listeners then get null so they drop the deleted
             // level, and the cached selection is reset to match.
             if (this.tvLevels.CurrentNode == null)
@@ -100,11 +101,8 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
 
             // 找到注册客户(日期)维模板 
             IDimInfo dimTemplate = base.Context.Engine.TryGetObject<IDimInfo>("VALRELIO.Runtime.Metadata.DateDimRegisterLevelTemplate");
-            // dimInfo is cleared before throwing. Later commands then see no dimension until
-            // ModelToUI sets one again.
             if (dimTemplate == null)
             {
-                this.dimInfo = null;
                 throw new Exception("日期维模板不存在！");
             }
 
