@@ -182,9 +182,10 @@ namespace VALRELIO.Studio.Controls.Editor.BI
 
             if (hie.LevelRefs == null || hie.LevelRefs.Count == 0) return null;
 
-            // Single throws when no level reference has Index 0 or when more than one does, so
-            // each hierarchy must hold exactly one level at Index 0.
-            var levelInfo = hie.LevelRefs.Single(refLevel => refLevel.Index == 0);
+            // No level reference with Index 0, or more than one, gives null, so only a hierarchy
+            // holding exactly one level at Index 0 yields a level.
+            var matches = hie.LevelRefs.Where(refLevel => refLevel.Index == 0).Take(2).ToList();
+            var levelInfo = matches.Count == 1 ? matches[0] : null;
 
             return levelInfo;
         }
