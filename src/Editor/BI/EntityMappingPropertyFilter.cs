@@ -163,7 +163,7 @@ namespace VALRELIO.Studio.Controls.Editor.BI
 
             if (levelOfMinIndex == null) return false;
 
-            if (property.OppositeEntity == null) return false;
+            if (property.OppositeEntity == null || levelOfMinIndex.Entity == null) return false;
 
             // A link property fits when its opposite entity has the same full name as the most
             // granular level's entity.
