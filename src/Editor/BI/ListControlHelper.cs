@@ -53,8 +53,8 @@ namespace VALRELIO.Studio.Controls.Editor.BI
                 foreach (ListBoxItemModel model in dataSource)
                 {
                     model.TextValue = model.Text;
-                    // Value must not be null here, because ToString is called on it.
-                    if (!string.IsNullOrEmpty(model.Value.ToString()))
+                    // A null Value leaves TextValue as Text alone.
+                    if (model.Value != null && !string.IsNullOrEmpty(model.Value.ToString()))
                     {
                         if (string.IsNullOrEmpty(model.Text))
                         {
