@@ -182,6 +182,7 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Theme.Controls
                 // touched.
                 if (string.IsNullOrWhiteSpace(view.MappingPropertyName))
                 {
+                    grv_RefDims.HideEditor();
                     Studio.Common.Utils.UIUtils.ShowWarn("请设置当前引用维度的映射属性!");
                     return;
                 }
