@@ -121,7 +121,15 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
             // that copy.
             foreach (var item in objects)
             {
-                AddDisplayAuthBindingSource(new List<AuthBindingInfo> { item.AuthBindingInfo });
+                var copy = new AuthBindingInfo()
+                {
+                    BindingType = item.AuthBindingInfo.BindingType,
+                    MetadataObjectName = item.AuthBindingInfo.MetadataObjectName,
+                    PageState = item.AuthBindingInfo.PageState,
+                    PageAction = item.AuthBindingInfo.PageAction,
+                    ServiceOperation = item.AuthBindingInfo.ServiceOperation
+                };
+                AddDisplayAuthBindingSource(new List<AuthBindingInfo> { copy });
             }
             // This keeps ModifyCmd from returning early when no row ended up selected.
             if (grv_AuthItemBinding.GetSelectedRows().Length == 0)
