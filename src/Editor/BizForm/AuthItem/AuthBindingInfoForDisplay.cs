@@ -106,9 +106,9 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.AuthItem
                             break;
                         case AuthBindingType.BizOperation:
                             // For operation bindings the resolved object is assumed to be a
-                            // persistent entity; any other object type makes the as-cast null and
-                            // the next call throws.
+                            // persistent entity; any other object type leaves the title empty.
                             IPersistentEntityInfo page = _DisplayBindingObject as IPersistentEntityInfo;
+                            if (page == null) break;
                             var operations = page.GetAllOperations();
                             // The first operation whose name matches ServiceOperation is used; no
                             // match leaves the title empty.
