@@ -168,9 +168,9 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizActivity
 
         void cmbBizPage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Index 0 is left out, so picking the first page only rebuilds the state list from the
-            // name already stored. It does not write the name or refresh the parameters.
-            if (cmbBizPage.SelectedIndex > 0)
+            // With no selection, only the state list is rebuilt from the name already stored.
+            // It does not write the name or refresh the parameters.
+            if (cmbBizPage.SelectedIndex >= 0)
             {
                 string pageName = string.Format("{0}", cmbBizPage.SelectedValue);
                 _BizActivityInfo.MetadataObjectName = pageName;
