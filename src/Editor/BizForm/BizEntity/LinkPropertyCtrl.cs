@@ -42,7 +42,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
             // open the add dialog.
             cmbLinkEntity.SelectedValueChanged -= cmbLinkEntity_SelectedValueChanged;
 
-            List<DisplayModel<IRefEntityInfo>> dss = CreateRefEntityDs();
+            List<DisplayModel<IRefEntityInfo>> dss = new List<DisplayModel<IRefEntityInfo>>(CreateRefEntityDs());
             // The add entry is appended after the list is sorted, so it is always last and has a
             // null value, the same as the blank first entry; the handler tells them apart by
             // index.
@@ -89,7 +89,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
                 if (newRef != null)
                 {
                     // Dropping the cache makes the rebind below read RefEntities again, so the new
-                    // reference appears; _refEntitiesCache is the same list then bound to the
+                    // reference appears; _refEntitiesCache holds the same items then bound to the
                     // combo.
                     _refEntitiesCache = null;
 
@@ -159,7 +159,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
         {
             if (cmbDisplayField.SelectedIndex > -1)
             {
-                IPersistentEntityInfo pei = _bizPropertyWrapper.RefEntity.TargetEntity;
+                IPersistentEntityInfo pei = _bizPropertyWrapper.RefEntity == null ? null : _bizPropertyWrapper.RefEntity.TargetEntity;
                 if (pei == null) return;
 
                 // When no property matches, including a null SelectedValue, the type falls back to
