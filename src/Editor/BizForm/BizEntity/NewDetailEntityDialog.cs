@@ -165,9 +165,9 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.BizEntity
                 dlg.bizMSCtrl.Visible = false;
                 dlg.label1.Visible = false;
                 // BindingField is replaced after the constructor has already hooked MapChanged on
-                // the earlier field, so changes to the title made here do not revalidate the
-                // dialog.
+                // the earlier field, so the handlers are attached again to the new field.
                 dlg.meAlias.BindingField = detailAlias;
+                dlg.AttachValidateEvent();
                 // Setting the text raises TextChanged, which runs validation and may enable OK for
                 // the default name.
                 dlg.tbName.Text = detailName;
