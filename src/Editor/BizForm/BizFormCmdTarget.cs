@@ -521,7 +521,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
             }
 
 
-            IPersistentEntityInfo parentEntity = context.Engine.TryGetObject<IPersistentEntityInfo>(parentBizEntity.TargetEntityName);
+            IPersistentEntityInfo parentEntity = parentBizEntity == null ? null : context.Engine.TryGetObject<IPersistentEntityInfo>(parentBizEntity.TargetEntityName);
             if (parentEntity != null)
             {
                 List<ILinkPropertyInfo> prlationShipsNeedRemove = new List<ILinkPropertyInfo>();
