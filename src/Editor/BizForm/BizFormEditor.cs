@@ -295,7 +295,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                     // again leaves dependent screens untouched. bool.Parse throws when the new
                     // value is not "True" or "False" (case-insensitive), and nothing here catches
                     // it.
-                    if (!bool.Parse(e.NewValue.ToString()))
+                    if (e.NewValue != null && !bool.Parse(e.NewValue.ToString()))
                     {
                         foreach (RefMetadataObject refMeta in _bizFormInfo.RefMetadataObjects)
                         {
