@@ -40,9 +40,8 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
 
             if (metadatas == null)
             {
-                // The generated list is kept only in this local and is never written back to the
-                // context. The steps below all read context.MetadataList, so they see nothing when
-                // it was null.
+                // NewBizFormContext always creates MetadataList and the wizard fills it, so the
+                // list generated here is used by nothing below.
                 metadatas = bizFormTemplate.CreateMetadataList(engine, bizForm);
             }
 
@@ -123,15 +122,14 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                     // that name back from the engine and converts the entity into a table.
                     if (refmeta.ObjectType == RootObjectType.Entity)
                     {
-                        // The table name is derived from relativeName before the uniqueness
-                        // counter ran. If the entity was renumbered, the table still points at the
-                        // unnumbered entity name.
+                        // The table name is derived from the entity name after the uniqueness
+                        // counter ran, so a renumbered entity keeps its table in step.
                         var info2 = new MetadataInfo(metadataList)
                         {
-                            Name = EntityToTableBuilder.EntityNameToTableName(relativeName),
+                            Name = EntityToTableBuilder.EntityNameToTableName(newInfo.Name),
                             Namespace = bizForm.Namespace,
                             ObjectType = RootObjectType.DataTable,
-                            RelativeMetadata = bizForm.Namespace + "." + relativeName,
+                            RelativeMetadata = newInfo.FullName,
                             Exist = false,
                         };
                         info2.Alias.SetValue(MultilingualField.CurrentCulture, alias + "表");
@@ -146,7 +144,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                     {
                         var info3 = new MetadataInfo(metadataList)
                         {
-                            Name = relativeName.Replace("Page", "Query"),
+                            Name = newInfo.Name.Replace("Page", "Query"),
                             Namespace = bizForm.Namespace,
                             ObjectType = RootObjectType.Query,
                             Exist = false,
@@ -580,11 +578,11 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                                 var entity = engine.TryGetObject<IPersistentEntityInfo>(oldContextType);
                                 if (entity != null && entity.IsAbstracted)
                                 {
-                                    // The lambda tests only entity.FullName against oldContextType
-                                    // and never uses m. As written it matches every element, so it
-                                    // returns null on an empty list, throws when the list has more
-                                    // than one element, and returns the single element otherwise.
-                                    info2 = metadataList.SingleOrDefault(m => entity.FullName == oldContextType);
+                                    // The first generated entity that inherits from the abstract
+                                    // entity is used.
+                                    info2 = metadataList.FirstOrDefault(m => m.ObjectType == RootObjectType.Entity
+                                        && engine.TryGetObject<IPersistentEntityInfo>(m.FullName) != null
+                                        && IsChildEntityOf(engine.TryGetObject<IPersistentEntityInfo>(m.FullName), oldContextType));
                                 }
                             }
                             if (info2 != null)
@@ -625,9 +623,8 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                             var info2 = metadataList.SingleOrDefault(m => m.RelativeMetadata == oldContextType);
                             if (info2 != null)
                             {
-                                // The copy branch writes the short Name here, while the new form
-                                // branch writes FullName.
-                                item.DataType.FullTypeName = info2.Name;
+                                // The copy branch writes FullName here, like the new form branch.
+                                item.DataType.FullTypeName = info2.FullName;
                             }
                         });
                     }
