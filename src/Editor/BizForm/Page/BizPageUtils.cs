@@ -87,6 +87,8 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
             if (!GetDetailField(detailBizEntity, out masterItem, out detailItem))
                 return null;
             GridViewInfo grid = CreateGridView(masterItem, detailItem, cols);
+            if (grid == null)
+                return null;
             grid.Alias.Assign(detailBizEntity.Alias);
             #endregion
 
@@ -740,14 +742,17 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                                     // FirstOrDefault gives null when the target entity has no
                                     // property with the display name.
                                     IPropertyInfo property2 = ret.GetAllProperties().FirstOrDefault(p => p.Name == displayName);
-                                    DataFieldInfo displayDf = new DataFieldInfo()
+                                    if (property2 != null)
                                     {
-                                        Name = property2.Name,
-                                        DataType = property2.DataType.Clone(),
-                                        IsLinkProperty = property2 is ILinkPropertyInfo
-                                    };
-                                    displayDf.Alias.Assign(property2.Alias);
-                                    df.DataItem.Fields.Add(displayDf);
+                                        DataFieldInfo displayDf = new DataFieldInfo()
+                                        {
+                                            Name = property2.Name,
+                                            DataType = property2.DataType.Clone(),
+                                            IsLinkProperty = property2 is ILinkPropertyInfo
+                                        };
+                                        displayDf.Alias.Assign(property2.Alias);
+                                        df.DataItem.Fields.Add(displayDf);
+                                    }
                                 }
                             }
                         }
@@ -955,7 +960,10 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                         {
                             if (imageStream != null)
                             {
-                                image = Image.FromStream(imageStream);
+                                using (Image streamImage = Image.FromStream(imageStream))
+                                {
+                                    image = new Bitmap(streamImage);
+                                }
                             }
                         }
                     }
@@ -986,9 +994,10 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page
                     {
                         // The bitmap is created while the stream is open and the stream is then
                         // disposed.
-                        using (FileStream vMemoryStream = new FileStream(path, FileMode.Open))
+                        using (FileStream vMemoryStream = new FileStream(path, FileMode.Open, FileAccess.Read))
+                        using (Bitmap streamBitmap = new Bitmap(vMemoryStream))
                         {
-                            image = new Bitmap(vMemoryStream);
+                            image = new Bitmap(streamBitmap);
                         }
                     }
                 }
