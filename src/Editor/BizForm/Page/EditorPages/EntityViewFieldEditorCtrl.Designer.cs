@@ -217,7 +217,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
             this.outParamsCtrl.Margin = new System.Windows.Forms.Padding(0);
             this.outParamsCtrl.Name = "outParamsCtrl";
             this.outParamsCtrl.PageLookup = null;
-            this.outParamsCtrl.ParameterInOut = VALRELIO.Studio.Controls.Editor.Page.ParameterInOut.In;
+            this.outParamsCtrl.ParameterInOut = VALRELIO.Studio.Controls.Editor.Page.ParameterInOut.Out;
             this.outParamsCtrl.Size = new System.Drawing.Size(138, 28);
             this.outParamsCtrl.TabIndex = 59;
             // 
