@@ -33,7 +33,9 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.Page.EditorPages
                 IEntityInfo entityInfo = Context.Engine.TryGetObject<IEntityInfo>(BizPage.DataSourceName);
                 // Shows the column's alias in the current culture; an empty alias falls back to
                 // the path below.
-                txtEntityField.Text = entityInfo.Properties[formfield.Path].Alias.GetValue(Context.CurrentCulture);
+                // The indexer looks through inherited properties too.
+                IPropertyInfo property = entityInfo == null ? null : entityInfo[formfield.Path];
+                txtEntityField.Text = property == null ? formfield.Path : property.Alias.GetValue(Context.CurrentCulture);
                 if (string.IsNullOrWhiteSpace(txtEntityField.Text))
                 {
                     txtEntityField.Text = formfield.Path;
