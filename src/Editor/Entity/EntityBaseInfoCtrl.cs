@@ -198,15 +198,16 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
             }
 
             // If the parent lends its table or itself uses its parent's table, this entity's
-            // checkbox is locked as checked. Otherwise it is unlocked and cleared.
+            // checkbox is locked as checked. Otherwise it is unlocked and shows the entity's own flag.
             if (baseP.AllowSubUseMyTable || baseP.UseParentTable)
             {
+                cbAllowSubUseMyTable.DataBindings.Clear();
                 cbAllowSubUseMyTable.Checked = true;
                 cbAllowSubUseMyTable.Enabled = false;
             }
             else
             {
-                cbAllowSubUseMyTable.Checked = false;
+                cbAllowSubUseMyTable.Checked = (EditorObject as IPersistentEntityInfo).AllowSubUseMyTable;
                 cbAllowSubUseMyTable.Enabled = true;
             }
 
