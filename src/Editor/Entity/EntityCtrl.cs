@@ -122,6 +122,7 @@ namespace VALRELIO.Studio.Controls.Editor.Entity
                     ((IStudioModelEditor)szCtrl).IsReadOnlyMode = this.IsReadOnlyMode;
                 }
                 szCtrl.Dock = DockStyle.Fill;
+                UIToModel();
                 tabPage.Controls.Add(szCtrl);
                 // The new editor only receives data through ModelToEditor, so this must follow
                 // Controls.Add.
