@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 using VALRELIO.Runtime.Metadata.Listener;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
@@ -93,7 +94,7 @@ namespace VALRELIO.Studio.Controls.Editor
 
             List<IFilterInfo> removeFilterList = new List<IFilterInfo>();
 
-            for (int i = 0; i < filters.Length; i++)
+            for (int i = filters.Length - 1; i >= 0; i--)
             {
                 IFilterInfo filter = filters[i];
 
@@ -105,11 +106,17 @@ namespace VALRELIO.Studio.Controls.Editor
                     string oldFilterExpression = queryEntityInfo.FilterExpression;
                     string newFilterExpressoin;
                     // The index passed is the filter's position in the array snapshot taken before
-                    // any removal. It is not renumbered after earlier removals, so later "#n"
-                    // tokens in the expression keep their original numbers.
+                    // any removal. Filters are walked from the end, and after each one the later
+                    // "#n" tokens are renumbered down to match the list once it is removed.
                     if (RemoveFilterExpression(oldFilterExpression, i, out newFilterExpressoin))
                     {
                         queryEntityInfo.FilterExpression = newFilterExpressoin;
+                        isChanged = true;
+                    }
+                    string shiftedExpression = ShiftFilterIndexes(queryEntityInfo.FilterExpression, i);
+                    if (shiftedExpression != queryEntityInfo.FilterExpression)
+                    {
+                        queryEntityInfo.FilterExpression = shiftedExpression;
                         isChanged = true;
                     }
                 }
@@ -137,6 +144,19 @@ namespace VALRELIO.Studio.Controls.Editor
             return isChanged;
         }
 
+        private static string ShiftFilterIndexes(string expression, int removedIndex)
+        {
+            if (string.IsNullOrEmpty(expression))
+            {
+                return expression;
+            }
+            return Regex.Replace(expression, @"#(\d+)", m =>
+            {
+                int n = int.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
+                return n > removedIndex ? "#" + (n - 1).ToString(CultureInfo.InvariantCulture) : m.Value;
+            });
+        }
+
         private static bool RemoveFilterExpression(
             string oldFilterExpression, int index, out string newFilterExpression)
         {
@@ -149,14 +169,27 @@ namespace VALRELIO.Studio.Controls.Editor
             if (newFilterExpression.IndexOf(filterExpressionStr) != -1)
             {
                 // Splitting on the removed token drops it. Each remaining fragment then has its
-                // dangling "and"/"or" stripped at either end. For example, "#0 and #1 " split on
+                // dangling "and"/"or" stripped at either end, and two neighbouring fragments that
+                // both lost one are joined again with the earlier one's connective. For example, "#0 and #1 " split on
                 // "#1 " gives "#0 and ", which is trimmed to "#0".
                 string[] sepStrs = newFilterExpression.Split(new string[] { filterExpressionStr }, StringSplitOptions.RemoveEmptyEntries);
                 StringBuilder sb = new StringBuilder();
+                string connective = null;
                 for (int i =0; i < sepStrs.Length; i++)
                 {
                     string removeSepStr = RemoveStartEndStr(sepStrs[i], "and", "or");
+                    if (removeSepStr.Length == 0)
+                    {
+                        continue;
+                    }
+                    string lowerSep = sepStrs[i].Trim().ToLower();
+                    // A connective is put back only where both neighbours lost theirs.
+                    if (sb.Length > 0 && connective != null && (lowerSep.StartsWith("and ") || lowerSep.StartsWith("or ")))
+                    {
+                        sb.Append(connective).Append(" ");
+                    }
                     sb.Append(removeSepStr).Append(" ");
+                    connective = lowerSep.EndsWith(" and") ? "and" : (lowerSep.EndsWith(" or") ? "or" : null);
                 }
 
                 newFilterExpression = sb.ToString();
