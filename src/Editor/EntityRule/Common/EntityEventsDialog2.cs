@@ -201,7 +201,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
                 var events = item.Events;//事件实体过滤
                 if (events.Count > 0)
                 {
-                    cBox_Entity.SelectedIndex = cBox_Entity.FindStringExact(item.FullName);
+                    cBox_Entity.SelectedIndex = Array.IndexOf(_IPersistentEntities, item);
                     break;
                 }
             }
