@@ -212,7 +212,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
                 // filtered out.
                 if (item.Properties.Count > 0)
                 {
-                    cBox_Entity.SelectedIndex = cBox_Entity.FindStringExact(item.FullName);
+                    cBox_Entity.SelectedIndex = Array.IndexOf(_IPersistentEntities, item);
                     break;
                 }
             }
