@@ -942,7 +942,12 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
         /// <returns></returns>
         public static IPersistentEntityInfo GetRootMany2OneEntity(this IPersistentEntityInfo entity, IPersistentEntityInfo originalEntity, bool isBidirectional)
         {
-            if (entity == null || originalEntity == null)
+            return GetRootMany2OneEntity(entity, originalEntity, isBidirectional, new HashSet<string>());
+        }
+
+        private static IPersistentEntityInfo GetRootMany2OneEntity(IPersistentEntityInfo entity, IPersistentEntityInfo originalEntity, bool isBidirectional, HashSet<string> visited)
+        {
+            if (entity == null || originalEntity == null || !visited.Add(entity.FullName))
             {
                 return null;
             }
@@ -978,8 +983,8 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
             }
 
             // Climbs one level at a time, so A -> B -> C returns C. A chain that never comes back
-            // to originalEntity is followed until no qualifying link is left.
-            IPersistentEntityInfo tempRootEntity = oppositeEntity.GetRootMany2OneEntity(originalEntity, isBidirectional);
+            // to originalEntity is followed until no qualifying link is left or an entity repeats.
+            IPersistentEntityInfo tempRootEntity = GetRootMany2OneEntity(oppositeEntity, originalEntity, isBidirectional, visited);
             if (tempRootEntity != null)
             {
                 oppositeEntity = tempRootEntity;
@@ -997,7 +1002,12 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
         /// <returns></returns>
         public static List<IPersistentEntityInfo> GetAllParentMany2OneEntity(this IPersistentEntityInfo entity, IPersistentEntityInfo originalEntity, bool isBidirectional)
         {
-            if (entity == null || originalEntity == null)
+            return GetAllParentMany2OneEntity(entity, originalEntity, isBidirectional, new HashSet<string>());
+        }
+
+        private static List<IPersistentEntityInfo> GetAllParentMany2OneEntity(IPersistentEntityInfo entity, IPersistentEntityInfo originalEntity, bool isBidirectional, HashSet<string> visited)
+        {
+            if (entity == null || originalEntity == null || !visited.Add(entity.FullName))
             {
                 return null;
             }
@@ -1031,7 +1041,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
                 // it.
                 if (item.FullName != originalEntity.FullName)
                 {
-                    tempLst2 = item.GetAllParentMany2OneEntity(originalEntity, isBidirectional);
+                    tempLst2 = GetAllParentMany2OneEntity(item, originalEntity, isBidirectional, visited);
                     if (tempLst2 != null && tempLst2.Count > 0)
                     {
                         tempLst.AddRange(tempLst2);
