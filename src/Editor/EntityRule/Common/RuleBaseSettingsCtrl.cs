@@ -307,14 +307,13 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
                 this._InitFailed = true;
                 return;
             }
-            if (this.cBox_Property.Items.Count == 0)
+            if (this.cBox_Property.Items.Count > 0)
             {
-                return;
+                // FindStringExact returns -1 when displayModePropertyName was never set or is not
+                // listed, which leaves the combo box with no selection and makes
+                // ValidateRequiredInfoBeforeSave fail.
+                this.cBox_Property.SelectedIndex = this.cBox_Property.FindStringExact(this.displayModePropertyName);
             }
-            // FindStringExact returns -1 when displayModePropertyName was never set or is not
-            // listed, which leaves the combo box with no selection and makes
-            // ValidateRequiredInfoBeforeSave fail.
-            this.cBox_Property.SelectedIndex = this.cBox_Property.FindStringExact(this.displayModePropertyName);
             rBtn_Server.Checked = rule.RunAt == RunAt.Server;
             rBtn_ServerAndClient.Checked = rule.RunAt == RunAt.Client;
             // Clearing first keeps repeated loads from adding a second binding for Checked.
@@ -451,6 +450,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.Common
 
             // Items must be cleared before DataSource is set; the list can only be changed through
             // the data source from here on.
+            this.cBox_Property.DataSource = null;
             this.cBox_Property.Items.Clear();
             this.cBox_Property.DataSource = displayModeNames;
             return true;
