@@ -92,8 +92,8 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule
                 return;
             }
             // Reselecting the same entity would throw away and rebuild the rule panel for no
-            // reason.
-            if (entity == _LastSelectedEntity)
+            // reason; the first selection after loading still builds it.
+            if (entity == _LastSelectedEntity && spcRules.Panel2.Controls.Count > 0)
             {
                 return;
             }
@@ -130,7 +130,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule
             base.ModelToUI(editorModel);
             _Entity = (IPersistentEntityInfo)editorModel;
             // Set before the tree is filled, so the selection that InitInput triggers for the
-            // entity itself does not rebuild the rule panel.
+            // entity itself does not rebuild a rule panel that is already shown.
             _LastSelectedEntity = _Entity;
             tv_PropertiesWithRules.ClearFilters();
             tv_PropertiesWithRules.AddFilter(new PersistentEntityPropertiesWithRuleFilter(_Entity));
