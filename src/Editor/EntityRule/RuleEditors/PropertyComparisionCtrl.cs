@@ -204,7 +204,8 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors
         private void cBox_CompareedProperty_SelectedValueChanged(object sender, EventArgs e)
         {
             // Runs when the list is cleared or rebuilt too, when SelectedItem can be null.
-            PropertyToCompare = EntityRuleHelper.GetPropertyName(this.cBox_CompareedProperty.SelectedItem.ToString()); ;
+            if (this.cBox_CompareedProperty.SelectedItem != null)
+                PropertyToCompare = EntityRuleHelper.GetPropertyName(this.cBox_CompareedProperty.SelectedItem.ToString()); ;
         }
     }
 }
