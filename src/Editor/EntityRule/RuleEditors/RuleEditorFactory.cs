@@ -40,7 +40,7 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors
             Common.RuleEditorBaseForm editor = null;
             // Passing the entity selects the add-mode constructor, which builds a dialog for a new
             // rule on that entity rather than editing the given one.
-            editor = CreateEditorByIRuleType(rule, context, entity);
+            editor = CreateEditorByIRuleType(rule, context, entity, propertyName);
             return editor;
         }
 
