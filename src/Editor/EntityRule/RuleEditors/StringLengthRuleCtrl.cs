@@ -81,8 +81,14 @@ namespace VALRELIO.Studio.Controls.Editor.EntityRule.RuleEditors
         {
             // The summary is rendered by a throwaway rule filled from the current UI, so it
             // matches exactly what would be saved. SetRuleInfo throws when either box does not
-            // parse as an int, and that exception leaves this method and the event handler that
-            // called it.
+            // parse as an int, so both boxes are checked first and the summary is cleared while
+            // either one is not a number.
+            int value;
+            if (!int.TryParse(tBox_lower.Text.Trim(), out value) || !int.TryParse(tBox_upper.Text.Trim(), out value))
+            {
+                tBox_RangeTips.Text = string.Empty;
+                return;
+            }
             IStringLengthRuleInfo rule = new StringLengthRuleInfo();
             SetRuleInfo(rule);
             tBox_RangeTips.Text = rule.ToString();
