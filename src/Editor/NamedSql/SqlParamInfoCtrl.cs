@@ -223,6 +223,11 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
 
         public void Paste()
         {
+            if (_statementInfo == null)
+            {
+                UIUtils.ShowPrompt("语句为空，请先维护语句列表！");
+                return;
+            }
             SqlParamInfo[] clipboardData = ClipboardUtils<SqlParamInfo[]>.GetFromClipboard();
             // GetBaseName dereferences _statementInfo, so pasting also needs a loaded statement.
             GridViewUtils.AddRows(_list, gvSqlParam, clipboardData, GetBaseName());
@@ -556,26 +561,27 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
                 Array.ForEach(dataTable.Columns.ToArray(),
                               col =>
                                   {
-                                      //生成 { Col,...,Col)
-                                      cols.AppendFormat("{0}{1}",
-                                                       col.Name.Equals(dataTable.Columns.First().Name)
-                                                           ? "(\r\n\t"
-                                                           : "\r\n\t,", col.Name);
-
-                                      //生成Values {:P, ...,:P,)
                                       string propName = GetPropNameByDataColumn(col, entity);
-                                      // A column with no mapped property gets no value entry.
+                                      // A column with no mapped property gets neither a column
+                                      // nor a value entry.
                                       if (!string.IsNullOrEmpty(propName))
                                       {
+                                          //生成 { Col,...,Col)
+                                          cols.AppendFormat("{0}{1}",
+                                                           cols.Length == 0
+                                                               ? "(\r\n\t"
+                                                               : "\r\n\t,", col.Name);
+
+                                          //生成Values {:P, ...,:P,)
                                           // Each value is the mapped property name with a ":"
                                           // prefix, e.g. column ORDER_ID mapped to OrderId gives
                                           // ":OrderId".
                                           values.AppendFormat("{0}{1}{2}",
-                                                          col.Name.Equals(dataTable.Columns.First().Name) ? "(\r\n\t" : "\r\n\t,",
+                                                          values.Length == 0 ? "(\r\n\t" : "\r\n\t,",
                                                           ":", propName);
                                       }
                                   });
-                // Closes both parenthesised lists opened at the first column.
+                // Closes both parenthesised lists opened at the first mapped column.
                 cols.Append(")\r\n");
                 values.Append(")\r\n");
                 statement.Append(cols.ToString());
@@ -614,20 +620,26 @@ namespace VALRELIO.Studio.Controls.Editor.NamedSql
                 statement.Append("\r\n");
                 statement.Append("SET");
                 IDataTableInfo dataTable = entity.Table;
+                bool isFirst = true;
                 Array.ForEach(dataTable.Columns.ToArray(),
                               col =>
                                   {
                                       string propName = GetPropNameByDataColumn(col, entity);
+                                      if (string.IsNullOrEmpty(propName))
+                                      {
+                                          return;
+                                      }
                                       // Each assignment has the form "COL = :Prop". The first
                                       // follows SET after a space; later ones start a new line
                                       // with a comma.
                                       statement.AppendFormat("{0}{1}{2}{3}{4}{5}",
-                                                     col.Name.Equals(dataTable.Columns.First().Name) ? " " : "\r\n\t,",
+                                                     isFirst ? " " : "\r\n\t,",
                                                      col.Name,
                                                      " ",
                                                      "=",
                                                      " ",
                                                      ":" + propName);
+                                      isFirst = false;
                                   });
                 statement.Append("\r\n");
                 statement.Append("WHERE");
