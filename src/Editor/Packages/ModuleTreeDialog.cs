@@ -49,7 +49,7 @@ namespace VALRELIO.Studio.Controls.Editor.Packages
             {
                 specifyRootName = _rootNamespace.Split('.').First();
             }
-            if (!string.IsNullOrEmpty(specifyRootName))
+            if (!string.IsNullOrEmpty(specifyRootName) && trees != null && trees.Length > 0)
             {
                 foreach (IModelTreeNode node in trees[0].Nodes)
                 {
