@@ -57,7 +57,7 @@ namespace VALRELIO.Studio.Controls.Editor.Packages
                 }
                 // Empty segments are skipped, so "A..B." splits into "A" and "B".
                 string[] subs = fullName.Split(new char[]{'.'},StringSplitOptions.RemoveEmptyEntries);
-                if (item.Name != subs[subs.Length - 1])
+                if (subs.Length == 0 || item.Name != subs[subs.Length - 1])
                 {
                     _packagesInfo.MultilangualFields.Remove(item);
                     hasInvalidModel = true;
