@@ -139,8 +139,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             return baseFun.Union(thisFun).ToList();
         }
         /// <summary>
-        /// Panel events plus the form submit and validation events. The TreePanel type is also
-        /// registered with this list in the static constructor.
+        /// Panel events plus the form submit and validation events.
         /// </summary>
         private static IList<JsModel> FormPanelListeners()
         {
@@ -508,7 +507,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             eventsRegistry.Add(ComponentType.GridPanel, GridPanelListeners());
             eventsRegistry.Add(ComponentType.TreeView, TreeViewListeners());
             eventsRegistry.Add(ComponentType.TreeGrid, TreeGridlListeners());
-            eventsRegistry.Add(ComponentType.TreePanel, FormPanelListeners());
+            eventsRegistry.Add(ComponentType.TreePanel, TreePanelListeners());
             eventsRegistry.Add(ComponentType.Window, WindowListeners());
             eventsRegistry.Add(ComponentType.Panel, PanelListeners());
             eventsRegistry.Add(ComponentType.Manager, ResourceManagerListeners());
