@@ -41,7 +41,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             // A stored value not in the preset list is inserted at index 1, so the blank entry
             // stays first and the binding can still show the value. Calling this again with the
             // same value adds no duplicate.
-            if (!Items.Cast<string>().Contains(propValue))
+            if (propValue != null && !Items.Cast<string>().Contains(propValue))
             {
                 // 插入到第二项，第一项为空行
                 Items.Insert(1, propValue);
