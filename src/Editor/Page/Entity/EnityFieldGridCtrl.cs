@@ -537,8 +537,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
                 return;
             }
 
-            // e.To is passed unchanged to UpdateCol here, while the other layout calls use grid
-            // column minus 1.
+            // UpdateCol takes a 1-based column index, so grid column e.To is passed as it is.
             EntityColumnSetting.UpdateCol(currentCate.Layout, e.To, gridHeader.ColWidths[e.To]);
         }
 
@@ -1093,8 +1092,11 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
             // Layout columns are rebuilt from the imported widths, mapping grid column i to layout
             // column i - 1.
             EntityColumnSetting.ClearColInfo(this.currentCate.Layout);
-            if (this.gridHeader.ColCount <= 1)
+            if (this.gridHeader.ColCount < 1)
+            {
+                this.gridHeader.ColWidthsChanged += new Syncfusion.Windows.Forms.Grid.GridRowColSizeChangedEventHandler(this.gridHeader_ColWidthsChanged);
                 return;
+            }
             for (var i = 1; i <= this.gridHeader.ColCount; i++)
             {
                 EntityColumnSetting.InsertCol(this.currentCate.Layout, i - 1, (int)this.gridHeader.ColWidths[i]);
@@ -1146,8 +1148,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
             this.gridHeader.Selections.Clear(false);
             bool flag = true;
             // Rows are scanned from the bottom so a deletion never shifts a row that is still to
-            // be checked. A row with every cell empty is removed through the same path as the
-            // delete-row button.
+            // be checked. Trailing rows with every cell empty are removed through the same path as
+            // the delete-row button; scanning stops at the first row that is not empty.
             for (int row = this.gridHeader.RowCount; row > 0; row--)
             {
                 for (int col = 1; col <= this.gridHeader.ColCount; col++)
@@ -1161,6 +1163,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
                     this.gridHeader.Selections.Add(GridRangeInfo.Row(row));
                     this.tsbDelRow_Click(null, null);
                 }
+                else
+                    break;
             }
 
             //去掉列
@@ -1181,6 +1185,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
                     this.gridHeader.Selections.Add(GridRangeInfo.Col(col));
                     this.tsbDelCol_Click(null, null);
                 }
+                else
+                    break;
             }
         }
 
@@ -1625,6 +1631,10 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
                     //清除当前位置已经有的控件并将控件内容转移到新的空间
                     ClearCellValue(gridHeader[row, col]);
                     gridHeader[row, col].CellValue = value;
+                }
+                else
+                {
+                    this.currentCate.Fields.Remove(field);
                 }
 
                 RefreshNodeStyle();
