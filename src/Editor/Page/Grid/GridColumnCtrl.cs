@@ -201,6 +201,10 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
 
         IDataFieldInfo GetBindingField()
         {
+            if (datafields == null)
+            {
+                return null;
+            }
             foreach (IDataFieldInfo fi in datafields)
             {
                 if (fi.Name == (string)combBinding.SelectedValue)
