@@ -258,6 +258,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
         protected void InitSheet()
         {
             int columnCount = _gridViewInfo.Columns.Count;
+            gridHeader.Model.CommandStack.Enabled = false;
             // Clears the old rows and columns before the sheet is rebuilt from the new model.
             gridHeader.Cols.RemoveRange(0, gridHeader.ColCount - 1);
             gridHeader.Rows.RemoveRange(0, gridHeader.RowCount - 1);
@@ -290,7 +291,9 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Grid
                 }
             }
 
-            // Undo recording is turned on only after the sheet has been filled.
+            // Undo recording is turned on only after the sheet has been filled; what was recorded
+            // for the previous view goes.
+            gridHeader.Model.CommandStack.Clear();
             gridHeader.Model.CommandStack.Enabled = true;
         }
 
