@@ -32,7 +32,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.ImageSelect
             if (!_fileImages.TryGetValue(fullPath, out image))
             {
                 //create
-                using (var stream = new FileStream(fullPath, FileMode.Open, FileAccess.Read))
+                // The image keeps reading from this stream, so it stays open for the image's lifetime.
+                var stream = new MemoryStream(File.ReadAllBytes(fullPath));
                 {
 
                     image = Image.FromStream(stream);
