@@ -220,10 +220,9 @@ namespace VALRELIO.Studio.Controls.Editor.Page
                 {
                     try
                     {
-                        // FileMode.Open without a FileAccess argument asks for read-write access.
-                        // A resource folder the user cannot write to therefore fails here and ends
-                        // up in the catch.
-                        using (var fs = new System.IO.FileStream(dir + categoryTemplate.ImgFile, System.IO.FileMode.Open))
+                        // The preview is opened for reading only, so a read-only resource folder
+                        // still loads.
+                        using (var fs = new System.IO.FileStream(dir + categoryTemplate.ImgFile, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                         {
                             var bitmap = new Bitmap(fs);
                             imageList1.Images.Add(categoryTemplate.Name, bitmap);
