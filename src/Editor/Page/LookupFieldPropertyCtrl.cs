@@ -220,10 +220,13 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             control.Init(cBoxPkField, true);
             cBoxPkField.DataBindings.Add("SelectedValue", bc.Properties[ComponentPropertyType.KeyField],
                 "Value").DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
-            // Set after the binding is added, so opening a toolbar item overwrites the stored key
-            // field with the data item's first primary key; with no primary key field it is set to
-            // the empty string.
-            cBoxPkField.SelectedValue = primaryKeyFieldName;
+            // Set after the binding is added, and only when the stored key field is not one of
+            // this data item's fields (none stored yet, or one of another lookup page), so the
+            // first primary key becomes the default; with no primary key field it is set to the
+            // empty string.
+            var keyField = System.Convert.ToString(bc.Properties[ComponentPropertyType.KeyField].Value);
+            if (!fields.Any(f => f.Name == keyField))
+                cBoxPkField.SelectedValue = primaryKeyFieldName;
 
             control.Init(combDisplayField, true);
 
