@@ -255,17 +255,22 @@ namespace VALRELIO.Studio.Controls.Editor.Page.PageLayout
                 if (template.Name == templateName)
                 {
                     template.Name = newName;
-                    // The image and template paths are renamed by plain substring replace, so
-                    // every occurrence of the old name in the path is changed, not only the file
-                    // name.
-                    template.ImgFile = template.ImgFile.Replace(templateName, newName);
-                    template.TemplateFile = template.TemplateFile.Replace(templateName, newName);
+                    // The image and template paths are renamed by substring replace in the file
+                    // name only; the directory part is left as it is.
+                    template.ImgFile = ReplaceInFileName(template.ImgFile, templateName, newName);
+                    template.TemplateFile = ReplaceInFileName(template.TemplateFile, templateName, newName);
                     // Saves only on the first match; later entries with the same name are left as
                     // they are.
                     serial.Serializer(serializCate, templateXML);
                     break;
                 }
             }
+        }
+
+        private static string ReplaceInFileName(string path, string oldName, string newName)
+        {
+            int start = path.LastIndexOf('\\') + 1;
+            return path.Substring(0, start) + path.Substring(start).Replace(oldName, newName);
         }
 
         public void DeleteCategory(string targetDir)
