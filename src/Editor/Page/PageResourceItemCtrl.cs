@@ -340,6 +340,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             resLiblist.Items.Add(libItem);
             SetPorpValue(resLiblist);
             InitGrid(resLiblist.Items);
+            EditorObject = resLiblist.Items;
         }
         #endregion
 
