@@ -67,7 +67,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
         column.ColumnType = item.DataType != null && ViewBindingHelper.FieldTypeToColumnType.TryGetValue(item.DataType.BasicType, out var types) ? types[0] : GridColumnType.TextColumn;
       }
 
-      if (column.ColumnType == GridColumnType.DictColumn) {
+      if (column.ColumnType == GridColumnType.DictColumn && !string.IsNullOrEmpty(item.DataType.FullTypeName)) {
         //字典编号作为第一个值存入
         string[] typeName = item.DataType.FullTypeName.Split(new[] { '#' });
         if (typeName.Length > 0) {
