@@ -317,11 +317,11 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Query
             else
             {
                 IComponentFilterInfo info = (IComponentFilterInfo)parentNode.TargetModel;
-                // A selected condition is turned into a group in place: it is renamed "_group" and
+                // A selected condition is turned into a group in place: it gets a unique name based on "_group" and
                 // its alias and path are cleared, so the new entry nests under it.
                 if (!info.IsGroup)
                 {
-                    info.Name = "_group";
+                    info.Name = EditorUtils.GetUniqueName(_filters.ToArray(), "_group");
                     info.Alias.Assign(new MultilingualField());
                     info.Path = string.Empty;
                     info.IsGroup = true;
