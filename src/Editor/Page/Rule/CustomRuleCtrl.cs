@@ -133,14 +133,11 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
 
             mLan_Prompt.BindingField = model.Prompt;
 
-            // A rule with no field yet stops here, so its function name and grid stay empty until
-            // an argument is added.
-            if (string.IsNullOrEmpty(model.PropertyName))
+            // A rule with no field yet leaves the field selection as it is.
+            if (!string.IsNullOrEmpty(model.PropertyName))
             {
-                return;
+                cBoxPropertyName.SelectedValue = model.PropertyName;
             }
-
-            cBoxPropertyName.SelectedValue = model.PropertyName;
             tBox_RuleTypeName.Text = model.TypeName;
 
             // The same instance is bound to the editor, so prompt edits land in model.Prompt.
