@@ -130,7 +130,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
         private void SetRangeTips()
         {
             // rule is only set in ModelToUI, so events fired before a model is loaded do nothing.
-            if (this.rule == null)
+            if (this.rule == null || this.cBoxPropertyName.SelectedValue == null)
             {
                 return;
             }
@@ -238,6 +238,12 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
             this.rule = editorModel as IStringLengthRuleInfo;
             if (this.rule == null) return;
 
+            this.comboBox_Lower.SelectedIndexChanged -= comboBox_Lower_SelectedIndexChanged;
+            this.comboBox_Upper.SelectedIndexChanged -= comboBox_Upper_SelectedIndexChanged;
+            this.tBox_lower.TextChanged -= tBox_lower_TextChanged;
+            this.tBox_upper.TextChanged -= tBox_upper_TextChanged;
+            this.cbIsNegated.Click -= cbIsNegated_Click;
+
             //始终按照最新计算规则显示，以免编辑器上显示的冲突方法描述与实际规则不一致
             this.tBox_RangeTips.Text = this.rule.ToString();
 
@@ -260,8 +266,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
                 SetBoundTypeEnabled(this.comboBox_Upper, this.tBox_upper);
             }
             // Events are hooked only after the controls are populated, so loading does not trigger
-            // SetRuleInfo and overwrite the model. Each call adds handlers again, so calling
-            // ModelToUI twice doubles them.
+            // SetRuleInfo and overwrite the model. Handlers from an earlier load are removed
+            // above, so calling ModelToUI twice does not double them.
             RegEvents();
         }
 
