@@ -32,6 +32,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Tree
             ClearMapping();
             EditorObject = editorModel;
             gvi = editorModel as ITreeGridViewInfo;
+            tBoxDataSource.Text = gvi.DataSource;
 
             //填充下拉列表值
             InitComBox();
