@@ -62,9 +62,10 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             // stream is open, and the stream is then disposed.
             if (File.Exists(loadIconPath))
             {
-                using (FileStream stream = new FileStream(loadIconPath, FileMode.Open))
+                using (FileStream stream = new FileStream(loadIconPath, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    image = new System.Drawing.Bitmap(stream);
+                    using (System.Drawing.Bitmap source = new System.Drawing.Bitmap(stream))
+                        image = new System.Drawing.Bitmap(source);
                 }
             }
 
