@@ -138,10 +138,13 @@ namespace VALRELIO.Studio.Controls.Editor.Page
                     this.AddAddContainerView();
                     break;
                 // Cut is Copy followed by Delete, so it inherits Delete's rules: the page node
-                // cannot be cut and shows an error instead.
+                // cannot be cut and shows an error instead, and an inherited view is only copied.
                 case StudioCmdID.cmdidCut:
                     this.Copy();
-                    this.Delete();
+                    if (this.DeleteCmdState == CommandState.Enabled)
+                    {
+                        this.Delete();
+                    }
                     break;
                 case StudioCmdID.cmdidCopy:
                     this.Copy();
@@ -316,8 +319,12 @@ namespace VALRELIO.Studio.Controls.Editor.Page
 
         public void Paste()
         {
-            // GetFromClipboard may yield null; AddNewNode returns early in that case.
+            // GetFromClipboard may yield null; then nothing is pasted.
             IBaseView view = ClipboardUtils<IBaseView>.GetFromClipboard();
+            if (view == null)
+            {
+                return;
+            }
             // A pasted copy belongs to this page, so it is never marked inherited even when the
             // source was; this keeps Delete enabled for it.
             view.IsInherited = false;
