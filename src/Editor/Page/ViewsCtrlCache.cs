@@ -51,15 +51,15 @@ namespace VALRELIO.Studio.Controls.Editor.Page
 
         public T GetEditorCtrl<T>() where T : StudioModelEditorBaseCtrl
         {
-            // "is T" also matches subclasses of T. If a T and a subclass of T are both cached,
-            // Single throws.
-            if (!_ctrls.Any(c => c is T))
+            // Controls are matched by exact type, so a T and a subclass of T are cached
+            // separately.
+            if (!_ctrls.Any(c => c.GetType() == typeof(T)))
             {
                 T t = Activator.CreateInstance<T>();
                 _ctrls.Add(t);
                 return t;
             }
-            return (T) _ctrls.Single(c => c is T);
+            return (T) _ctrls.Single(c => c.GetType() == typeof(T));
         }
 
        public void AddBaseCtrl<T>(StudioModelEditorBaseCtrl mebc,Panel container) where T:StudioModelEditorBaseCtrl
