@@ -169,14 +169,16 @@ namespace VALRELIO.Studio.Controls.Editor.Query
         private void MoveUp()
         {
             ListViewUtils.MoveUpSelected(this.listView1);
-            // A move changes the row order only. The model keeps its previous order until some
-            // later call to UIToModel.
+            // A move changes the row order only. UIToModel then rebuilds the model's order from
+            // the rows.
             this.ResetListViewItem();
+            UIToModel();
         }
         private void MoveDown()
         {
             ListViewUtils.MoveDownSelected(this.listView1);
             this.ResetListViewItem();
+            UIToModel();
         }
         public void Copy()
         {
