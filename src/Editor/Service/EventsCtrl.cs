@@ -261,8 +261,9 @@ namespace VALRELIO.Studio.Controls.Editor.Service
             get
             {
                 // For an entity, pasting is allowed only into nodes that belong to the edited
-                // root. Inside this branch CurrentNode is dereferenced without a null check.
+                // root. With no node selected, this restriction does not apply.
                 if (_isEntityInfo
+                    && this.tvEvents.CurrentNode != null
                     && !IsSameRootObject(this.tvEvents.CurrentNode.TargetModel as IMetadataObject))
                 {
                     return CommandState.Disabled;
