@@ -226,12 +226,12 @@ namespace VALRELIO.Studio.Controls.Editor.Service
             {
                 if (cell.Column.Name == colName.Name)
                 {
-                    var item = _arguments[cell.RowHandle];
+                    var item = gvArgs.GetRow(cell.RowHandle) as ExtendDataItem;
                     ricmbName.Items.Clear();
                     var names = GetArgNames();
                     // The row's own key is already mapped, so GetArgNames leaves it out; it is
                     // added back so the editor can still show the current value.
-                    if (!names.Contains(item.Key))
+                    if (item != null && !names.Contains(item.Key))
                     {
                         names.Add(item.Key);
                     }
@@ -346,6 +346,7 @@ namespace VALRELIO.Studio.Controls.Editor.Service
         private void ResetEvents()
         {
             var curSelected = cmbEvent.Text;
+            _isDropDown = false;
             cmbEvent.Items.Clear();
             if (OperationEvent == null)
             {
