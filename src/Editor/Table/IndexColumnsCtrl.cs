@@ -299,11 +299,15 @@ namespace VALRELIO.Studio.Controls.Editor.Table
         }
 
         /// <summary>
-        /// Assumes _tableInfo is set. It is called only once an editor object has been loaded.
+        /// Leaves the combo empty when _tableInfo is not set. It is called only once an editor object has been loaded.
         /// </summary>
         private void ResetComboValue()
         {
             colNameCBEdit.Items.Clear();
+            if (_tableInfo == null)
+            {
+                return;
+            }
             Array.ForEach(_tableInfo.Columns.ToArray(), column => colNameCBEdit.Items.Add(column.Name));
         }
     }
