@@ -172,10 +172,15 @@ namespace VALRELIO.Studio.Controls.IStudio.Navigator
 
         private void ntxt_IsEditEnabledValueNeeded(object sender, NodeControlValueEventArgs e)
         {
-            // With no node, with the editor option off, or with no status service registered,
-            // e.Value keeps its default.
-            if (e.Node == null || !ModuleEditorEnabled)
+            // With the rename option off no node can be renamed; with no node, or with no status
+            // service registered, e.Value keeps its default.
+            if (e.Node == null)
             {
+                return;
+            }
+            if (!RenameEnabled)
+            {
+                e.Value = false;
                 return;
             }
 
