@@ -174,8 +174,8 @@ namespace VALRELIO.Studio.Controls.IStudio.Navigator
         private static void ConnectRemote(string host, int port)
         {
             System.Net.IPAddress[] addressList = System.Net.Dns.GetHostAddresses(host);
-            // The socket is IPv4 and always tries the first resolved address.
-            System.Net.Sockets.Socket s = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+            // The socket matches the family of the first resolved address and always tries that address.
+            System.Net.Sockets.Socket s = new System.Net.Sockets.Socket(addressList[0].AddressFamily, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
             s.Connect(addressList[0], port);
             s.Close();
         }
