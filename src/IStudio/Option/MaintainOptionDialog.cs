@@ -126,7 +126,7 @@ namespace VALRELIO.Studio.Controls.IStudio.Option
             {
                 string url = string.Format("http://{0}", applicationUrl);
                 HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
-                var response = request.GetResponse() as HttpWebResponse;
+                using (var response = request.GetResponse() as HttpWebResponse)
                 if (response != null && response.StatusCode == HttpStatusCode.OK)
                 {
                     lblPrompt.Text = "测试成功！";
