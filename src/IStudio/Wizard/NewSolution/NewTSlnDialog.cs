@@ -98,6 +98,11 @@ namespace VALRELIO.Studio.Controls.IStudio.Wizard.NewSolution
                 lblPrompt.Text = "请选择实施方案存放路径.";
 
             }
+            //检查名称字符是否合法
+            else if (this.tbSolutionName.Text.Trim().IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+            {
+                lblPrompt.Text = "实施方案名称包含非法字符,请重新输入";
+            }
             //检查实施方案目录是否已存在
             else if (Directory.Exists(Path.Combine(this.tbSolutionLocation.Text.Trim(), this.tbSolutionName.Text.Trim())))
             {
