@@ -77,8 +77,9 @@ namespace VALRELIO.Studio.Controls.Refactoring
             {
                 string fullName = ((RootElemnt)element).MetadataFullName;
                 // Splits at the last dot: "A.B.Order" shows as "Order -- A.B". A name with no dot
-                // gives -1, and Remove(-1) throws.
+                // is shown as it is.
                 int index = fullName.LastIndexOf('.');
+                if (index < 0) return fullName;
                 string left = fullName.Substring(index + 1);
                 return left + " -- " + fullName.Remove(index);
 
