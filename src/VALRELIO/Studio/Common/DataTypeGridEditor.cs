@@ -50,12 +50,14 @@ namespace VALRELIO.Studio.Common
                 // The focused cell's DataType is changed in place. A new one is created only for
                 // an empty cell.
                 DataType dataType = _gridView.FocusedValue as DataType;
+                bool filled = dataType != null;
                 if (dataType == null)
                 {
                     dataType = new DataType();
                 }
-                // The kind is replaced even if the dialog is then cancelled. In that case
-                // FullTypeName keeps its previous value.
+                BasicDataType previousType = dataType.BasicType;
+                // The kind is replaced here; for a filled cell it is restored if the dialog is
+                // then cancelled. FullTypeName keeps its previous value.
                 dataType.BasicType = (BasicDataType)Enum.Parse(typeof(BasicDataType), e.Value.ToString());
 
                 switch (dataType.BasicType)
@@ -69,6 +71,10 @@ namespace VALRELIO.Studio.Common
                             if (hubArrayTypeMetadataCtrl.ShowDialog() == DialogResult.OK)
                             {
                                 dataType.FullTypeName = hubArrayTypeMetadataCtrl.Result;
+                            }
+                            else if (filled)
+                            {
+                                dataType.BasicType = previousType;
                             }
                         }
                         e.Value = dataType;
@@ -97,6 +103,10 @@ namespace VALRELIO.Studio.Common
                             {
                                 dataType.FullTypeName = hubArrayTypeMetadataCtrl.Result;
                             }
+                            else if (filled)
+                            {
+                                dataType.BasicType = previousType;
+                            }
                         }
                         e.Value = dataType;
                         _gridView.HideEditor();
@@ -109,6 +119,10 @@ namespace VALRELIO.Studio.Common
                             {
                                 string fullTypeStr = dlg2.cmbDataType.Text;
                                 dataType.FullTypeName = fullTypeStr;
+                            }
+                            else if (filled)
+                            {
+                                dataType.BasicType = previousType;
                             }
                         }
                         e.Value = dataType;
