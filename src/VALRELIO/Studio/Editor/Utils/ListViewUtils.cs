@@ -126,6 +126,10 @@ namespace VALRELIO.Studio.Editor.Utils
                 for (int i = 0; i < dataRows.Length; i++)
                 {
                     ProcessAddNewRow(list, listView, dataRows[i], index, baseName, createListViewItemFunc, resetListViewItemAction);
+                    if (list != null)
+                    {
+                        list = list.Concat(new T[] { dataRows[i] }).ToArray();
+                    }
                     index = GetSelectedMaxIndex(listView);
                 }
             }
