@@ -175,11 +175,10 @@ namespace VALRELIO.Studio.Controls.Common
         private MetadataTypeMapping metadataToTypeMapping(string metadata, RootObjectType metadataType, IMetadataDesigntimeEngine engine)
         {
             // Splits the full name at its last dot, e.g. "A.B.Order" gives name "Order" and
-            // namespace "A.B"; a name without a dot gives index -1, so the name is the whole
-            // string and Substring(0, -1) throws.
+            // namespace "A.B"; a name without a dot is the whole string, with an empty namespace.
             var index = metadata.LastIndexOf(".");
             var name = metadata.Substring(index + 1);
-            var nameSpace = metadata.Substring(0, index);
+            var nameSpace = index < 0 ? string.Empty : metadata.Substring(0, index);
             return new MetadataTypeMapping() { FullName = metadata, rootType = metadataType, Engine = engine, Name = name, NameSpace = nameSpace, AssemblyFile = "未知", AssemblyName = "未知", SysVersion = "未知" };
         }
 
