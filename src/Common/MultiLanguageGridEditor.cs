@@ -52,6 +52,9 @@ namespace VALRELIO.Studio.Controls.Common
             {
                 multilang.SetValue(_currentCulture, _gridView.ActiveEditor.Text.Trim());
                 MultiLanguageInputDialog.Execute(multilang, _multiLine, _supportCultures);
+                // Closing the editor parses its text into the current culture, so it shows the
+                // dialog's value first.
+                _gridView.ActiveEditor.Text = multilang.GetValue(_currentCulture);
                 _gridView.CloseEditor();
             }
         }
