@@ -39,6 +39,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page
             }
             SetPorpValue(libs);
             InitGrid(libs.Items);
+            EditorObject = libs.Items;
         }
 
         private static string[] LibNames(string prefix, string root, string libDirName)
