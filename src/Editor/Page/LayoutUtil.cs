@@ -45,10 +45,10 @@ namespace VALRELIO.Studio.Controls.Editor.Page {
         return image;
       }
 
-      // The stream is closed right after construction, so the bitmap must not need the stream
-      // later.
-      using (var fs = new FileStream(imagePath, FileMode.Open)) {
-        image = new System.Drawing.Bitmap(fs);
+      // Read only, and copied, so the bitmap does not need the stream once it is closed.
+      using (var fs = new FileStream(imagePath, FileMode.Open, FileAccess.Read))
+      using (var source = new System.Drawing.Bitmap(fs)) {
+        image = new System.Drawing.Bitmap(source);
       }
 
       return image;
