@@ -142,11 +142,11 @@ namespace VALRELIO.Studio.Common
                 DevExpress.XtraEditors.ComboBoxEdit optCtrl = sender as DevExpress.XtraEditors.ComboBoxEdit;
                 if (optCtrl.SelectedItem != null)
                 {
-                    // The item is treated as a DataType. An item of another type gives null, and
-                    // then reading BasicType throws.
+                    // The item is treated as a DataType. An item of another type gives null and
+                    // no locate style.
                     DataType dataType = optCtrl.SelectedItem as DataType;
                     // Only non-simple kinds get the locate style, since they refer to metadata.
-                    if (!_BasicTypeCode.IsSimpleType(dataType.BasicType))
+                    if (dataType != null && !_BasicTypeCode.IsSimpleType(dataType.BasicType))
                     {
                         (sender as DevExpress.XtraEditors.ComboBoxEdit).SetMetadataLocateStyle(StyleConstructorType.SuspensionPane);
                     }
