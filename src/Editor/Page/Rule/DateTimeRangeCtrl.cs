@@ -236,6 +236,12 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
                 return;
             }
 
+            comboBox_Lower.SelectedIndexChanged -= comboBox_Lower_SelectedIndexChanged;
+            comboBox_Upper.SelectedIndexChanged -= comboBox_Upper_SelectedIndexChanged;
+            dtPick_EndTime.ValueChanged -= dtPick_EndTime_ValueChanged;
+            dtPick_StartTime.ValueChanged -= dtPick_StartTime_ValueChanged;
+            cbIsNegated.Click -= cbIsNegated_Click;
+
             tBox_RangeTips.Text = rule.ToString(); ;
           
 
@@ -261,7 +267,8 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Rule
             }
             // Event handlers are attached only after the controls are loaded from the model, so
             // the programmatic SelectedValue and Value assignments above do not fire range checks
-            // or rewrite the rule while it is half loaded.
+            // or rewrite the rule while it is half loaded. Handlers from an earlier load are
+            // removed above.
             RegEvents();
         }
 
