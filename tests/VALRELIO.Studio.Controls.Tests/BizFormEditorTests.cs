@@ -318,11 +318,15 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(own.IsInherited);
         }
 
-        [Fact]
-        public void WizardMakesANewFormWithItsEntityTableAndPageFromATemplate()
+        [Theory]
+        [InlineData("")]
+        [InlineData("1")]
+        public void WizardMakesANewFormWithItsEntityTableAndPageFromATemplate(string suffix)
         {
             MetadataDesigntimeEngine engine;
             NewForm(out engine);
+            // With an entity of the form's name already there, the new entity and its table are numbered.
+            if (suffix != "") engine.AddObject(new PersistentEntityInfo { Name = "Invoice", Namespace = "Sales", TableName = "Sales.T_INVOICE" });
             var order = engine.GetObject<PersistentEntityInfo>("Demo.Order");
             order.ExtData.SetValue("IsMasterEntity", "true");
             order.Alias.SetValue(MultilingualField.CurrentCulture, "订单");
@@ -338,10 +342,12 @@ namespace VALRELIO.Studio.Controls.Tests
             };
             context.BizForm.Alias.SetValue(System.Threading.Thread.CurrentThread.CurrentCulture, "发票");
             foreach (var info in template.CreateMetadataList(engine, context.BizForm)) { context.MetadataList.Add(info); }
-            Assert.Equal(new[] { "Sales.Invoice", "Sales.T_INVOICE", "Sales.InvoicePage" }, context.MetadataList.Select(m => m.FullName).Take(3));
+            Assert.Equal(new[] { "Sales.Invoice" + suffix, "Sales.T_INVOICE" + suffix, "Sales.InvoicePage" }, context.MetadataList.Select(m => m.FullName).Take(3));
             string error;
             Assert.True(template.CreateBizForm(context, out error));
-            Assert.Equal("Sales.Invoice", context.BizForm.MasterEntityName);
+            Assert.Equal("Sales.Invoice" + suffix, context.BizForm.MasterEntityName);
+            Assert.Equal("Sales.T_INVOICE" + suffix, engine.GetObject<PersistentEntityInfo>("Sales.Invoice" + suffix).TableName);
+            Assert.Equal("Sales.T_INVOICE", engine.GetObject<PersistentEntityInfo>("Sales.Invoice").TableName);
             Assert.Equal("Sales", engine.GetObject<PageInfo>("Sales.InvoicePage").Namespace);
             Assert.Contains(context.BizForm.RefMetadataObjects, r => r.MetadataObjectName == "Sales.InvoicePage");
             Assert.Equal("Sales.InvoicePage", context.BizForm.Pages.OfType<BizPageInfo>().Single().TargetPageName);
