@@ -124,6 +124,26 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(change.IsUpdate);
             Assert.Equal("OrderCode", code.Mappings[0].PropertyName);
         }
+
+        [Fact]
+        public void DeletingAnEntityPropertyDropsItsFiltersAndRenumbersTheFilterExpression()
+        {
+            var order = Order();
+            var query = new QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo", EntityName = "Demo.Order", EntityAlias = "o", FilterExpression = "#0 and #1 and #2" };
+            foreach (var name in new[] { "Total", "Code" })
+            {
+                order.Properties.Add(new PersistentPropertyInfo { Name = name, DataType = new DataType(BasicDataType.String) });
+                var property = new QueryPropertyInfo { Name = name, DataType = new DataType(BasicDataType.String) };
+                property.Mappings.Add(new QueryPropertyMapping { RelatedEntityAlias = "o", PropertyName = name });
+                query.Properties.Add(property);
+            }
+            query.Filters.Add(new FixedFilterInfo { Name = "f0", QueryPropertyName = "Total" });
+            query.Filters.Add(new FixedFilterInfo { Name = "f1", QueryPropertyName = "Code" });
+            query.Filters.Add(new FixedFilterInfo { Name = "f2", QueryPropertyName = "Total" });
+            EntityChangedExt.Create(Context(order, query), order, query).DelProperty(order["Code"]);
+            Assert.Equal(new[] { "f0", "f2" }, query.Filters.Select(f => f.Name));
+            Assert.Equal("#0 and #1", query.FilterExpression.Trim());
+        }
     
         [Fact]
         public void EntityEditorLoadsItsPropertiesOperationsAndEventsTabsOnSelection()
@@ -248,6 +268,21 @@ namespace VALRELIO.Studio.Controls.Tests
                 form.Save();
             }
             Assert.Contains("<SourcePropertyName>Buyer</SourcePropertyName>", File.ReadAllText(Path.Combine(dir, "Sales", "Demo.Sales.R_Order_Customer.xml")));
+        }
+
+        [Fact]
+        public void ReadOnlySubEntityKeepsItsOwnAllowSubUseMyTableFlag()
+        {
+            var order = Order();
+            var sub = new PersistentEntityInfo { Name = "Sub", Namespace = "Demo", ParentEntityName = "Demo.Order", AllowSubUseMyTable = true };
+            var ctrl = new EntityBaseInfoCtrl { Context = Context(order, sub) };
+            var form = new System.Windows.Forms.Form();
+            form.Controls.Add(ctrl);
+            form.Show();
+            ctrl.ModelToEditor(sub);
+            ctrl.SetReadOnly(true);
+            form.Close();
+            Assert.True(sub.AllowSubUseMyTable);
         }
 
         // Job 1: picking a sub-entity as parent is refused and the select dialog opens again; an
