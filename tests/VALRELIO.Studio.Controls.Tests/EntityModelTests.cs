@@ -9,6 +9,7 @@ using VALRELIO.Runtime.Metadata.Model.Enumeration;
 using VALRELIO.Runtime.Metadata.Model.Enums;
 using VALRELIO.Runtime.Metadata.Model.Packages;
 using VALRELIO.Runtime.Metadata.Model.Resource;
+using VALRELIO.Studio.Controls.Editor.EntityRule.Common;
 using VALRELIO.Studio.Metadata.Engine;
 using VALRELIO.Studio.Metadata.Utils;
 using Xunit;
@@ -134,6 +135,25 @@ namespace VALRELIO.Studio.Controls.Tests
                 new RelationInfo { Name = "R_C", Namespace = "Demo", RelationType = RelationType.ManyToOne, SourceEntityName = "Demo.Order", SourcePropertyName = "Customer", DestinationEntityName = "Demo.Customer" } })
                 engine.AddObject(o);
             Assert.Equal("Demo.Customer", ((ILinkPropertyInfo)order["Customer"]).OppositeEntity.FullName);
+        }
+
+        [Fact]
+        public void TriggerEventEntitiesFollowManyToOneLinksThroughACycleOnce()
+        {
+            var engine = new MetadataDesigntimeEngine(NewDir());
+            var a = Entity("A");
+            var b = Entity("B");
+            var c = Entity("C");
+            // Each link, named after its opposite entity, is the target side of a bidirectional
+            // many-to-one relation; B and C link to each other.
+            foreach (var pair in new[] { new[] { a, b }, new[] { b, c }, new[] { c, b } })
+            {
+                pair[0].Properties.Add(new LinkPropertyInfo { Name = pair[1].Name, RelationName = "Demo.R_" + pair[0].Name + pair[1].Name });
+                engine.AddObject(new RelationInfo { Name = "R_" + pair[0].Name + pair[1].Name, Namespace = "Demo", RelationType = RelationType.ManyToOne, IsBidirectional = true,
+                    SourceEntityName = pair[1].FullName, SourcePropertyName = pair[0].Name + "s", DestinationEntityName = pair[0].FullName, DestinationPropertyName = pair[1].Name });
+            }
+            foreach (var e in new[] { a, b, c }) engine.AddObject(e);
+            Assert.Equal(new[] { "Demo.A", "Demo.B", "Demo.C" }, a.OptionalEntitiesOfTriggerEvents().Select(e => e.FullName));
         }
     }
 }
