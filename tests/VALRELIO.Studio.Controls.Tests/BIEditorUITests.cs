@@ -98,10 +98,16 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        [Fact]
-        public void HierarchyAddedFromTheManyToOneChainOfTheLevelEntity()
+        // Customer links on to Region; with only Region checked, the unchecked Customer between gets a level too.
+        [Theory]
+        [InlineData(false, "Customer,SalesOrder")]
+        [InlineData(true, "Region,Customer,SalesOrder")]
+        public void HierarchyAddedFromTheManyToOneChainOfTheLevelEntity(bool regionOnly, string levels)
         {
             var engine = BIEditorTests.SampleSolution();
+            engine.AddObject(new PersistentEntityInfo { Name = "Region", Namespace = "Demo.BI", EntityKey = new EntityKeyInfo { Name = "Id", PropertyName = "Id" } });
+            engine.GetObject<PersistentEntityInfo>("Demo.BI.Customer").Properties.Add(new LinkPropertyInfo { Name = "Region", RelationName = "Demo.BI.Customer_Region", DataType = new DataType(BasicDataType.Object, "Demo.BI.Region", false) });
+            engine.AddObject(new RelationInfo { Name = "Customer_Region", Namespace = "Demo.BI", RelationType = RelationType.ManyToOne, SourceEntityName = "Demo.BI.Customer", SourcePropertyName = "Region", DestinationEntityName = "Demo.BI.Region" });
             var dim = new DimInfo { Name = "OrderDim", Namespace = "Demo.BI", DimType = DimType.NormalDim };
             dim.LevelInfos.Add(new EntityLevelInfo { Name = "SalesOrder", SourceName = "Demo.BI.SalesOrder", SourceKey = "Id", DwTable = "D_SALES_ORDER", DwKey = "ID_KEY", DwValue = "SALES_ORDER_VAL" });
             var hie = new HieInfo { Name = "hieInfo" };
@@ -117,14 +123,15 @@ namespace VALRELIO.Studio.Controls.Tests
                 Answer<AddEntityLevelsDialog>(d =>
                 {
                     TreeNode customer = All(d).OfType<TreeView>().Single().Nodes[0].Nodes[0];
-                    customer.Checked = true;
+                    (regionOnly ? customer.Nodes[0] : customer).Checked = true;
                     All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
                 });
                 ((IStudioCommandTarget)hies).ExecuteCommand(StudioCmdID.cmdidAdd);
                 Assert.Equal(2, dim.HieInfos.Count);
                 Assert.Equal("Demo.BI.Customer", dim.LevelInfos.Last().SourceName);
-                Assert.Equal(new[] { "Customer", "SalesOrder" }, dim.HieInfos[1].LevelRefs.Select(r => r.LevelName));
-                Assert.Equal("FK_CUSTOMER", dim.HieInfos[1].LevelRefs[1].ForeignKey);
+                Assert.Equal(levels.Split(','), dim.HieInfos[1].LevelRefs.Select(r => r.LevelName));
+                Assert.Equal(!regionOnly, dim.HieInfos[1].LevelRefs.Single(r => r.LevelName == "Customer").EnabledInHierarchy);
+                Assert.Equal("FK_CUSTOMER", dim.HieInfos[1].LevelRefs.Last().ForeignKey);
             }
         }
 
@@ -175,6 +182,20 @@ namespace VALRELIO.Studio.Controls.Tests
             var packages = new VALRELIO.Runtime.Metadata.Model.Packages.PackagesInfo { Name = "Packages", Namespace = "Demo" };
             engine.AddObject(packages);
             var context = new StudioContext(engine);
+            // A dictionary dimension with no dictionary chosen is not accepted and writes nothing.
+            using (var empty = new CreateDimDialog(context) { InitNamespace = "Demo" })
+            {
+                Answer<CreateDimDialog>(d =>
+                {
+                    All(d).OfType<ComboBox>().Single().SelectedIndex = 0;
+                    All(d).OfType<TextBox>().Single(t => t.Name == "tbName").Text = "NoDictDim";
+                    All(d).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+                    Assert.NotEqual(DialogResult.OK, d.DialogResult);
+                    All(d).OfType<Button>().Single(b => b.Text == "取消").PerformClick();
+                });
+                Assert.NotEqual(DialogResult.OK, empty.ShowDialog());
+                Assert.Empty(packages.MultilangualFields);
+            }
             using (var dialog = new CreateDimDialog(context) { InitNamespace = "Demo" })
             {
                 Answer<CreateDimDialog>(d =>
