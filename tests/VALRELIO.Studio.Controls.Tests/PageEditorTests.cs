@@ -624,6 +624,16 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(new[] { "Code:0", "Amount:1", "Total:2" }, fields.Select(f => f.Name + ":" + f.Order));
         }
 
+        // 字段绑定 takes each field type's editor from one cache; a text area's editor is not a text field's.
+        [Fact]
+        public void FieldEditorCacheKeepsAnEditorAndItsSubclassApart()
+        {
+            var cache = new ViewsCtrlCache();
+            var area = cache.GetEditorCtrl<TextAreaPropertyCtrl>();
+            Assert.IsType<TextFieldPropertyCtrl>(cache.GetEditorCtrl<TextFieldPropertyCtrl>());
+            Assert.Same(area, cache.GetEditorCtrl<TextAreaPropertyCtrl>());
+        }
+
         // A click on the empty label at B1 checks no alignment button (a label takes the configured left / middle);
         // after 水平居中 and 垂直居上, 字段绑定 shows the label's 对齐 as Center. Its 文字 and 对齐 = Right set there are
         // written by 提交 and Save in the sheet's form, and a click on the label then checks 水平居右. The panel then
