@@ -50,7 +50,7 @@ namespace VALRELIO.Studio.Controls.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
 
-        // Job 3: the multilingual dialog writes each culture's box back; double-clicking the
+        // The multilingual dialog writes each culture's box back; double-clicking the
         // empty zh-TW box fills it from the simplified text.
         [Fact]
         public void MultiLanguageDialogWritesCulturesAndFillsTraditional()
@@ -71,7 +71,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Order", field.GetValue(cultures[2]));
         }
 
-        // Job 4: the window lists the global messages, filters by level and reports a double-click.
+        // The window lists the global messages, filters by level and reports a double-click.
         [Fact]
         public void ValidationWindowFiltersLevelsAndReportsDoubleClick()
         {
@@ -132,7 +132,7 @@ namespace VALRELIO.Studio.Controls.Tests
             return engine;
         }
 
-        // Job 5: the rename preview lists the referring metadata; the move page lists what a move
+        // The rename preview lists the referring metadata; the move page lists what a move
         // into another package touches, and the wizard offers Finish.
         [Fact]
         public void RefactoringPreviewsListAffectedMetadata()
@@ -189,7 +189,7 @@ namespace VALRELIO.Studio.Controls.Tests
             public string GetShortPinyin(string s) { return s == "订单管理" ? "DDGL" : "?"; }
         }
 
-        // Job 7: the new project's code follows the short pinyin of its name.
+        // The new project's code follows the short pinyin of its name.
         [Fact]
         public void NewProjectCodeFollowsShortPinyin()
         {
@@ -202,7 +202,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(new[] { "DisplayName", "Code" }, changed);
         }
 
-        // Job 8: every command id has a text, an image and an order in the command resources.
+        // Every command id has a text, an image and an order in the command resources.
         [Fact]
         public void CommandsReadTextImageAndOrderFromResources()
         {
@@ -294,7 +294,7 @@ namespace VALRELIO.Studio.Controls.Tests
             return engine;
         }
 
-        // Job 2: metadata grouped by package tree (empty packages dropped), with an enum preview.
+        // Metadata grouped by package tree (empty packages dropped), with an enum preview.
         [Fact]
         public void BizMetadataPackagesAndEnumPreview()
         {
@@ -320,7 +320,7 @@ namespace VALRELIO.Studio.Controls.Tests
             public override void Invoke(object arg) { Arg = arg; }
         }
 
-        // Job 6: F12 or the context menu item on a text box hands its metadata name to the host's command.
+        // F12 or the context menu item on a text box hands its metadata name to the host's command.
         [Fact]
         public void LocateMenuAndF12InvokeHostCommand()
         {
@@ -347,7 +347,7 @@ namespace VALRELIO.Studio.Controls.Tests
             public string[] GetValidateFileNodeNames(string parentFullName) { return new[] { "Taken" }; }
         }
 
-        // Job 7: the name dialog refuses a taken name and adds a new namespace to the local package list.
+        // The name dialog refuses a taken name and adds a new namespace to the local package list.
         [Fact]
         public void QueryFullNameDialogAddsNamespaceToPackages()
         {
@@ -380,7 +380,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 8: a command container builds a context menu grouped and ordered from the command
+        // A command container builds a context menu grouped and ordered from the command
         // resources; an item runs only when its target enables it.
         [Fact]
         public void CommandContainerBuildsOrderedMenu()
@@ -396,7 +396,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(new[] { "cmdidCopy" }, ((Target)container.Target).Done);
         }
 
-        // Job 7: GSQL generation options list current-project tables, all checked, and give the flags.
+        // GSQL generation options list current-project tables, all checked, and give the flags.
         [Fact]
         public void GenerateGSqlDialogListsTablesAndFlags()
         {
@@ -413,7 +413,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 7: the new solution's prefix name follows its name until typed over; an existing
+        // The new solution's prefix name follows its name until typed over; an existing
         // folder is refused. The options dialog splits the server address.
         [Fact]
         public void NewSolutionAndOptionsDialogs()
@@ -447,7 +447,7 @@ namespace VALRELIO.Studio.Controls.Tests
             public void LocateGenerateFile(IRootMetadataObject obj) { Located = obj; }
         }
 
-        // Job 1: the select dialog lists at most 200 rows, filters by wildcard and type box, and returns Result.
+        // The select dialog lists at most 200 rows, filters by wildcard and type box, and returns Result.
         [Fact]
         public void MetadataSelectDialogFiltersAndReturnsResult()
         {
@@ -508,7 +508,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(Get<TextBox>(mse, "tbName").ReadOnly);
         }
 
-        // Job 2: the business-metadata dialog shows the package tree and the chosen package's metadata.
+        // The business-metadata dialog shows the package tree and the chosen package's metadata.
         [Fact]
         public void BizMetadataSelectDialogListsPackageContent()
         {
@@ -524,7 +524,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 6: the hover label appears on a text box naming existing metadata and is cleared off it.
+        // The hover label appears on a text box naming existing metadata and is cleared off it.
         [Fact]
         public void SuspensionPaneShowsLocateLabel()
         {
@@ -543,7 +543,7 @@ namespace VALRELIO.Studio.Controls.Tests
 
         public class Arg { public DataType DataType { get; set; } }
 
-        // Job 8: the data type editor offers the scope's types; a class type gets a metadata
+        // The data type editor offers the scope's types; a class type gets a metadata
         // selector, a runtime class a class list, and the bound argument follows the choice.
         [Fact]
         public void DataTypeEditorSwitchesKindControls()
@@ -597,7 +597,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 7: the new business data type dialog builds the type under the chosen namespace and
+        // The new business data type dialog builds the type under the chosen namespace and
         // registers that namespace in the local package list.
         [Fact]
         public void NewBizDataTypeDialogCreatesTypeAndPackage()
@@ -618,7 +618,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Contains(((IPackagesInfo)engine.GetObject("Ns.Packages")).MultilangualFields, p => p.FullName == "Ns.Types");
         }
 
-        // Job 2: the template selector of the dialog gets its context (its select button reads it).
+        // The template selector of the dialog gets its context (its select button reads it).
         [Fact]
         public void NewBizDataTypeDialogGivesTemplateSelectorContext()
         {
@@ -627,7 +627,7 @@ namespace VALRELIO.Studio.Controls.Tests
                 Assert.Same(context, Get<VALRELIO.Studio.Controls.Editor.BizForm.MetadataSelect.BizMetadataSelectCtrl>(dlg, "bizDatypeTemp").Context);
         }
 
-        // Job 8: a grid container moves and deletes the focused row of its list through its commands.
+        // A grid container moves and deletes the focused row of its list through its commands.
         [Fact]
         public void GridContainerMovesAndDeletesRows()
         {
@@ -651,7 +651,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 3: typing into a grid's multilingual cell writes the current culture of the row's field.
+        // Typing into a grid's multilingual cell writes the current culture of the row's field.
         [Fact]
         public void MultiLanguageGridEditorWritesFocusedField()
         {
@@ -676,7 +676,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 7: the new project wizard's module page is its last page: Back, Finish and Cancel, no Next.
+        // The new project wizard's module page is its last page: Back, Finish and Cancel, no Next.
         [Fact]
         public void NewProjectWizardModulePageOffersFinish()
         {
@@ -693,7 +693,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 4: validating a root object fills the container from the model's attributes (the host
+        // Validating a root object fills the container from the model's attributes (the host
         // does it on save); clearing and revalidating the mended object empties it.
         [Fact]
         public void ValidationFillsContainerFromModelAttributes()

@@ -285,7 +285,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(sub.AllowSubUseMyTable);
         }
 
-        // Job 1: picking a sub-entity as parent is refused and the select dialog opens again; an
+        // Picking a sub-entity as parent is refused and the select dialog opens again; an
         // accepted parent ends the selection.
         [Fact]
         public void ParentEntityLoopIsRefusedAndAcceptedParentEndsTheSelection()
@@ -321,7 +321,7 @@ namespace VALRELIO.Studio.Controls.Tests
             form.Close();
         }
 
-        // Job 5: renaming a property of the business form's entity rewrites the form's page (a
+        // Renaming a property of the business form's entity rewrites the form's page (a
         // composite reference of page type) that binds the field.
         [Fact]
         public void FormEditorPassesAPropertyRenameToItsPage()

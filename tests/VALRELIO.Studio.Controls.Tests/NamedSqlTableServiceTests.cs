@@ -201,7 +201,7 @@ namespace VALRELIO.Studio.Controls.Tests
             public override void Invoke(object arg) { Arg = arg; }
         }
 
-        // Job 1: from the host, a named SQL gets a statement with parameters imported from an entity, its GSQL
+        // From the host, a named SQL gets a statement with parameters imported from an entity, its GSQL
         // template and a result map; Test hands the GSQL to the host's command; the saved file shows them.
         [Fact]
         public void NamedSqlEditorFromTheHostSavesAStatementWithImportedParametersAndAResultMap()
@@ -275,7 +275,7 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal(4, file.Split(new[] { "<PropertyName></PropertyName>" }, System.StringSplitOptions.None).Length); // the three added items
         }
 
-        // Job 2: from the host, the table's key column cannot be deleted, a new column is the user's, an index gets
+        // From the host, the table's key column cannot be deleted, a new column is the user's, an index gets
         // a column, the GSQL tab shows the DDL with its toggles; the saved file shows them.
         [Fact]
         public void TableEditorFromTheHostSavesAColumnAndAnIndexAndShowsTheDdl()
@@ -310,7 +310,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 3: from the host, a service gets an event with an argument and an operation with an argument that
+        // From the host, a service gets an event with an argument and an operation with an argument that
         // raises the event (mapped argument); the event cannot be deleted then; the saved file shows them.
         [Fact]
         public void ServiceEditorFromTheHostSavesAnOperationRaisingAnEvent()
@@ -346,7 +346,7 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // Job 4: the GSQL box over the WPF stand-in: text, read-only, and search selecting the next match.
+        // The GSQL box over the WPF stand-in: text, read-only, and search selecting the next match.
         [Fact]
         public void GSqlEditorSearchSelectsTheNextMatch()
         {
