@@ -32,14 +32,11 @@ namespace VALRELIO.Studio.Controls.Editor.Page.ImageSelect
             if (!_fileImages.TryGetValue(fullPath, out image))
             {
                 //create
-                // The image keeps reading from this stream, so it stays open for the image's lifetime.
-                var stream = new MemoryStream(File.ReadAllBytes(fullPath));
-                {
+                // The image keeps reading from its stream, so the stream stays open for the image's
+                // lifetime; it holds a copy of the file, which stays free.
+                image = Image.FromStream(new MemoryStream(File.ReadAllBytes(fullPath)));
 
-                    image = Image.FromStream(stream);
-
-                    _fileImages[fullPath] = image;
-                }
+                _fileImages[fullPath] = image;
             }
 
             return image;
