@@ -127,12 +127,14 @@ namespace VALRELIO.Studio.Controls.IStudio.Option
                 string url = string.Format("http://{0}", applicationUrl);
                 HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
                 using (var response = request.GetResponse() as HttpWebResponse)
-                if (response != null && response.StatusCode == HttpStatusCode.OK)
                 {
-                    lblPrompt.Text = "测试成功！";
+                    if (response != null && response.StatusCode == HttpStatusCode.OK)
+                    {
+                        lblPrompt.Text = "测试成功！";
+                    }
+                    else
+                        lblPrompt.Text = "测试失败，请检查站点！";
                 }
-                else
-                    lblPrompt.Text = "测试失败，请检查站点！";
             }
             catch
             {
