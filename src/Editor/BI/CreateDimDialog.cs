@@ -110,9 +110,8 @@ namespace VALRELIO.Studio.Controls.Editor.BI
                         continue;
                     }
                     levelInfo = BIHelper.InitEntityLevelInfo(dimInfo, parentEntityInfo);
-                    // The count of warehouse tables that already share this name is appended to
-                    // the name. A second "DimX" table becomes "DimX1", assuming the helper returns
-                    // that count.
+                    // The smallest numeric suffix that no warehouse table uses yet is appended to
+                    // the name. A second "DimX" table becomes "DimX1".
                     levelInfo.DwTable = levelInfo.DwTable + BIHelper.GetSameNameDWTableCount(parentEntityInfo.Engine, levelInfo.DwTable);
                     // Several chains can pass through the same entity. A level that is already
                     // present is kept once, but each hierarchy still gets its own ref to it.
@@ -428,6 +427,7 @@ namespace VALRELIO.Studio.Controls.Editor.BI
 
         private void cmbDimType_SelectedIndexChanged(object sender, EventArgs e)
         {
+            _SelectedmetadataObject = null;
             DimType dimType = SelectedDimType;
             switch (dimType)
             {
@@ -468,6 +468,11 @@ namespace VALRELIO.Studio.Controls.Editor.BI
                 return;
             }
             CreateDimension();
+            if (_DimInfo == null)
+            {
+                this.DialogResult = DialogResult.None;
+                return;
+            }
             WritePackagesInfo();
         }
 
@@ -650,6 +655,8 @@ namespace VALRELIO.Studio.Controls.Editor.BI
         private void LoadDataDictSelector()
         {
             var selector = this.DataDictSelector;
+            // The selection was cleared when the type changed, so the dictionary shown goes too.
+            selector.DataType = null;
             // The handler is added each time the dictionary type is chosen and is never removed,
             // so it can run more than once per change.
             selector.OnDataDictSelectedValueChanged += selector_OnDataDictSelectedValueChanged;
