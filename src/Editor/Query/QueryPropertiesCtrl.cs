@@ -182,7 +182,7 @@ namespace VALRELIO.Studio.Controls.Editor.Query
                 // The key is matched by property name. If a deleted property was the entity key,
                 // the key is cleared so it does not name a field that is no longer there.
                 if (QueryEntity.EntityKey != null && (QueryEntity.EntityKey.PropertyName == prop.Name
-                    || !ContainsProperty(QueryEntity.EntityKey.PropertyName)))
+                    || QueryEntity[QueryEntity.EntityKey.PropertyName] == null))
                     QueryEntity.EntityKey = null;
 
                 // With no fields left, nothing is selected. The editor, description and ext-data
@@ -197,14 +197,6 @@ namespace VALRELIO.Studio.Controls.Editor.Query
                     extDataCtrl1.Visible = false;
                 }
             }
-        }
-        private bool ContainsProperty(string name)
-        {
-            foreach (IPropertyInfo p in QueryEntity.GetAllProperties())
-            {
-                if (p.Name == name) return true;
-            }
-            return false;
         }
         /// <summary>
         /// 上移节点
