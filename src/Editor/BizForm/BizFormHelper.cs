@@ -581,8 +581,8 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                                     // The first generated entity that inherits from the abstract
                                     // entity is used.
                                     info2 = metadataList.FirstOrDefault(m => m.ObjectType == RootObjectType.Entity
-                                        && engine.TryGetObject<IPersistentEntityInfo>(m.FullName) != null
-                                        && IsChildEntityOf(engine.TryGetObject<IPersistentEntityInfo>(m.FullName), oldContextType));
+                                        && engine.TryGetObject<IPersistentEntityInfo>(m.FullName) is IPersistentEntityInfo generated
+                                        && IsChildEntityOf(generated, oldContextType));
                                 }
                             }
                             if (info2 != null)
