@@ -146,16 +146,7 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
                 //当前维中不存在改实体对应的层级信息时，创建层级信息  
                 if (!levelExists)
                 {
-                    IEntityLevelInfo entityLevelinfo = BIHelper.InitEntityLevelInfo(dimInfo, kv.Value);
-                    if (entityLevelinfo != null)
-                    {
-                        // Appending the count of same-named warehouse tables keeps the table name
-                        // distinct. The name must be set here because the level joins a hierarchy.
-                        entityLevelinfo.DwTable += BIHelper.GetSameNameDWTableCount(this.Context.Engine, entityLevelinfo.DwTable);//既然要加入层次中，则暂时不得为空
-                        //在层级信息中不存在，添加层级信息
-                        if (!dimInfo.LevelInfos.ContainsKey(entityLevelinfo.Name))
-                            dimInfo.LevelInfos.Add(entityLevelinfo);
-                    }
+                    AddEntityLevel(kv.Value);
 
                 }
             }
@@ -186,10 +177,7 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
                         if (entityLevelInfo == null)
                         {
                             // 链上未勾选的上级实体也建维级（同 CreateDimDialog），否则层次缺一级
-                            entityLevelInfo = BIHelper.InitEntityLevelInfo(dimInfo, tempEntity);
-                            entityLevelInfo.DwTable += BIHelper.GetSameNameDWTableCount(this.Context.Engine, entityLevelInfo.DwTable);
-                            if (!dimInfo.LevelInfos.ContainsKey(entityLevelInfo.Name))
-                                dimInfo.LevelInfos.Add(entityLevelInfo);
+                            entityLevelInfo = AddEntityLevel(tempEntity);
                         }
                         ILevelRefInfo levelRefInfo = BIHelper.InitLevelRefInfo(hieInfo, kv.Value, levelIndex, entityLevelInfo.Name, kv.Key.LinkPropertyName);
                         // 创建当前层次外键（用于关联父级）
@@ -242,6 +230,25 @@ namespace VALRELIO.Studio.Controls.Editor.BI.Dimension.Controls
             }
         }
 
+
+        /// <summary>
+        /// Creates the entity's level and adds it to the dimension unless a level of that name is
+        /// there already.
+        /// </summary>
+        private IEntityLevelInfo AddEntityLevel(IPersistentEntityInfo entity)
+        {
+            IEntityLevelInfo entityLevelinfo = BIHelper.InitEntityLevelInfo(dimInfo, entity);
+            if (entityLevelinfo != null)
+            {
+                // Appending the count of same-named warehouse tables keeps the table name
+                // distinct. The name must be set here because the level joins a hierarchy.
+                entityLevelinfo.DwTable += BIHelper.GetSameNameDWTableCount(this.Context.Engine, entityLevelinfo.DwTable);//既然要加入层次中，则暂时不得为空
+                //在层级信息中不存在，添加层级信息
+                if (!dimInfo.LevelInfos.ContainsKey(entityLevelinfo.Name))
+                    dimInfo.LevelInfos.Add(entityLevelinfo);
+            }
+            return entityLevelinfo;
+        }
 
         private void MakeCopyHierarchy()
         {
