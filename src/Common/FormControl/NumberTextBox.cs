@@ -142,26 +142,6 @@ namespace VALRELIO.Studio.Controls.Common.FormControl
                      return;
                  }
 
-                 string txt = this.Text;
-                 if (e.KeyChar == '.')
-                 {
-                     // Only a second dot at position > 0 is handled here: the text as it would
-                     // read after the keystroke is validated. A first dot falls through to the full
-                     // candidate check below.
-                     int indexdot = txt.IndexOf('.', 0);
-                     if (indexdot > 0)
-                     {
-                         e.Handled = !Validation(txt.Substring(0, this.SelectionStart) + e.KeyChar.ToString()
-                                                 + txt.Substring(this.SelectionStart + this.SelectionLength));
-                         return;
-                     }
-                 }
-                 if (e.KeyChar == '-' && txt.Length > 0)
-                 {
-                     e.Handled = !Validation(txt.Substring(0, this.SelectionStart) + e.KeyChar.ToString()
-                                             + txt.Substring(this.SelectionStart + this.SelectionLength));
-                     return;
-                 }
              }
              else
              {
