@@ -1092,11 +1092,6 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Entity
             // Layout columns are rebuilt from the imported widths, mapping grid column i to layout
             // column i - 1.
             EntityColumnSetting.ClearColInfo(this.currentCate.Layout);
-            if (this.gridHeader.ColCount < 1)
-            {
-                this.gridHeader.ColWidthsChanged += new Syncfusion.Windows.Forms.Grid.GridRowColSizeChangedEventHandler(this.gridHeader_ColWidthsChanged);
-                return;
-            }
             for (var i = 1; i <= this.gridHeader.ColCount; i++)
             {
                 EntityColumnSetting.InsertCol(this.currentCate.Layout, i - 1, (int)this.gridHeader.ColWidths[i]);
