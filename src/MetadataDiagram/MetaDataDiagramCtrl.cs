@@ -849,8 +849,8 @@ namespace VALRELIO.Studio.Controls.MetadataDiagram
                             detailEnityInfos.Add(detailEnity);
                         }
                     }
-                    InsertMasterEntityDiagram(masterEntity, detailEnityInfos);
                 }
+                InsertMasterEntityDiagram(masterEntity, detailEnityInfos);
             }
         }
 

@@ -254,12 +254,14 @@ namespace VALRELIO.Studio.Controls.Tests
                 var product = new PersistentEntityInfo { Name = "Product", Namespace = "Demo.BI" };
                 engine.AddObject(product);
                 ctrl.InsertEnityDiagram("Demo.BI.Product");
+                engine.AddObject(new PersistentEntityInfo { Name = "Region", Namespace = "Demo.BI" });
+                ctrl.InsertMasterEntityDiagram("Demo.BI.Region");
                 var shape = ((Diagram)All(ctrl).OfType<Canvas>().Single().Document).FindShapeByName("Demo.BI.Product");
                 shape.Location = new Point(120, 300);
                 form.Controls.Clear();
                 engine.SaveObject(diagram);
                 var saved = new MetadataDesigntimeEngine(engine.Folder).GetObject<EntityDiagram>("Demo.BI.SalesDiagram");
-                Assert.Equal(new[] { "Demo.BI.SalesOrder", "Demo.BI.Customer", "Demo.BI.Product" }, saved.Shapes.Select(s => s.MetadataFullName));
+                Assert.Equal(new[] { "Demo.BI.SalesOrder", "Demo.BI.Customer", "Demo.BI.Product", "Demo.BI.Region" }, saved.Shapes.Select(s => s.MetadataFullName));
                 Assert.Equal(300, saved.Shapes[2].Y);
                 Assert.Equal("Demo.BI.SalesOrder_Customer", saved.Lines.Single().RelationName);
                 Assert.True(saved.Lines.Single().BendPoints.Count >= 2);

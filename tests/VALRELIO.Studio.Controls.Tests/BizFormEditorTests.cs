@@ -353,6 +353,29 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.Equal("Sales.InvoicePage", context.BizForm.Pages.OfType<BizPageInfo>().Single().TargetPageName);
         }
 
+        // A template query with no master entity among the generated objects becomes a query with no properties.
+        [Fact]
+        public void WizardMakesAQueryWithNoPropertiesWhenNoEntityIsTheMaster()
+        {
+            MetadataDesigntimeEngine engine;
+            NewForm(out engine);
+            engine.GetObject<PersistentEntityInfo>("Demo.Order").Alias.SetValue(MultilingualField.CurrentCulture, "订单");
+            engine.AddObject(new VALRELIO.Runtime.Metadata.Model.Query.QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo" });
+            var template = new BizFormTemplateInfo { Name = "OrderTemplate", Namespace = "Demo", MasterEntityName = "Demo.Order" };
+            engine.AddObject(template);
+            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.Order", ObjectType = RootObjectType.Entity });
+            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.OrderQuery", ObjectType = RootObjectType.Query });
+            var context = new VALRELIO.Studio.Controls.Editor.BizForm.NewWizard.NewBizFormContext(new StudioContext(engine))
+            {
+                BizForm = new BizFormInfo { Name = "Invoice", Namespace = "Sales" },
+                Template = template
+            };
+            foreach (var info in template.CreateMetadataList(engine, context.BizForm)) { context.MetadataList.Add(info); }
+            string error;
+            Assert.True(template.CreateBizForm(context, out error));
+            Assert.Empty(engine.GetObject<VALRELIO.Runtime.Metadata.Model.Query.QueryEntityInfo>("Sales.InvoiceQuery").Properties);
+        }
+
         [Fact]
         public void PreviewTurnsAGridViewIntoAGridOfItsVisibleColumns()
         {

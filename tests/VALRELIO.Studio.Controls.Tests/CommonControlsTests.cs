@@ -524,7 +524,8 @@ namespace VALRELIO.Studio.Controls.Tests
             }
         }
 
-        // The hover label appears on a text box naming existing metadata and is cleared off it.
+        // The hover label appears on a text box naming existing metadata and is cleared off it;
+        // another control's name callback on the same pane does not name this box's metadata.
         [Fact]
         public void SuspensionPaneShowsLocateLabel()
         {
@@ -532,7 +533,9 @@ namespace VALRELIO.Studio.Controls.Tests
             var editor = new DescriptionCtrl { Context = new StudioContext(engine) };
             var tb = new TextBox { Text = "Ns.Sub.Color" };
             editor.Controls.Add(tb);
-            new SuspensionPane().SetLocateMetadataStyle(tb);
+            var pane = new SuspensionPane();
+            pane.SetLocateMetadataStyle(tb);
+            pane.SetLocateMetadataStyle(new TextBox(), c => "Ns.Missing");
             typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { EventArgs.Empty });
             Assert.Equal("元数据定位", tb.Controls["SuspensionLabel"].Text);
             tb.Controls.Clear();

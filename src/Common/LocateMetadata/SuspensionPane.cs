@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using VALRELIO.Studio.Common.Context;
 using VALRELIO.Runtime.Metadata.Model;
@@ -9,11 +10,15 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
 {
     public class SuspensionPane : MetadataLocateBase
     {
+        // The one pane is shared by every control, so each control's name callback is kept by control.
+        private readonly ConditionalWeakTable<Control, Func<Control, string>> _fullNameGetters = new ConditionalWeakTable<Control, Func<Control, string>>();
+
         public override void SetLocateMetadataStyle(Control control,Func<Control,string> getMetadataFullName = null)
         {
             control.MouseEnter += Component_MouseEnter;
             control.MouseLeave += Component_MouseLeave;
-            _getMetadataFullName = getMetadataFullName;
+            _fullNameGetters.Remove(control);
+            _fullNameGetters.Add(control, getMetadataFullName);
         }
      
         /// <summary>
@@ -29,6 +34,7 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
             {
                 if (_control.GetHashCode() != control.GetHashCode())
                     _control = control;
+                _fullNameGetters.TryGetValue(control, out _getMetadataFullName);
 
                 string fullName = GetFullNameByControl();
                 // Without a full name nothing is added. Without a resolvable object the label
@@ -172,6 +178,7 @@ namespace VALRELIO.Studio.Controls.Common.LocateMetadata
         {
             control.MouseEnter -= Component_MouseEnter;
             control.MouseLeave -= Component_MouseLeave;
+            _fullNameGetters.Remove(control);
         }
     }
 }

@@ -90,9 +90,6 @@ namespace VALRELIO.Studio.Controls.Common.Tree
             {
                 typeListMapping.ItemContainer.Clear();
             }
-            // Every inner list is already emptied before this exception is thrown, so callers see
-            // the clear take effect even though it reports failure.
-            throw new NotSupportedException();
         } 
         #endregion
 

@@ -668,7 +668,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                 engine.AddObject(newModel);
                 newModel.Alias.Assign(info.Alias);
                 // The query is bound to the first master entity in the list. Without one,
-                // EntityName stays unset and Entity below is expected to be null.
+                // EntityName stays unset, Entity below is null and the query gets no properties.
                 foreach (var e in context.MetadataList)
                 {
                     if (e.IsMasterEntity)
@@ -680,7 +680,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                 }
                 var ent = newModel.Entity as PersistentEntityInfo;
 
-                var pros = ent.GetAllPersistentProperties();
+                var pros = ent == null ? new IPersistentPropertyInfo[0] : ent.GetAllPersistentProperties();
                 foreach (var property in pros)
                 {
                     var p = new QueryPropertyInfo();
@@ -701,7 +701,7 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm
                         };
                     }
                 }
-                newModel.SysVersion = ent.SysVersion;
+                if (ent != null) newModel.SysVersion = ent.SysVersion;
                 AddMetadata(context, newModel);
             }
             else if (context.CreateType == BizFormCreateType.CopyExistForm)

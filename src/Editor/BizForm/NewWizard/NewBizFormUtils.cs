@@ -551,10 +551,10 @@ namespace VALRELIO.Studio.Controls.Editor.BizForm.NewWizard
             if (template is DataTableInfo)
             {
                 var table = MetadataExtension.DeepClone((DataTableInfo)template);
-                _context.StudioContext.Engine.AddObject(table);
                 table.Namespace = info.Namespace;
                 table.Name = info.Name;
                 table.DbTableName = info.Name;
+                _context.StudioContext.Engine.AddObject(table);
 
                 AddMetadata(table);
                 //retarget ent

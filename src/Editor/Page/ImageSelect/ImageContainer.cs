@@ -66,7 +66,7 @@ namespace VALRELIO.Studio.Controls.Editor.Page.ImageSelect
         }
 
         /// <summary>
-        /// 从文件创建ImageList，名字为文件名字
+        /// 从文件和图标创建ImageList，名字为文件名字或图标名字
         /// </summary>
         private void InitImages()
         {
@@ -93,6 +93,20 @@ namespace VALRELIO.Studio.Controls.Editor.Page.ImageSelect
                         //names
 
                         imageNames.Add(fileName);
+                    }
+                }
+            }
+
+            //icons, named by the icon's name
+            if (_icons != null)
+            {
+                foreach (var icon in _icons)
+                {
+                    var image = _imageCache.GetOrCreateImage(icon);
+                    if (image != null)
+                    {
+                        _images.Images.Add(icon.ToString(), image);
+                        imageNames.Add(icon.ToString());
                     }
                 }
             }

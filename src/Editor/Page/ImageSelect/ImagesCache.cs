@@ -42,6 +42,19 @@ namespace VALRELIO.Studio.Controls.Editor.Page.ImageSelect
             return image;
         }
 
+        public Image GetOrCreateImage(Icon icon)
+        {
+            Image image;
+            if (!_iconImages.TryGetValue(icon, out image))
+            {
+                image = Image.FromStream(ValrelioUIImages.CreateStream(icon));
+
+                _iconImages[icon] = image;
+            }
+
+            return image;
+        }
+
         public void Dispose()
         {
             foreach (Image image in _fileImages.Values)

@@ -404,11 +404,11 @@ namespace VALRELIO.Studio.Controls.Editor.Page.Tree
                 // editor is kept for the new selection.
                 if (this.SwitchEditorState == CommandState.Disabled)
                 {
-                    ShowGridColumnCtrl(currentGridColumnInfo);
+                    ShowGridColumnEditorCtrl(currentGridColumnInfo);
                 }
                 else
                 {
-                    ShowGridColumnEditorCtrl(currentGridColumnInfo);
+                    ShowGridColumnCtrl(currentGridColumnInfo);
                 }
             }
         }
