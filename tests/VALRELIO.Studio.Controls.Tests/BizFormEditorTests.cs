@@ -318,6 +318,24 @@ namespace VALRELIO.Studio.Controls.Tests
             Assert.True(own.IsInherited);
         }
 
+        // The wizard's context for a new form Sales.Invoice from a template of Demo.Order and one other object.
+        static VALRELIO.Studio.Controls.Editor.BizForm.NewWizard.NewBizFormContext TemplateContext(MetadataDesigntimeEngine engine, RefMetadataObject other)
+        {
+            engine.GetObject<PersistentEntityInfo>("Demo.Order").Alias.SetValue(MultilingualField.CurrentCulture, "订单");
+            var template = new BizFormTemplateInfo { Name = "OrderTemplate", Namespace = "Demo", MasterEntityName = "Demo.Order" };
+            engine.AddObject(template);
+            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.Order", ObjectType = RootObjectType.Entity });
+            template.RefMetadataObjects.Add(other);
+            var context = new VALRELIO.Studio.Controls.Editor.BizForm.NewWizard.NewBizFormContext(new StudioContext(engine))
+            {
+                BizForm = new BizFormInfo { Name = "Invoice", Namespace = "Sales" },
+                Template = template
+            };
+            context.BizForm.Alias.SetValue(System.Threading.Thread.CurrentThread.CurrentCulture, "发票");
+            foreach (var info in template.CreateMetadataList(engine, context.BizForm)) { context.MetadataList.Add(info); }
+            return context;
+        }
+
         [Theory]
         [InlineData("")]
         [InlineData("1")]
@@ -327,24 +345,12 @@ namespace VALRELIO.Studio.Controls.Tests
             NewForm(out engine);
             // With an entity of the form's name already there, the new entity and its table are numbered.
             if (suffix != "") engine.AddObject(new PersistentEntityInfo { Name = "Invoice", Namespace = "Sales", TableName = "Sales.T_INVOICE" });
-            var order = engine.GetObject<PersistentEntityInfo>("Demo.Order");
-            order.ExtData.SetValue("IsMasterEntity", "true");
-            order.Alias.SetValue(MultilingualField.CurrentCulture, "订单");
+            engine.GetObject<PersistentEntityInfo>("Demo.Order").ExtData.SetValue("IsMasterEntity", "true");
             engine.AddObject(new PageInfo { Name = "OrderPage", Namespace = "Demo" });
-            var template = new BizFormTemplateInfo { Name = "OrderTemplate", Namespace = "Demo", MasterEntityName = "Demo.Order" };
-            engine.AddObject(template);
-            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.Order", ObjectType = RootObjectType.Entity });
-            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.OrderPage", ObjectType = RootObjectType.Page });
-            var context = new VALRELIO.Studio.Controls.Editor.BizForm.NewWizard.NewBizFormContext(new StudioContext(engine))
-            {
-                BizForm = new BizFormInfo { Name = "Invoice", Namespace = "Sales" },
-                Template = template
-            };
-            context.BizForm.Alias.SetValue(System.Threading.Thread.CurrentThread.CurrentCulture, "发票");
-            foreach (var info in template.CreateMetadataList(engine, context.BizForm)) { context.MetadataList.Add(info); }
+            var context = TemplateContext(engine, new RefMetadataObject { MetadataObjectName = "Demo.OrderPage", ObjectType = RootObjectType.Page });
             Assert.Equal(new[] { "Sales.Invoice" + suffix, "Sales.T_INVOICE" + suffix, "Sales.InvoicePage" }, context.MetadataList.Select(m => m.FullName).Take(3));
             string error;
-            Assert.True(template.CreateBizForm(context, out error));
+            Assert.True(((BizFormTemplateInfo)context.Template).CreateBizForm(context, out error));
             Assert.Equal("Sales.Invoice" + suffix, context.BizForm.MasterEntityName);
             Assert.Equal("Sales.T_INVOICE" + suffix, engine.GetObject<PersistentEntityInfo>("Sales.Invoice" + suffix).TableName);
             Assert.Equal("Sales.T_INVOICE", engine.GetObject<PersistentEntityInfo>("Sales.Invoice").TableName);
@@ -359,20 +365,10 @@ namespace VALRELIO.Studio.Controls.Tests
         {
             MetadataDesigntimeEngine engine;
             NewForm(out engine);
-            engine.GetObject<PersistentEntityInfo>("Demo.Order").Alias.SetValue(MultilingualField.CurrentCulture, "订单");
             engine.AddObject(new VALRELIO.Runtime.Metadata.Model.Query.QueryEntityInfo { Name = "OrderQuery", Namespace = "Demo" });
-            var template = new BizFormTemplateInfo { Name = "OrderTemplate", Namespace = "Demo", MasterEntityName = "Demo.Order" };
-            engine.AddObject(template);
-            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.Order", ObjectType = RootObjectType.Entity });
-            template.RefMetadataObjects.Add(new RefMetadataObject { MetadataObjectName = "Demo.OrderQuery", ObjectType = RootObjectType.Query });
-            var context = new VALRELIO.Studio.Controls.Editor.BizForm.NewWizard.NewBizFormContext(new StudioContext(engine))
-            {
-                BizForm = new BizFormInfo { Name = "Invoice", Namespace = "Sales" },
-                Template = template
-            };
-            foreach (var info in template.CreateMetadataList(engine, context.BizForm)) { context.MetadataList.Add(info); }
+            var context = TemplateContext(engine, new RefMetadataObject { MetadataObjectName = "Demo.OrderQuery", ObjectType = RootObjectType.Query });
             string error;
-            Assert.True(template.CreateBizForm(context, out error));
+            Assert.True(((BizFormTemplateInfo)context.Template).CreateBizForm(context, out error));
             Assert.Empty(engine.GetObject<VALRELIO.Runtime.Metadata.Model.Query.QueryEntityInfo>("Sales.InvoiceQuery").Properties);
         }
 
